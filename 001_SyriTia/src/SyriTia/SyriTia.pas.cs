@@ -1,0 +1,62 @@
+using System;
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+using BelsaRel;
+
+namespace SyriTia
+{
+    [Borland.Delphi.TUnitName("SyriTia")]
+    public partial class ESyriTiaError : ESDLError
+    {
+        #region VMT
+        [System.Runtime.InteropServices.ComVisible(false)]
+        [CLSCompliant(false)]
+        public class FileSysErrorClass : ESDLError.ErrorClass
+        {
+            /// <summary>
+            /// Sets the fields inherited from the base descriptor, so both the base and this
+            /// constructor assign them; these values win.
+            /// </summary>
+            public FileSysErrorClass()
+            {
+                FInstanceTypeHandle = typeof(ESyriTiaError).TypeHandle;
+                // Reading the base Instance runs the base descriptor's static constructor first,
+                // so the parent is never null here.
+                FClassParent = ESDLError.ErrorClass.Instance;
+            }
+            static FileSysErrorClass()
+            {
+                // The singleton is assigned before the exception type's initializer is forced,
+                // matching the base descriptor's order.
+                Instance = new ESyriTiaError.FileSysErrorClass();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ESyriTiaError).TypeHandle);
+            }
+            public static new ESyriTiaError.FileSysErrorClass Instance;
+
+            #region virtual methods
+            /// <summary>
+            /// These methods hide the base versions. A call through an ESDLError.ErrorClass
+            /// reference creates ESDLError, not ESyriTiaError.
+            /// </summary>
+            public new virtual object CreateInstance()
+            {
+                object Result = new ESyriTiaError();
+                return Result;
+            }
+
+            public new virtual object CreateInstance(string message)
+            {
+                object Result = new ESyriTiaError(message);
+                return Result;
+            }
+
+            public new virtual object CreateInstance(string message, Exception innerException)
+            {
+                object Result = new ESyriTiaError(message, innerException);
+                return Result;
+            }
+            #endregion
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,1714 @@
+using System;
+using Borland.Delphi;
+using Borland.Vcl;
+using Borland.Vcl.Units;
+using DelphiSystem = Borland.Delphi.Units.System;
+
+namespace EvviTix.Units
+{
+	public sealed class EvviTix
+	{
+		public const byte MAXCALPOINTS = 10;
+
+		public const byte MAXCALLINES = 25;
+
+		public const byte MAXCALQUADS = 200;
+
+		public const byte MAXGMZOOMSTACK = 16;
+
+		public const string GARLETORVersionInfo = "geomap_r900_lighted";
+
+		public const bool IsLightEd = true;
+
+		public const double MINMAGNIFY = 0.5;
+
+		public const double MAXMAGNIFY = 2;
+
+		public const uint MAXMAPSIZE = 3000000;
+
+		public const ushort Release = 900;
+
+		static EvviTix()
+		{
+			LMTypeNames = new string[] { "Cross", "Square", "Triangle", "Circle", "ArrowFrom", "ArrowTo", "CrossBox", "Spade", "User-Defined" };
+			// placeholder decoding table
+			CharLookup = new byte[256, 2];
+			LEMsg1 = new byte[]
+			{
+				110, 227, 232, 11, 109, 182, 193, 238, 176, 175, 227, 244, 110, 215, 30, 241, 221, 84, 114, 110,
+				227, 232, 29, 211, 172, 37, 253, 227, 109, 29, 211, 37, 139, 227, 29, 172, 109, 172, 238, 175,
+				11, 238, 146, 227, 144, 167, 139, 227, 109, 51, 29, 227, 21, 238, 227, 172, 238, 211, 250, 176,
+				109, 72, 227, 182, 234, 211, 3, 176, 109, 11, 11, 238, 3, 227, 109, 51, 29, 227, 172, 211,
+				227, 109, 182, 193, 234, 182, 211, 234, 72, 234, 227, 41, 182, 172, 238, 227, 250, 211, 227, 51,
+				3, 211, 51, 94, 227, 172, 238, 211, 29, 3, 172, 37, 21, 227, 234, 227, 109, 250, 37, 227,
+				238, 29, 227, 250, 109, 211, 176, 29, 227, 176, 238, 227, 172, 238, 211, 29, 211, 45, 84, 227,
+				29, 51, 130, 211, 144, 227, 109, 109, 176, 21, 227, 109, 51, 29, 227, 21, 238, 227, 250, 29,
+				211, 11, 211, 182, 227, 109, 51, 29, 227, 21, 238, 227, 109, 172, 238, 227, 250, 45, 109, 109,
+				3, 108, 109, 227, 11, 234, 176, 130, 238, 176, 175, 227, 176, 37, 238, 73
+			};
+			LEMsg2 = new byte[]
+			{
+				54, 157, 172, 238, 211, 29, 234, 11, 176, 238, 21, 172, 211, 227, 109, 176, 238, 11, 227, 176,
+				238, 21, 227, 110, 11, 238, 3, 54, 176, 109, 130, 172, 211, 172, 51, 238, 182, 54, 94, 94,
+				94, 110, 109, 109, 250, 103, 227, 172, 238, 211, 29, 211, 45, 109, 227, 182, 234, 211, 3, 176,
+				109, 11, 11, 238, 3, 227, 109, 51, 29, 227, 109, 250, 234, 51, 3, 176, 37, 175, 227, 238,
+				29, 227, 109, 45, 211, 3, 109, 45, 227, 37, 238, 41, 227, 21, 211, 227, 41, 175, 175, 234,
+				51, 227, 109, 193, 227, 45, 182, 37, 238, 94, 227, 109, 94, 227, 244, 109, 250, 234, 3, 227,
+				41, 172, 234, 227, 172, 152, 227, 54, 157, 110, 250, 109, 176, 37, 29, 234, 109, 77, 227, 21,
+				238, 227, 172, 238, 250, 211, 176, 234, 175, 11, 238, 146, 110, 227, 3, 211, 175, 238, 29, 103,
+				227, 109, 182, 211, 21, 227, 175, 182, 109, 51, 227, 109, 51, 29, 227, 109, 109, 250, 227, 109,
+				250, 234, 109, 182, 175, 227, 172, 238, 211, 29, 211, 45, 84, 227, 29, 51, 130, 211, 144, 227,
+				109, 51, 29, 227, 21, 238, 227, 250, 172, 238, 211, 29, 3, 211, 176, 29, 250, 109, 176, 227,
+				109, 51, 29, 227, 172, 238, 227, 172, 238, 211, 29, 234, 11, 176, 238, 21, 172, 211, 227, 109,
+				176, 238, 11, 227, 176, 238, 77, 227, 54, 13, 110
+			};
+			xmlTagIds = new string[] { "geomap", "/geomap", "calline", "corners", "resolution", "gmlandmarks", "/gmlandmarks", "landmark", "calquads", "lmsymbols", "/lmsymbols", "symbol", "invalidtag" };
+			xmlCalibModel = new string[] { "parabolicip", "biquadraticpn", "conicconformal", "millercylindrical" };
+			InitializeUnits();
+		}
+
+		/// <summary>
+		/// Builds the text by walking both byte tables from last to first and mapping each byte
+		/// through CharLookup column 0, with RName placed between them. The counts 196 and 251 must
+		/// equal the lengths of LEMsg1 and LEMsg2.
+		/// </summary>
+		internal static string GetLightEdMsg(string RName)
+		{
+			int num = 196;
+			string text = "";
+			do
+			{
+				text += DelphiSystem.__n52585a4b315c98648166f32b((char)CharLookup[LEMsg1[num - 1], 0]);
+				num--;
+			}
+			while (num != 0);
+			text += RName;
+			num = 251;
+			do
+			{
+				text += DelphiSystem.__n52585a4b315c98648166f32b((char)CharLookup[LEMsg2[num - 1], 0]);
+				num--;
+			}
+			while (num != 0);
+			string result = text;
+			return result;
+		}
+
+		public static string[] LMTypeNames;
+
+		/// <summary>
+		/// FieldWidth sets the width. A negative FieldWidth asks for zero padding: leading blanks
+		/// become '0' and a minus sign moves to the front. Example: -5 with width -6 turns "    -5"
+		/// into "-00005".
+		/// </summary>
+		internal static string FormatFloatField([Borland.Delphi.Extended] double r, int FieldWidth, int DecP)
+		{
+			int num;
+			string s;
+			string text;
+			if (DecP == -2)
+			{
+				// With DecP -2, the field is requested two characters wider. The two characters
+				// right after 'E' are then dropped. If they were not both '0', the exponent did
+				// not fit, and the whole field is filled with '*'.
+				s = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(r, System.Math.Abs(FieldWidth) + 2, DecP);
+				int num2 = 2 + DelphiSystem.Pos("E", s);
+				if (s.Length - num2 == 3)
+				{
+					if (s[num2 - 1] == 48 && s[num2 + 1 - 1] == 48)
+					{
+						DelphiSystem.__n69a0037439630d3c9fbaef53(ref s, num2, 2);
+					}
+					else
+					{
+						DelphiSystem.__n69a0037439630d3c9fbaef53(ref s, num2, 2);
+						num = 1;
+						int length = s.Length;
+						if (num <= length)
+						{
+							length++;
+							do
+							{
+								DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref s, num - 1, '*');
+								num++;
+							}
+							while (num != length);
+						}
+					}
+				}
+			}
+			else
+			{
+				s = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(r, System.Math.Abs(FieldWidth), DecP);
+			}
+			if (FieldWidth < 0)
+			{
+				num = 1;
+				while (s[num - 1] == 32)
+				{
+					DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref s, num - 1, '0');
+					num++;
+				}
+				// The sign has already been overwritten by the zero fill, so '0' goes in its place
+				// and '-' is written at the first position.
+				if (num <= s.Length && s[num - 1] == 45)
+				{
+					DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref s, num - 1, '0');
+					DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref s, 0, '-');
+				}
+			}
+			text = s;
+			return text;
+		}
+
+		internal static byte[,] CharLookup;
+
+		/// <summary>
+		/// Returns the 1-based index of the first element of SArray that compares equal to
+		/// InString, or 0 when none does.
+		/// </summary>
+		internal static int StringIx(string InString, params string[] SArray)
+		{
+			SArray = (string[])SArray.Clone();
+			int num;
+			bool flag = false;
+			num = -1;
+			while (!flag && num < SArray.Length - 1)
+			{
+				num++;
+				if (DelphiSystem.__n5c13c701d68c16d38d30a747(SArray[num], InString) == 0)
+				{
+					flag = true;
+				}
+			}
+			int result;
+			if (flag)
+			{
+				result = num + 1;
+			}
+			else
+			{
+				result = 0;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Format codes: 0 TRUE/FALSE, 1 T/F, 2 .T./.F., 3 1/0, 4 -1/0, 5 FF/00. Any other code
+		/// falls back to 0.
+		/// </summary>
+		internal static string BoolToStr(bool ABool, int Format)
+		{
+			string text;
+			switch (Format)
+			{
+				case 0:
+					text = ((!ABool) ? "FALSE" : "TRUE");
+					break;
+				case 1:
+					text = ((!ABool) ? "F" : "T");
+					break;
+				case 2:
+					text = ((!ABool) ? ".F." : ".T.");
+					break;
+				case 3:
+					text = ((!ABool) ? "0" : "1");
+					break;
+				case 4:
+					text = ((!ABool) ? "0" : "-1");
+					break;
+				case 5:
+					text = ((!ABool) ? "00" : "FF");
+					break;
+				default:
+					text = ((!ABool) ? "FALSE" : "TRUE");
+					break;
+			}
+			string result = text;
+			return result;
+		}
+
+		/// <summary>
+		/// Returns the 1-based position in MainStr of the Count-th occurrence of SubStr, searching
+		/// from StartIx. Returns 0 when Count &lt;= 0 or when there are fewer occurrences. Example:
+		/// SubStr '"', MainStr 'id="ab"', StartIx 1, Count 2 gives 7.
+		/// </summary>
+		internal static int NumberedPos(string SubStr, string MainStr, int StartIx, int Count, bool IgnoreCase)
+		{
+			if (IgnoreCase)
+			{
+				SubStr = SysUtils.LowerCase(SubStr);
+				MainStr = SysUtils.LowerCase(MainStr);
+			}
+			if (StartIx < 1)
+			{
+				StartIx = 1;
+			}
+			int num;
+			if (Count > 0)
+			{
+				// Starts one match length before StartIx. The first match then adds num2 + len -
+				// 1, giving StartIx + num2 - 1, the absolute start of that match.
+				num = StartIx - (SubStr?.Length ?? 0);
+			}
+			else
+			{
+				num = 0;
+			}
+			if (StartIx > 1)
+			{
+				// Works on a local copy with the part before StartIx removed, so each Pos result
+				// is relative to the shortened string.
+				DelphiSystem.__n69a0037439630d3c9fbaef53(ref MainStr, 1, StartIx - 1);
+			}
+			int num2 = 1;
+			while (Count > 0 && num2 > 0)
+			{
+				num2 = DelphiSystem.Pos(SubStr, MainStr);
+				Count--;
+				num = num + num2 + (SubStr?.Length ?? 0) - 1;
+				// Drops everything up to the end of the current match. The next Pos result plus
+				// the match length - 1 then advances num to the next absolute start.
+				DelphiSystem.__n69a0037439630d3c9fbaef53(ref MainStr, 1, num2 + (SubStr?.Length ?? 0) - 1);
+			}
+			// Any failed search makes the whole result 0, even if earlier occurrences were found.
+			if (num2 == 0)
+			{
+				num = 0;
+			}
+			return num;
+		}
+
+		/// <summary>
+		/// Trims only space characters, not tabs. An empty string, or one made only of blanks,
+		/// gives "".
+		/// </summary>
+		internal static string StripLTBlanks(string Instring)
+		{
+			string text = "";
+			if ((Instring?.Length ?? 0) > 0)
+			{
+				int num;
+				for (num = 1; num < Instring.Length && Instring[num - 1] == 32; num++)
+				{
+				}
+				int num2;
+				for (num2 = Instring.Length; num2 > 1 && Instring[num2 - 1] == 32; num2--)
+				{
+				}
+				// The two scans cross when the text is all blanks.
+				if (num2 < num)
+				{
+					text = "";
+				}
+				else if (num2 == num && Instring[num - 1] == 32)
+				{
+					text = "";
+				}
+				else
+				{
+					text = DelphiSystem.__n96faef23f3f411bd0cf79c45(Instring, num, num2 - num + 1);
+				}
+			}
+			string result = text;
+			return result;
+		}
+
+		/// <summary>
+		/// Reads one line byte by byte. Control characters other than tab are never stored, so the
+		/// line break is not part of the result. EOLMode: 0 LF, 1 CR, 2 either, 3 LF then CR, 4 CR
+		/// then LF. Any other mode reads to the end of the stream. eos becomes true when Read
+		/// returns nothing, and the text gathered so far is still returned.
+		/// </summary>
+		internal static string ReadLnStream(TStream Instream, ref bool eos, int EOLMode)
+		{
+			char c = '\0';
+			bool flag = false;
+			eos = false;
+			string text = "";
+			char c2;
+			int num;
+			do
+			{
+				// Keeps the previous character for the two-character modes 3 and 4.
+				c2 = c;
+				num = Instream.Read(ref c, 1);
+				if (num > 0)
+				{
+					if (c >= ' ' || c == '\t')
+					{
+						text += DelphiSystem.__n52585a4b315c98648166f32b(c);
+					}
+					else
+					{
+						switch (EOLMode)
+						{
+							case 0:
+							{
+								if (c == '\n')
+								{
+									flag = true;
+								}
+								break;
+							}
+							case 1:
+							{
+								if (c == '\r')
+								{
+									flag = true;
+								}
+								break;
+							}
+							case 2:
+							{
+								if (c == '\r' || c == '\n')
+								{
+									flag = true;
+								}
+								break;
+							}
+							case 3:
+							{
+								if (c == '\r' && c2 == '\n')
+								{
+									flag = true;
+								}
+								break;
+							}
+							case 4:
+							{
+								if (c == '\n' && c2 == '\r')
+								{
+									flag = true;
+								}
+								break;
+							}
+						}
+					}
+				}
+				else
+				{
+					eos = true;
+				}
+			}
+			while (!flag && !eos);
+			string result = text;
+			return result;
+		}
+
+		/// <summary>
+		/// Reads one name=value pair from i.Attributes, starting at the 1-based Poi, and leaves Poi
+		/// after the value. Return codes: 0 pair read, 1 quote inside a name, 2 second '=', 3 '='
+		/// inside an unquoted value, 4 Poi already past the end. The name is trimmed of blanks. A
+		/// quoted value may contain blanks and '='.
+		/// </summary>
+		internal static int ReadNextXmlAttribute(ref MapAttributeSet i, ref int Poi, ref string name, ref string value)
+		{
+			TokenKind r = TokenKind.Identifier;
+			char c;
+			TokenKind nextState = TokenKind.Identifier;
+			int result = 4;
+			name = "";
+			value = "";
+			int num = Poi;
+			string attributes = i.Attributes;
+			if (num <= (attributes?.Length ?? 0))
+			{
+				result = 0;
+				// Reaching the end of the string also ends the scan. A value whose closing quote
+				// is missing is still returned with code 0.
+				while (r != TokenKind.asEnd && r != TokenKind.asError)
+				{
+					c = i.Attributes[Poi - 1];
+					switch (r)
+					{
+						case TokenKind.Identifier:
+							switch (c)
+							{
+								case ' ':
+									name += DelphiSystem.__n52585a4b315c98648166f32b(c);
+									break;
+								case '=':
+									nextState = TokenKind.asAsgn;
+									break;
+								case '"':
+									nextState = TokenKind.asError;
+									result = 1;
+									break;
+								default:
+									name += DelphiSystem.__n52585a4b315c98648166f32b(c);
+									break;
+							}
+							break;
+						case TokenKind.asAsgn:
+							switch (c)
+							{
+								case ' ':
+									break;
+								case '=':
+									nextState = TokenKind.asError;
+									result = 2;
+									break;
+								case '"':
+									nextState = TokenKind.asVal;
+									break;
+								default:
+									nextState = TokenKind.asValNoQ;
+									value += DelphiSystem.__n52585a4b315c98648166f32b(c);
+									break;
+							}
+							break;
+						case TokenKind.asVal:
+							switch (c)
+							{
+								case ' ':
+								case '=':
+									value += DelphiSystem.__n52585a4b315c98648166f32b(c);
+									break;
+								case '"':
+									nextState = TokenKind.asEnd;
+									break;
+								default:
+									value += DelphiSystem.__n52585a4b315c98648166f32b(c);
+									break;
+							}
+							break;
+						case TokenKind.asValNoQ:
+							switch (c)
+							{
+								case ' ':
+								case '"':
+									// An unquoted value ends at the first blank or quote.
+									nextState = TokenKind.asEnd;
+									break;
+								case '=':
+									nextState = TokenKind.asError;
+									result = 3;
+									break;
+								default:
+									value += DelphiSystem.__n52585a4b315c98648166f32b(c);
+									break;
+							}
+							break;
+					}
+					Poi++;
+					r = nextState;
+					int num2 = Poi;
+					attributes = i.Attributes;
+					if (num2 > (attributes?.Length ?? 0))
+					{
+						r = TokenKind.asEnd;
+					}
+				}
+			}
+			name = EvviTix.StripLTBlanks(name);
+			return result;
+		}
+
+		/// <summary>
+		/// Returns the value of the first attribute whose name matches AttribName without regard to
+		/// case, or "" when none matches or a syntax error stops the scan.
+		/// </summary>
+		internal static string ScanForXMLAttrib(string Attributes, string AttribName)
+		{
+			MapAttributeSet i;
+			i.Attributes = Attributes;
+			bool flag;
+			string text;
+			int num = 1;
+			text = "";
+			flag = false;
+			AttribName = SysUtils.LowerCase(AttribName);
+			string name = default(string);
+			string value = default(string);
+			while (!flag)
+			{
+				if (EvviTix.ReadNextXmlAttribute(ref i, ref num, ref name, ref value) != 0)
+				{
+					flag = true;
+				}
+				else if (DelphiSystem.__n5c13c701d68c16d38d30a747(SysUtils.LowerCase(name), AttribName) == 0)
+				{
+					flag = true;
+					text = value;
+				}
+			}
+			return text;
+		}
+
+		internal static string[] xmlTagIds;
+
+		internal static string[] xmlCalibModel;
+
+		/// <summary>
+		/// Reads an optionally signed decimal integer starting at the 1-based Idx and leaves Idx on
+		/// the first non-digit. Example: " -42x" from Idx 1 gives -42 with Idx 5. An empty string
+		/// returns 0 and leaves Idx unchanged. There is no overflow check.
+		/// </summary>
+		internal static int ScanDecimal(string Instring, ref int Idx)
+		{
+			int num;
+			int num2 = 0;
+			char c;
+			bool flag;
+			int result;
+			if ((Instring?.Length ?? 0) > 0)
+			{
+				flag = false;
+				// Leading blanks are skipped, but never past the last character, so Instring[Idx -
+				// 1] below stays in range for Idx >= 1.
+				while (Idx < Instring.Length && Instring[Idx - 1] == ' ')
+				{
+					Idx++;
+				}
+				bool flag2 = false;
+				if (Instring[Idx - 1] == '-')
+				{
+					Idx++;
+					flag2 = true;
+				}
+				else if (Instring[Idx - 1] == '+')
+				{
+					Idx++;
+				}
+				while (Idx <= Instring.Length && !flag)
+				{
+					c = DelphiSystem.UpCase(Instring[Idx - 1]);
+					Idx++;
+					num = c - 48;
+					if (num <= 9 && num >= 0)
+					{
+						num2 = 10 * num2 + num;
+					}
+					else
+					{
+						flag = true;
+						Idx--;
+					}
+				}
+				if (flag2)
+				{
+					num2 = -num2;
+				}
+			}
+			result = num2;
+			return result;
+		}
+
+		/// <summary>
+		/// State machine parser for a floating point number that starts at the 1-based Idx. States:
+		/// 1 leading blanks, 2 after the sign, 3 integer digits, 4 just after the decimal
+		/// separator, 5 fraction digits, 6 after 'E', 7 after the exponent sign, 8 exponent digits,
+		/// 9 accepted, -1 rejected. A rejected scan returns 0. DecPChar selects the separator: 1 is
+		/// '.', 2 is ',', 3 is either. Example: "12.5E3" gives 12500, with Idx left on the
+		/// character after the '3'.
+		/// </summary>
+		internal static double ScanFPNum(string Instring, bool AllowExp, int DecPChar, ref int Idx)
+		{
+			int num = default(int);
+			int num2 = 1;
+			int num3 = -1;
+			double num4 = 0;
+			string text = "";
+			string text2 = "";
+			double result;
+			while (num2 > 0 && num2 != 9)
+			{
+				char c;
+				// Reading past the end behaves as if a 'Z' were there. That ends the number in
+				// states 3, 4, 5 and 8 and rejects it in the others.
+				if (Idx > (Instring?.Length ?? 0))
+				{
+					c = 'Z';
+				}
+				else
+				{
+					c = DelphiSystem.UpCase(Instring[Idx - 1]);
+				}
+				Idx++;
+				switch (num2)
+				{
+					case 0:
+						break;
+					case 1:
+					{
+						// In state 1 'E' is always rejected, so an exponent needs at least one
+						// mantissa digit first, except after a bare separator (state 4).
+						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
+						{
+							num3 = 4;
+						}
+						else if (c >= '0')
+						{
+							if (c <= '9')
+							{
+								num3 = 3;
+								break;
+							}
+
+							switch (c)
+							{
+								case 'E':
+								{
+									num3 = -1;
+									break;
+								}
+								default:
+									num3 = -1;
+									break;
+							}
+						}
+						else
+						{
+							switch (c)
+							{
+								case '+':
+								case '-':
+								{
+									num3 = 2;
+									break;
+								}
+								case ' ':
+								{
+									num3 = 1;
+									break;
+								}
+								default:
+									num3 = -1;
+									break;
+							}
+						}
+						break;
+					}
+					case 2:
+					{
+						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
+						{
+							num3 = 4;
+						}
+						else if (c >= '0')
+						{
+							if (c <= '9')
+							{
+								num3 = 3;
+								break;
+							}
+
+							switch (c)
+							{
+								case 'E':
+								{
+									num3 = -1;
+									break;
+								}
+								default:
+									num3 = -1;
+									break;
+							}
+						}
+						else
+						{
+							switch (c)
+							{
+								case '+':
+								case '-':
+								{
+									num3 = -1;
+									break;
+								}
+								case ' ':
+								{
+									num3 = -1;
+									break;
+								}
+								default:
+									num3 = -1;
+									break;
+							}
+						}
+						break;
+					}
+					case 3:
+					{
+						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
+						{
+							num3 = 4;
+						}
+						else if (c >= '0')
+						{
+							if (c <= '9')
+							{
+								num3 = 3;
+								break;
+							}
+
+							switch (c)
+							{
+								case 'E':
+								{
+									if (AllowExp)
+									{
+										num3 = 6;
+									}
+									else
+									{
+										num3 = 9;
+									}
+									break;
+								}
+								default:
+									num3 = 9;
+									break;
+							}
+						}
+						else
+						{
+							switch (c)
+							{
+								case '+':
+								case '-':
+								{
+									num3 = 9;
+									break;
+								}
+								case ' ':
+								{
+									num3 = 9;
+									break;
+								}
+								default:
+									num3 = 9;
+									break;
+							}
+						}
+						break;
+					}
+					case 4:
+					{
+						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
+						{
+							num3 = -1;
+						}
+						else if (c >= '0')
+						{
+							if (c <= '9')
+							{
+								num3 = 5;
+								break;
+							}
+
+							switch (c)
+							{
+								case 'E':
+								{
+									if (AllowExp)
+									{
+										num3 = 6;
+									}
+									else
+									{
+										num3 = 9;
+									}
+									break;
+								}
+								default:
+									num3 = 9;
+									break;
+							}
+						}
+						else
+						{
+							switch (c)
+							{
+								case '+':
+								case '-':
+								{
+									num3 = 9;
+									break;
+								}
+								case ' ':
+								{
+									num3 = 9;
+									break;
+								}
+								default:
+									num3 = 9;
+									break;
+							}
+						}
+						break;
+					}
+					case 5:
+					{
+						// Unlike the other states, DecPChar 3 is not tested here. With mode 3, a
+						// second separator after fraction digits falls through to the default
+						// branch and ends the number instead of rejecting it.
+						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ','))
+						{
+							num3 = -1;
+						}
+						else if (c >= '0')
+						{
+							if (c <= '9')
+							{
+								num3 = 5;
+								break;
+							}
+
+							switch (c)
+							{
+								case 'E':
+								{
+									if (AllowExp)
+									{
+										num3 = 6;
+									}
+									else
+									{
+										num3 = 9;
+									}
+									break;
+								}
+								default:
+									num3 = 9;
+									break;
+							}
+						}
+						else
+						{
+							switch (c)
+							{
+								case '+':
+								case '-':
+								{
+									num3 = 9;
+									break;
+								}
+								case ' ':
+								{
+									num3 = 9;
+									break;
+								}
+								default:
+									num3 = 9;
+									break;
+							}
+						}
+						break;
+					}
+					case 6:
+					{
+						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
+						{
+							num3 = -1;
+						}
+						else if (c >= '0')
+						{
+							if (c <= '9')
+							{
+								num3 = 8;
+								text2 = DelphiSystem.__n52585a4b315c98648166f32b(c);
+								break;
+							}
+
+							switch (c)
+							{
+								case 'E':
+								{
+									num3 = -1;
+									break;
+								}
+								default:
+									num3 = -1;
+									break;
+							}
+						}
+						else
+						{
+							switch (c)
+							{
+								case '+':
+								case '-':
+								{
+									num3 = 7;
+									break;
+								}
+								case ' ':
+								{
+									num3 = -1;
+									break;
+								}
+								default:
+									num3 = -1;
+									break;
+							}
+						}
+						break;
+					}
+					case 7:
+					{
+						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
+						{
+							num3 = -1;
+						}
+						else if (c >= '0')
+						{
+							if (c <= '9')
+							{
+								num3 = 8;
+								text2 = DelphiSystem.__n52585a4b315c98648166f32b(c);
+								break;
+							}
+
+							switch (c)
+							{
+								case 'E':
+								{
+									num3 = -1;
+									break;
+								}
+								default:
+									num3 = -1;
+									break;
+							}
+						}
+						else
+						{
+							switch (c)
+							{
+								case '+':
+								case '-':
+								{
+									num3 = -1;
+									break;
+								}
+								case ' ':
+								{
+									num3 = -1;
+									break;
+								}
+								default:
+									num3 = -1;
+									break;
+							}
+						}
+						break;
+					}
+					case 8:
+					{
+						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
+						{
+							num3 = 9;
+						}
+						else if (c >= '0')
+						{
+							if (c <= '9')
+							{
+								num3 = 8;
+								text2 += DelphiSystem.__n52585a4b315c98648166f32b(c);
+								break;
+							}
+
+							switch (c)
+							{
+								case 'E':
+								{
+									num3 = 9;
+									break;
+								}
+								default:
+									num3 = 9;
+									break;
+							}
+						}
+						else
+						{
+							switch (c)
+							{
+								case '+':
+								case '-':
+								{
+									num3 = 9;
+									break;
+								}
+								case ' ':
+								{
+									num3 = 9;
+									break;
+								}
+								default:
+									num3 = 9;
+									break;
+							}
+						}
+						break;
+					}
+				}
+				num2 = num3;
+				if (num2 > 0 && num2 != 9)
+				{
+					// A comma separator is stored as '.', so the text handed to the final
+					// conversion always uses a point.
+					if (c == ',')
+					{
+						c = '.';
+					}
+
+					// Characters are appended only while the exponent digits so far stay within
+					// 4200 in magnitude. Longer exponents stop growing the text rather than
+					// failing.
+					int num5 = DelphiSystem.__ndd13dd50ccc03bb80af9f485(text2, ref num);
+					if (System.Math.Abs(num5) <= 4200)
+					{
+						text += DelphiSystem.__n52585a4b315c98648166f32b(c);
+					}
+				}
+			}
+			if (num2 == 9)
+			{
+				if (text.Length > 0)
+				{
+					// A trailing separator such as "12." is completed to "12.0" before conversion.
+					if (text[text.Length - 1] == '.')
+					{
+						text += "0";
+					}
+				}
+
+				num4 = DelphiSystem.__nc2c159e84b433db553fafc5e(text, ref num);
+			}
+			// Idx was advanced past the terminating character, so it is stepped back to leave Idx
+			// on the first character that is not part of the number.
+			Idx--;
+			// Results are clamped to plus or minus uc_MaxDouble.
+			if (num4 > GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble)
+			{
+				num4 = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
+			}
+			if (num4 < -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble)
+			{
+				num4 = -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
+			}
+			result = num4;
+			return result;
+		}
+
+		/// <summary>
+		/// Tests whether a point lies strictly inside the quadrilateral given by Corners, which
+		/// must hold at least four entries in order around the outline. A point exactly on an edge
+		/// counts as outside.
+		/// </summary>
+		public static bool PositionInMap(double Latit, double Longit, TCoords[] Corners)
+		{
+			// The array is cloned, so the caller's corners are never touched.
+			Corners = (TCoords[])Corners.Clone();
+			TCorners r;
+			double num;
+			bool flag = true;
+			// Reference sign: the side of the closing edge Corners[3]->Corners[0] on which the
+			// point lies. Every other edge must give the same sign.
+			double num3 = (Corners[3].Latit - Corners[0].Latit) * (0.0 - Longit + Corners[0].Longit) + (Corners[3].Longit - Corners[0].Longit) * (Latit - Corners[0].Latit);
+			r = TCorners.gcoTopLeft;
+			do
+			{
+				num = (Corners[(int)r].Latit - Corners[(int)r + 1].Latit) * (0.0 - Longit + Corners[(int)r + 1].Longit) + (Corners[(int)r].Longit - Corners[(int)r + 1].Longit) * (Latit - Corners[(int)r + 1].Latit);
+				// A product of zero or below means opposite sides, or exactly on the line, so the
+				// point is rejected.
+				if (num * num3 <= 0)
+				{
+					flag = false;
+				}
+				r = (TCorners)((byte)r + 1);
+			}
+			while (r != TCorners.gcoTopRight);
+			return flag;
+		}
+
+		/// <summary>
+		/// Draws one landmark symbol centred at (x, y). dir is in degrees clockwise from straight
+		/// up, since x uses sin and y uses -cos. size is the half-width. leng is the shaft length
+		/// of the arrows. transp draws outlines only and skips the background fill or halo.
+		/// </summary>
+		public static void DrawLandMarkSymbolOnCanvas(TCanvas cv, int x, int y, TLandMarkElement LMType, TColor colorFG, TColor colorBG, int size, int dir, int leng, bool transp)
+		{
+			int num;
+			int num2;
+			double num3;
+			int num4;
+			int num5;
+			int num6;
+			int num7;
+			switch (LMType)
+			{
+				case TLandMarkElement.lmCross:
+				{
+					if (!transp)
+					{
+						cv.Pen.Color = colorBG;
+						// The background halo is drawn as the cross repeated at every offset from
+						// -1 to 1 in both axes, a 3x3 block, before the foreground cross on top.
+						num2 = -1;
+						do
+						{
+							num = -1;
+							do
+							{
+								cv.MoveTo(x + num2, y + num - size);
+								cv.LineTo(x + num2, y + num + size + 1);
+								cv.MoveTo(x + num2 - size, y + num);
+								cv.LineTo(x + num2 + size + 1, y + num);
+								num = num + 1;
+							}
+							while (num != 2);
+							num2 = num2 + 1;
+						}
+						while (num2 != 2);
+					}
+					cv.Pen.Color = colorFG;
+					cv.MoveTo(x, y - size);
+					// LineTo leaves out its end point, so +1 makes the arms symmetric about the
+					// centre.
+					cv.LineTo(x, y + size + 1);
+					cv.MoveTo(x - size, y);
+					cv.LineTo(x + size + 1, y);
+					break;
+				}
+				case TLandMarkElement.lmSquare:
+				{
+					if (transp)
+					{
+						cv.Pen.Color = colorFG;
+						cv.MoveTo(x - size, y - size);
+						cv.LineTo(x - size, y + size);
+						cv.LineTo(x + size, y + size);
+						cv.LineTo(x + size, y - size);
+						cv.LineTo(x - size, y - size);
+					}
+					else
+					{
+						cv.Pen.Color = colorBG;
+						cv.MoveTo(x - size, y - size);
+						cv.LineTo(x - size, y + size);
+						cv.LineTo(x + size, y + size);
+						cv.LineTo(x + size, y - size);
+						cv.LineTo(x - size, y - size);
+						cv.Pen.Color = colorFG;
+						cv.Brush.Color = colorBG;
+						// Rectangle's right and bottom edges are exclusive, so it fills inside the
+						// outline drawn just before.
+						cv.Rectangle(x - (size - 1), y - (size - 1), x + size, y + size);
+					}
+					break;
+				}
+				case TLandMarkElement.lmTriangle:
+				{
+					num3 = (double)dir / 180.0 * System.Math.PI;
+					num4 = (int)System.Math.Round(size * DelphiSystem.Sin(num3) + x);
+					num6 = (int)System.Math.Round(-size * DelphiSystem.Cos(num3) + y);
+					// 2.0943951023931957 rad is 120 degrees, so the three vertices are evenly
+					// spaced, with the first pointing along dir.
+					num5 = (int)System.Math.Round(size * DelphiSystem.Sin(num3 + 2.0943951023931957) + x);
+					num7 = (int)System.Math.Round(-size * DelphiSystem.Cos(num3 + 2.0943951023931957) + y);
+					int x2 = (int)System.Math.Round(size * DelphiSystem.Sin(num3 - 2.0943951023931957) + x);
+					int num29 = (int)System.Math.Round(-size * DelphiSystem.Cos(num3 - 2.0943951023931957) + y);
+					cv.Pen.Color = colorFG;
+					cv.Brush.Color = colorBG;
+					if (transp)
+					{
+						cv.MoveTo(num4, num6);
+						cv.LineTo(num5, num7);
+						cv.LineTo(x2, num29);
+						cv.LineTo(num4, num6);
+					}
+					else
+					{
+						cv.Polygon(new TPoint[3]
+						{
+							Types.Point(num4, num6),
+							Types.Point(num5, num7),
+							Types.Point(x2, num29)
+						});
+					}
+					break;
+				}
+				case TLandMarkElement.lmCircle:
+				{
+					cv.Pen.Color = colorFG;
+					cv.Brush.Color = colorBG;
+					if (transp)
+					{
+						// The clear brush style is left set on the canvas after drawing.
+						cv.Brush.Style = TBrushStyle.bsClear;
+					}
+					cv.Ellipse(x - size, y - size, x + size, y + size);
+					break;
+				}
+				case TLandMarkElement.lmArrowFrom:
+				{
+					cv.Pen.Color = colorFG;
+					cv.Brush.Color = colorBG;
+					// Arrow head sides lie 0.3490658503988659 rad (20 degrees) either side of the
+					// shaft. ArrowFrom puts the head at the far end, ArrowTo puts it at (x, y).
+					num3 = (double)dir / 180.0 * System.Math.PI;
+					num4 = (int)System.Math.Round(leng * DelphiSystem.Sin(num3) + x);
+					num7 = (int)System.Math.Round(-leng * DelphiSystem.Cos(num3) + y);
+					cv.MoveTo(x, y);
+					cv.LineTo(num4, num7);
+					if (transp)
+					{
+						cv.LineTo(num4 - (int)System.Math.Round(size * DelphiSystem.Sin(num3 + 0.3490658503988659)), num7 + (int)System.Math.Round(size * DelphiSystem.Cos(num3 + 0.3490658503988659)));
+						cv.MoveTo(num4, num7);
+						cv.LineTo(num4 - (int)System.Math.Round(size * DelphiSystem.Sin(num3 - 0.3490658503988659)), num7 + (int)System.Math.Round(size * DelphiSystem.Cos(num3 - 0.3490658503988659)));
+					}
+					else
+					{
+						cv.Polygon(new TPoint[3]
+						{
+							Types.Point(num4, num7),
+							Types.Point(num4 - (int)System.Math.Round(size * DelphiSystem.Sin(num3 + 0.3490658503988659)), num7 + (int)System.Math.Round(size * DelphiSystem.Cos(num3 + 0.3490658503988659))),
+							Types.Point(num4 - (int)System.Math.Round(size * DelphiSystem.Sin(num3 - 0.3490658503988659)), num7 + (int)System.Math.Round(size * DelphiSystem.Cos(num3 - 0.3490658503988659)))
+						});
+					}
+					break;
+				}
+				case TLandMarkElement.lmArrowTo:
+				{
+					cv.Pen.Color = colorFG;
+					cv.Brush.Color = colorBG;
+					num3 = (double)dir / 180.0 * System.Math.PI;
+					num4 = (int)System.Math.Round(leng * DelphiSystem.Sin(num3) + x);
+					num7 = (int)System.Math.Round(-leng * DelphiSystem.Cos(num3) + y);
+					cv.MoveTo(num4, num7);
+					cv.LineTo(x, y);
+					if (transp)
+					{
+						cv.LineTo(x + (int)System.Math.Round(size * DelphiSystem.Sin(num3 + 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(num3 + 0.3490658503988659)));
+						cv.MoveTo(x, y);
+						cv.LineTo(x + (int)System.Math.Round(size * DelphiSystem.Sin(num3 - 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(num3 - 0.3490658503988659)));
+					}
+					else
+					{
+						cv.Polygon(new TPoint[3]
+						{
+							Types.Point(x, y),
+							Types.Point(x + (int)System.Math.Round(size * DelphiSystem.Sin(num3 + 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(num3 + 0.3490658503988659))),
+							Types.Point(x + (int)System.Math.Round(size * DelphiSystem.Sin(num3 - 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(num3 - 0.3490658503988659)))
+						});
+					}
+					break;
+				}
+				case TLandMarkElement.lmCrossBox:
+				{
+					if (transp)
+					{
+						cv.Pen.Color = colorFG;
+						cv.MoveTo(x - size, y - size);
+						cv.LineTo(x - size, y + size);
+						cv.LineTo(x + size, y + size);
+						cv.LineTo(x + size, y - size);
+						cv.LineTo(x - size, y - size);
+						cv.LineTo(x + size, y + size);
+						cv.MoveTo(x - size, y + size);
+						cv.LineTo(x + size, y - size);
+					}
+					else
+					{
+						cv.Pen.Color = colorBG;
+						cv.MoveTo(x - size, y - size);
+						cv.LineTo(x - size, y + size);
+						cv.LineTo(x + size, y + size);
+						cv.LineTo(x + size, y - size);
+						cv.LineTo(x - size, y - size);
+						cv.Pen.Color = colorFG;
+						cv.Brush.Color = colorBG;
+						cv.Rectangle(x - (size - 1), y - (size - 1), x + size, y + size);
+						cv.MoveTo(x - size + 1, y + size - 1);
+						cv.LineTo(x + size, y - size);
+						cv.MoveTo(x + size - 1, y + size - 1);
+						cv.LineTo(x - size, y - size);
+					}
+					break;
+				}
+				case TLandMarkElement.lmSpade:
+				{
+					cv.Pen.Color = colorFG;
+					cv.Brush.Color = colorBG;
+					if (transp)
+					{
+						cv.MoveTo(x, y - size);
+						cv.LineTo(x + size, y);
+						cv.LineTo(x, y + size);
+						cv.LineTo(x - size, y);
+						cv.LineTo(x, y - size);
+					}
+					else
+					{
+						cv.Polygon(new TPoint[4]
+						{
+							Types.Point(x + size, y),
+							Types.Point(x, y + size),
+							Types.Point(x - size, y),
+							Types.Point(x, y - size)
+						});
+					}
+					break;
+				}
+				case TLandMarkElement.lmUserDef:
+					break;
+				// Unknown kinds draw a fixed 4-pixel cross in the foreground colour.
+				default:
+				{
+					cv.Pen.Color = colorFG;
+					cv.MoveTo(x - 4, y);
+					cv.LineTo(x + 4 + 1, y);
+					cv.MoveTo(x, y - 4);
+					cv.LineTo(x, y + 4 + 1);
+					break;
+				}
+			}
+		}
+
+		internal static byte[] LEMsg1;
+
+		internal static byte[] LEMsg2;
+
+		/// <summary>
+		/// Looks for a header line containing both "&lt;geomap" and "sdlcsuite" and, when DataID is
+		/// not empty, an id equal to it. It then reads tags until "/geomap" or an invalid tag.
+		/// Returns true only when such a header was found. Count mismatches and table overflow
+		/// raise EEvviTixError.
+		/// </summary>
+		internal static bool ParseCalibDataIntern(bool SrcIsFile, TStream InStream, string FName, string DataID, ref TCalibData CalibData, ref TCalibModel CalibModel)
+		{
+			string Params = default(string);
+			string ResultStr = default(string);
+			Text Tf = default(Text);
+			string Instr = default(string);
+			int num;
+			bool flag;
+			int num2;
+			TGeoXmlTag Tag;
+			bool flag2 = false;
+			string text;
+			int num3;
+			int num4;
+			int num5;
+			int num6;
+			string s;
+			double num7;
+			TCoords s3;
+			bool result;
+			if (SrcIsFile)
+			{
+				DelphiSystem.__na044272106ae1f054dd32890(ref Tf, FName);
+				DelphiSystem.__n35bc455062a619f2579e4bdf(Tf);
+				result = (DelphiSystem.IOResult() == 0);
+			}
+			else
+			{
+				result = (InStream != null);
+			}
+			if (result)
+			{
+				DataID = SysUtils.LowerCase(DataID);
+				bool flag3 = false;
+				bool flag4;
+				do
+				{
+					string text2;
+					if (SrcIsFile)
+					{
+						text2 = Tf.ReadWideString();
+						Tf.ReadLn();
+						DelphiSystem.__n59b97438b7f5db8dad1b3afd();
+					}
+					else
+					{
+						text2 = EvviTix.ReadLnStream(InStream, ref flag3, 0);
+					}
+					text = SysUtils.LowerCase(text2);
+					// Matching uses the lowercased line. Attribute positions found in it also
+					// apply to text2 because lowercasing keeps the length, and that is what lets
+					// the caption keep its original case.
+					num6 = DelphiSystem.Pos("<" + EvviTix.xmlTagIds[0], text);
+					flag = (num6 > 0);
+					if (flag)
+					{
+						flag = (DelphiSystem.Pos("sdlcsuite", text) > 0);
+					}
+					if (flag)
+					{
+						Instr = "";
+						num = DelphiSystem.Pos("id=\"", text);
+						if (num > 0)
+						{
+							// NumberedPos with Count 2 from the start of 'id="' skips the opening
+							// quote and finds the closing one.
+							num4 = NumberedPos("\"", text, num, 2, false);
+							Instr = StripLTBlanks(DelphiSystem.__n96faef23f3f411bd0cf79c45(text, num + 4, num4 - num - 4));
+						}
+						if (DelphiSystem.__n5c13c701d68c16d38d30a747(DataID, "") != 0 && DelphiSystem.__n5c13c701d68c16d38d30a747(Instr, DataID) != 0)
+						{
+							flag = false;
+						}
+						CalibData.MapFName = "";
+						num = DelphiSystem.Pos("map=\"", text);
+						if (num > 0)
+						{
+							num4 = NumberedPos("\"", text, num, 2, false);
+							CalibData.MapFName = StripLTBlanks(DelphiSystem.__n96faef23f3f411bd0cf79c45(text, num + 5, num4 - num - 5));
+						}
+						CalibData.Caption = "";
+						num = DelphiSystem.Pos("caption=\"", text);
+						if (num > 0)
+						{
+							num4 = NumberedPos("\"", text, num, 2, false);
+							CalibData.Caption = StripLTBlanks(DelphiSystem.__n96faef23f3f411bd0cf79c45(text2, num + 9, num4 - num - 9));
+						}
+						// Without a model attribute the model defaults to biquadratic. Otherwise
+						// the 1-based StringIx result is shifted to the 0-based enum.
+						CalibModel = TCalibModel.cmBiquadraticPn;
+						num = DelphiSystem.Pos("model=\"", text);
+						if (num > 0)
+						{
+							num4 = NumberedPos("\"", text, num, 2, false);
+							s = StripLTBlanks(DelphiSystem.__n96faef23f3f411bd0cf79c45(text, num + 7, num4 - num - 7));
+							CalibModel = (TCalibModel)(StringIx(s, EvviTix.xmlCalibModel) - 1);
+						}
+					}
+					if (SrcIsFile)
+					{
+						flag4 = flag;
+						if (!flag)
+						{
+							flag4 = Tf.Eof();
+							DelphiSystem.__n59b97438b7f5db8dad1b3afd();
+						}
+					}
+					else
+					{
+						// For streams, the search ends at a match or at the end of the stream. For
+						// files it ends at a match or at Eof.
+						flag4 = flag | flag3;
+					}
+				}
+				while (!flag4);
+				if (flag)
+				{
+					flag2 = true;
+					CalibData.NumCalLines = 0;
+					Tag = TGeoXmlTag.xmlGeoMapBegin;
+					while (Tag != TGeoXmlTag.xmlGeoMapEnd && Tag != TGeoXmlTag.xmlInvalid)
+					{
+						TGeoXmlTag tGeoXmlTag;
+						if (SrcIsFile)
+						{
+							tGeoXmlTag = (TGeoXmlTag)GARLETOR_streams.Units.GARLETOR_streams.ReadNextTagInTextFile(Tf, EvviTix.xmlTagIds, ref Params, ref ResultStr);
+						}
+						else
+						{
+							tGeoXmlTag = (TGeoXmlTag)GARLETOR_streams.Units.GARLETOR_streams.ReadNextTagInStream(InStream, EvviTix.xmlTagIds, ref Params, ref ResultStr);
+						}
+						Tag = tGeoXmlTag;
+						switch (Tag)
+						{
+							case TGeoXmlTag.xmlGeoMapCalLine:
+							{
+								// NumCalLines must stay below the CalLines length before it is
+								// incremented.
+								if (CalibData.NumCalLines < 0 || CalibData.NumCalLines >= CalibData.CalLines.Length)
+								{
+									throw new EEvviTixError("ParseCalibData: too many graticule lines");
+								}
+								CalibData.NumCalLines = CalibData.NumCalLines + 1;
+								num3 = DelphiSystem.Pos("type=\"", Params) + 6;
+								num = NumberedPos("\"", Params, num3, 1, true);
+								text = SysUtils.LowerCase(DelphiSystem.__n96faef23f3f411bd0cf79c45(Params, num3, num - num3));
+								if (DelphiSystem.__n5c13c701d68c16d38d30a747(text, "parallel") == 0)
+								{
+									CalibData.CalLines[CalibData.NumCalLines - 1].LineType = TGratLineKind.gtlParallel;
+								}
+								else
+								{
+									if (DelphiSystem.__n5c13c701d68c16d38d30a747(text, "meridian") != 0)
+									{
+										throw new EEvviTixError("ParseCalibData: invalid type of graticule line: type=\"" + text + "\"");
+									}
+									CalibData.CalLines[CalibData.NumCalLines - 1].LineType = TGratLineKind.gtlMeridian;
+								}
+								num3 = DelphiSystem.Pos("value=\"", Params) + 7;
+								num7 = ScanFPNum(Params, true, 3, ref num3);
+								CalibData.CalLines[CalibData.NumCalLines - 1].LineValue = num7;
+								num3 = DelphiSystem.Pos("npoints=\"", Params) + 9;
+								num2 = ScanDecimal(Params, ref num3);
+								CalibData.CalLines[CalibData.NumCalLines - 1].NumPoints = num2;
+								num5 = 0;
+								// Points come as "[x,y]" integer pairs. Each handled bracket is
+								// removed from ResultStr, and text without a complete bracket pair
+								// ends the loop.
+								while (DelphiSystem.__n5c13c701d68c16d38d30a747(ResultStr, "") != 0)
+								{
+									num3 = DelphiSystem.Pos("[", ResultStr);
+									num = DelphiSystem.Pos("]", ResultStr);
+									if (num > num3 && num3 > 0)
+									{
+										text = DelphiSystem.__n96faef23f3f411bd0cf79c45(ResultStr, num3 + 1, num - num3 - 1);
+										DelphiSystem.__n69a0037439630d3c9fbaef53(ref ResultStr, 1, num);
+										num3 = 1;
+										num6 = ScanDecimal(text, ref num3);
+										num3 = DelphiSystem.Pos(",", text) + 1;
+										num4 = ScanDecimal(text, ref num3);
+										if (num5 >= CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints.Length)
+										{
+											throw new EEvviTixError("ParseCalibData: too many calibration points in graticule line");
+										}
+										num5 = num5 + 1;
+										CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints[num5 - 1].X = num6;
+										CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints[num5 - 1].Y = num4;
+									}
+									else
+									{
+										ResultStr = "";
+									}
+								}
+								// The npoints attribute must equal the number of points actually
+								// listed.
+								if (num5 != num2)
+								{
+									throw new EEvviTixError("ParseCalibData: specified number of calibration points and actual number does not match");
+								}
+								break;
+							}
+							case TGeoXmlTag.xmlExtents:
+							{
+								num5 = 0;
+								while (DelphiSystem.__n5c13c701d68c16d38d30a747(ResultStr, "") != 0)
+								{
+									num3 = DelphiSystem.Pos("[", ResultStr);
+									num = DelphiSystem.Pos("]", ResultStr);
+									if (num > num3 && num3 > 0)
+									{
+										text = DelphiSystem.__n96faef23f3f411bd0cf79c45(ResultStr, num3 + 1, num - num3 - 1);
+										DelphiSystem.__n69a0037439630d3c9fbaef53(ref ResultStr, 1, num);
+										// Corner format is "[lat,long]". Longitude is read after
+										// the comma, then the text is cut at the comma so latitude
+										// is read from the start.
+										num3 = DelphiSystem.Pos(",", text) + 1;
+										num = num3;
+										s3.Longit = ScanFPNum(text, true, 3, ref num3);
+										DelphiSystem.__n69a0037439630d3c9fbaef53(ref text, num - 1, 255);
+										num3 = 1;
+										s3.Latit = ScanFPNum(text, true, 3, ref num3);
+										if (num5 >= CalibData.Corners.Length)
+										{
+											throw new EEvviTixError("ParseCalibData: too many corner points");
+										}
+										CalibData.Corners[(byte)num5] = s3;
+										num5 = num5 + 1;
+									}
+									else
+									{
+										ResultStr = "";
+									}
+								}
+								break;
+							}
+							case TGeoXmlTag.xmlCalQuads:
+							{
+								num3 = DelphiSystem.Pos("npoints=\"", Params) + 9;
+								CalibData.NumCalQuads = ScanDecimal(Params, ref num3);
+								num5 = 0;
+								while (DelphiSystem.__n5c13c701d68c16d38d30a747(ResultStr, "") != 0)
+								{
+									num3 = DelphiSystem.Pos("[", ResultStr);
+									num = DelphiSystem.Pos("]", ResultStr);
+									if (num > num3 && num3 > 0)
+									{
+										text = DelphiSystem.__n96faef23f3f411bd0cf79c45(ResultStr, num3 + 1, num - num3 - 1);
+										DelphiSystem.__n69a0037439630d3c9fbaef53(ref ResultStr, 1, num);
+										if (num5 >= CalibData.CalQuads.Length)
+										{
+											throw new EEvviTixError("ParseCalibData: too many calibration points");
+										}
+										num5 = num5 + 1;
+										num3 = 1;
+										// Calibration quads are "[lat,long,x,y]". The comma is the
+										// field separator here, so only '.' is accepted as decimal
+										// point, and each "num3++" steps over a comma.
+										CalibData.CalQuads[num5 - 1].Latitude = ScanFPNum(text, false, 1, ref num3);
+										num3++;
+										CalibData.CalQuads[num5 - 1].Longitude = ScanFPNum(text, false, 1, ref num3);
+										num3++;
+										CalibData.CalQuads[num5 - 1].MapX = ScanDecimal(text, ref num3);
+										num3++;
+										CalibData.CalQuads[num5 - 1].MapY = ScanDecimal(text, ref num3);
+									}
+									else
+									{
+										ResultStr = "";
+									}
+								}
+								// NumCalQuads is taken from npoints and must equal the number of
+								// bracket groups read.
+								if (num5 != CalibData.NumCalQuads)
+								{
+									throw new EEvviTixError("ParseCalibData: specified number of calibration points and actual number does not match");
+								}
+								break;
+							}
+							case TGeoXmlTag.xmlResolution:
+							{
+								num3 = 1;
+								CalibData.Resolution = ScanFPNum(ResultStr, true, 3, ref num3);
+								break;
+							}
+						}
+					}
+				}
+				if (SrcIsFile)
+				{
+					// Closes the text file that was opened at the start.
+					DelphiSystem.__nd73bff9837e11f3bfecdee3e(Tf);
+					DelphiSystem.__n59b97438b7f5db8dad1b3afd();
+				}
+			}
+			return flag2;
+		}
+
+		public static bool ParseCalibData(string FName, string DataID, ref TCalibData CalibData, ref TCalibModel CalibModel)
+		{
+			bool flag = EvviTix.ParseCalibDataIntern(true, null, FName, DataID, ref CalibData, ref CalibModel);
+			return flag;
+		}
+
+		public static bool ParseCalibData(TMemoryStream InStream, string DataID, ref TCalibData CalibData, ref TCalibModel CalibModel)
+		{
+			bool flag = EvviTix.ParseCalibDataIntern(false, InStream, "", DataID, ref CalibData, ref CalibModel);
+			return flag;
+		}
+
+		/// <summary>
+		/// Default symbol: an 8-pixel black cross on red, not transparent, direction 90, length 40,
+		/// with an empty name and category 0.
+		/// </summary>
+		public static TSymbol DefaultSymbolRecord()
+		{
+			TSymbol result = default(TSymbol);
+			result.__Initialize__();
+			result.Properties.Kind = TLandMarkElement.lmCross;
+			result.Properties.Size = 8;
+			result.Properties.FGColor = TColor.clBlack;
+			result.Properties.BGColor = TColor.clRed;
+			result.Properties.Transparent = false;
+			result.Properties.Direction = 90;
+			result.Properties.Length = 40;
+			result.Name[0] = 0;
+			result.Category = 0;
+			return result;
+		}
+
+		public static void InitializeUnits()
+		{
+		}
+	}
+}
