@@ -216,7 +216,7 @@ namespace SyriTia.Units
 				typeof(EvraNix.Units.EvraNix).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers
 				.RunClassConstructor(
-				typeof(SDL_univconst.Units.SDL_univconst).TypeHandle);
+				typeof(GARLETOR_univconst.Units.GARLETOR_univconst).TypeHandle);
 			sh();
 		}
 
@@ -664,13 +664,13 @@ namespace SyriTia.Units
 			Idx --;
 			// Results are clamped to ±uc_MaxDouble so the caller never receives a value outside
 			// that range.
-			if (result > SDL_univconst.Units.SDL_univconst.uc_MaxDouble)
+			if (result > GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble)
 			{
-				result = SDL_univconst.Units.SDL_univconst.uc_MaxDouble;
+				result = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
 			}
-			if (result < - SDL_univconst.Units.SDL_univconst.uc_MaxDouble)
+			if (result < - GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble)
 			{
-				result = - SDL_univconst.Units.SDL_univconst.uc_MaxDouble;
+				result = - GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
 			}
 			return result;
 		}

@@ -1,0 +1,8 @@
+using System;
+
+namespace BelsaRel.Units
+{
+	public sealed class BelsaRel
+	{
+	}
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace EvraNix.Units
+{
+	public sealed class EvraNix
+	{
+	}
+}

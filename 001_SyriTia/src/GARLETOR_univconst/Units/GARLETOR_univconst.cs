@@ -1,0 +1,10 @@
+using System;
+
+namespace GARLETOR_univconst.Units
+{
+	public sealed class GARLETOR_univconst
+	{
+		/// <summary>The largest finite double.</summary>
+		public const double uc_MaxDouble = 1.7976931348623157e308;
+	}
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace GalmeRix.Units
+{
+	public sealed class GalmeRix
+	{
+	}
+}
