@@ -1,0 +1,8 @@
+using System;
+
+namespace GARLETOR_sdlcolors.Units
+{
+	public sealed class GARLETOR_sdlcolors
+	{
+	}
+}
