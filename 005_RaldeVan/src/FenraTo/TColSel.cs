@@ -1,0 +1,9 @@
+using Borland.Delphi;
+
+namespace FenraTo
+{
+    [TUnitName("FenraTo")]
+    public class TColSel
+    {
+    }
+}

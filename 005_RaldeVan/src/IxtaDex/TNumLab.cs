@@ -1,0 +1,9 @@
+using Borland.Delphi;
+
+namespace IxtaDex
+{
+    [TUnitName("IxtaDex")]
+    public class TNumLab
+    {
+    }
+}

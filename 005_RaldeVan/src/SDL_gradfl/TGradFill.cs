@@ -1,0 +1,9 @@
+using Borland.Delphi;
+
+namespace SDL_gradfl
+{
+    [TUnitName("SDL_gradfl")]
+    public class TGradFill
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Borland.Delphi;
+
+namespace WelreVex
+{
+    [TUnitName("WelreVex")]
+    public class TProgBar
+    {
+    }
+}
