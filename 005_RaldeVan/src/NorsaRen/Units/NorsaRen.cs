@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Windows.Forms;
 using Borland.Delphi;
 using Borland.Delphi.Units;
 using Borland.Vcl;
@@ -89,7 +88,7 @@ namespace NorsaRen.Units
 									System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
 									System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Menus).TypeHandle);
 									System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Clipbrd).TypeHandle);
-									System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GARLETOR_streams.Units.GARLETOR_streams).TypeHandle);
+									System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SDL_streams.Units.SDL_streams).TypeHandle);
 									System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EvraNix.Units.EvraNix).TypeHandle);
 									System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeVia.Units.ZaldeVia).TypeHandle);
 									System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SyriTia.Units.SyriTia).TypeHandle);
@@ -922,7 +921,7 @@ namespace NorsaRen.Units
 			QuitWait = false;
 			do
 			{
-				S = GARLETOR_streams.Units.GARLETOR_streams.ReadLnStream(InStream, ref QuitWait, 0);
+				S = SDL_streams.Units.SDL_streams.ReadLnStream(InStream, ref QuitWait, 0);
 				S = _SysUtils.LowerCase(S);
 				p = _System.Pos("<replist", S);
 				OK = p > 0;
