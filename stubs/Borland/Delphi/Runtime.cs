@@ -53,7 +53,7 @@ namespace Borland.Delphi
 	/// error code, IOResult returns and clears it, ThrowPending throws it. The file is read as
 	/// Latin-1, one byte a character.
 	/// </summary>
-	public class Text
+	public partial class Text
 	{
 		internal static readonly Encoding FileEncoding = Encoding.Latin1;
 		internal string FileName;

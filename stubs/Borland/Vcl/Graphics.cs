@@ -63,8 +63,20 @@ namespace Borland.Vcl
 
 	public class TBrush
 	{
-		public TColor Color = TColor.clWhite;
+		TColor FColor = TColor.clWhite;
 		public TBrushStyle Style = TBrushStyle.bsSolid;
+
+		/// <summary>As in the VCL, setting a colour makes a clear brush solid again.</summary>
+		public TColor Color
+		{
+			get { return FColor; }
+			set
+			{
+				FColor = value;
+				if (Style == TBrushStyle.bsClear)
+					Style = TBrushStyle.bsSolid;
+			}
+		}
 	}
 
 	public class TFont

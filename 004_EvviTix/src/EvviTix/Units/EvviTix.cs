@@ -1503,11 +1503,11 @@ namespace EvviTix.Units
 						TGeoXmlTag tGeoXmlTag;
 						if (SrcIsFile)
 						{
-							tGeoXmlTag = (TGeoXmlTag)GARLETOR_streams.Units.GARLETOR_streams.ReadNextTagInTextFile(Tf, EvviTix.xmlTagIds, ref Params, ref ResultStr);
+							tGeoXmlTag = (TGeoXmlTag)SDL_streams.Units.SDL_streams.ReadNextTagInTextFile(Tf, EvviTix.xmlTagIds, ref Params, ref ResultStr);
 						}
 						else
 						{
-							tGeoXmlTag = (TGeoXmlTag)GARLETOR_streams.Units.GARLETOR_streams.ReadNextTagInStream(InStream, EvviTix.xmlTagIds, ref Params, ref ResultStr);
+							tGeoXmlTag = (TGeoXmlTag)SDL_streams.Units.SDL_streams.ReadNextTagInStream(InStream, EvviTix.xmlTagIds, ref Params, ref ResultStr);
 						}
 						Tag = tGeoXmlTag;
 						switch (Tag)

@@ -148,7 +148,7 @@ namespace EvviTix
   internal struct CalibrationResidual {
     public double resLat;
     public double resLong;
-    public GARLETOR_math2.TCurveFit CurveFit;
+    public SDL_math2.TCurveFit CurveFit;
     public double ResidualXy;
   }
 

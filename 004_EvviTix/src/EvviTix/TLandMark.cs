@@ -1,0 +1,9 @@
+using Borland.Delphi;
+
+namespace EvviTix
+{
+	[TUnitName("EvviTix")]
+	public struct TLandMark
+	{
+	}
+}

@@ -1,0 +1,21 @@
+using System.Runtime.InteropServices;
+using Borland.Delphi;
+
+namespace EvviTix
+{
+	/// <summary>One landmark symbol: how it is drawn, its name (a ShortString) and category.</summary>
+	[StructLayout(LayoutKind.Sequential, Pack = 8)]
+	[TUnitName("EvviTix")]
+	public struct TSymbol
+	{
+		public TLandMarkProps Properties;
+		/// <summary>ShortString: byte 0 holds the length.</summary>
+		public byte[] Name;
+		public int Category;
+
+		public void __Initialize__()
+		{
+			Name = new byte[256];
+		}
+	}
+}

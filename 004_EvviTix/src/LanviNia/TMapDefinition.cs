@@ -1,0 +1,9 @@
+using Borland.Delphi;
+
+namespace LanviNia
+{
+	[TUnitName("LanviNia")]
+	public class TMapDefinition
+	{
+	}
+}
