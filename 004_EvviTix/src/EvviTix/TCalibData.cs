@@ -1,5 +1,6 @@
 using System.Runtime.InteropServices;
 using Borland.Delphi;
+using Borland.Vcl;
 
 namespace EvviTix
 {
@@ -29,5 +30,32 @@ namespace EvviTix
 			Corners = new TCoords[4];
 			CalQuads = new TCalQuad[EvviTix.Units.EvviTix.MAXCALQUADS];
 		}
+	}
+
+	/// <summary>One graticule line of a map: its kind, its value and the map points on it.</summary>
+	[StructLayout(LayoutKind.Sequential, Pack = 8)]
+	[TUnitName("EvviTix")]
+	public struct TCalLine
+	{
+		public TGratLineKind LineType;
+		public double LineValue;
+		public int NumPoints;
+		public TPoint[] CalPoints;
+
+		public void __Initialize__()
+		{
+			CalPoints = new TPoint[EvviTix.Units.EvviTix.MAXCALPOINTS];
+		}
+	}
+
+	/// <summary>One calibration point: a geographic position and its pixel in the map.</summary>
+	[StructLayout(LayoutKind.Sequential, Pack = 8)]
+	[TUnitName("EvviTix")]
+	public struct TCalQuad
+	{
+		public double Latitude;
+		public double Longitude;
+		public int MapX;
+		public int MapY;
 	}
 }
