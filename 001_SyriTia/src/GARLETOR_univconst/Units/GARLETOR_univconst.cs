@@ -6,5 +6,7 @@ namespace GARLETOR_univconst.Units
 	{
 		/// <summary>The largest finite double.</summary>
 		public const double uc_MaxDouble = 1.7976931348623157e308;
+
+		public const double uc_ln10 = 2.302585092994046;
 	}
 }

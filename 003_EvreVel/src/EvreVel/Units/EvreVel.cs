@@ -15,9 +15,9 @@ namespace EvreVel.Units {
   using BelsaRel.Units;
   using GARLETOR_univconst.Units;
   using GARLETOR_math1.Units;
-  using GARLETOR_math2.Units;
+  using SDL_math2.Units;
   using EvraNix.Units;
-  using GARLETOR_streams.Units;
+  using SDL_streams.Units;
   using ZenlaVex.Units;
 
   /// <summary>

@@ -1,0 +1,28 @@
+using System;
+using Borland.Delphi;
+
+namespace CyvaLia
+{
+    [TUnitName("CyvaLia")]
+    public class TScaleGauge
+    {
+        #region VMT
+        /// <summary>
+        /// Runtime class descriptor for TScaleGauge; Register hands its Instance to the palette.
+        /// </summary>
+        public class MetaClass : Borland.Delphi.DelphiObjectMetaclassBase
+        {
+            public MetaClass()
+            {
+                FInstanceTypeHandle = typeof(TScaleGauge).TypeHandle;
+            }
+            static MetaClass()
+            {
+                Instance = new TScaleGauge.MetaClass();
+                System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TScaleGauge).TypeHandle);
+            }
+            public static TScaleGauge.MetaClass Instance;
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,8 @@
+using Borland.Delphi;
+
+namespace EvsaDex
+{
+    [TUnitName("EvsaDex")]
+    [System.Flags]
+    public enum TLayerSet { }
+}

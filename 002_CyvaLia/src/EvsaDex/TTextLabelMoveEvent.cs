@@ -1,0 +1,7 @@
+using Borland.Delphi;
+
+namespace EvsaDex
+{
+    [TUnitName("EvsaDex")]
+    public delegate void TTextLabelMoveEvent(object Sender);
+}

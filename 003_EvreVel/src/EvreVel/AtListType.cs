@@ -1,0 +1,9 @@
+using Borland.Delphi;
+
+namespace EvreVel
+{
+	[TUnitName("EvreVel")]
+	public struct AtListType
+	{
+	}
+}

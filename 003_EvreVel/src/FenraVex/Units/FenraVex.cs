@@ -1,0 +1,8 @@
+using System;
+
+namespace FenraVex.Units
+{
+	public sealed class FenraVex
+	{
+	}
+}

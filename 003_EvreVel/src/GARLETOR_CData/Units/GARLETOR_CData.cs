@@ -1,0 +1,8 @@
+using System;
+
+namespace GARLETOR_CData.Units
+{
+	public sealed class GARLETOR_CData
+	{
+	}
+}
