@@ -1,0 +1,32 @@
+using System;
+using System.Runtime.CompilerServices;
+using Borland.Delphi;
+using Xunit;
+
+public class CyvaLiaTests
+{
+	[Fact]
+	public void RegisterPutsTheScaleGaugeOnTheGarletorPage()
+	{
+		CyvaLia.Units.CyvaLia.Register();
+		TClass[] page = Borland.Vcl.Units.Classes.PaletteClasses("GARLETOR");
+		Assert.Contains(CyvaLia.TScaleGauge.MetaClass.Instance, page);
+		Assert.Equal(typeof(CyvaLia.TScaleGauge), CyvaLia.TScaleGauge.MetaClass.Instance.InstanceType);
+	}
+
+	[Theory]
+	[InlineData(3.14159, 8, 2, "    3.14")]
+	[InlineData(-1.5e-7, 12, -1, "-1.50000E-07")]
+	[InlineData(1e123, 10, -1, "**********")]
+	public void RCSpecStrfWritesFixedPointOrShortExponent(double r, int FieldWidth, int DecP, string expected)
+	{
+		Assert.Equal(expected, EvsaDex.Units.EvsaDex.RCSpecStrf(r, FieldWidth, DecP));
+	}
+
+	[Fact]
+	public void UnitsStartUp()
+	{
+		RuntimeHelpers.RunClassConstructor(typeof(CyvaLia.Units.CyvaLia).TypeHandle);
+		RuntimeHelpers.RunClassConstructor(typeof(EvsaDex.Units.EvsaDex).TypeHandle);
+	}
+}
