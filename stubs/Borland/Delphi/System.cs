@@ -178,7 +178,8 @@ namespace Borland.Delphi.Units
 			else if (double.IsInfinity(r))
 				s = r > 0 ? "+Inf" : "-Inf";
 			else if (decimals >= 0)
-				s = r.ToString("F" + decimals, CultureInfo.InvariantCulture);
+				s = (decimals > 15 ? r : Math.Round(r, decimals, MidpointRounding.AwayFromZero))
+					.ToString("F" + decimals, CultureInfo.InvariantCulture);
 			else
 			{
 				int places = width - 9;
