@@ -126,7 +126,7 @@ internal static string FormatFloatField ([Extended] double r, int FieldWidth, in
   string Result, s;
   if (DecP == -2) {
     // Formats two characters wider so that two exponent digits can be removed afterwards.
-    s = Borland.Delphi.Units.System.strf (r, Math.Abs(FieldWidth) + 2, DecP);
+    s = Borland.Delphi.Units.System.strf (r, System.Math.Abs(FieldWidth) + 2, DecP);
     // Pos is 1-based, so i skips the 'E' and its sign and lands on the first exponent digit.
     i = 2 + Borland.Delphi.Units.System.Pos("E", s);
     // Exactly four characters from i to the end means a four-digit exponent.
@@ -143,7 +143,7 @@ internal static string FormatFloatField ([Extended] double r, int FieldWidth, in
       }
     }
   } else
-    s = Borland.Delphi.Units.System.strf (r, Math.Abs(FieldWidth), DecP);
+    s = Borland.Delphi.Units.System.strf (r, System.Math.Abs(FieldWidth), DecP);
   // Zero padding turns the leading blanks into '0'. A minus sign that followed them moves to the
   // front, so "   -12" becomes "-00012".
   if (FieldWidth < 0) {

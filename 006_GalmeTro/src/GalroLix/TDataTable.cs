@@ -199,9 +199,9 @@ namespace GalroLix
 						this.FColAtt[index1 - 1] = this.FColAtt[index2 - 1];
 						this.FColAtt[index2 - 1] = B;
 						// The name swap goes through Temp and copies at most 50 bytes each way.
-						System.Array.Copy(this.FColName[index1 - 1].Data, Temp.Data, (System.Int32) (Temp.Data.Length - Array.GetLowerBound(Temp.Data, 0) <= 50 - 0? Temp.Data.Length - Array.GetLowerBound(Temp.Data, 0): 50 - 0));
-						System.Array.Copy(this.FColName[index2 - 1].Data, this.FColName[index1 - 1].Data, (System.Int32) (this.FColName[index1 - 1].Data.Length - Array.GetLowerBound(this.FColName[index1 - 1].Data, 0) <= 50 - 0? this.FColName[index1 - 1].Data.Length - Array.GetLowerBound(this.FColName[index1 - 1].Data, 0): 50 - 0));
-						System.Array.Copy(Temp.Data, this.FColName[index2 - 1].Data, (System.Int32) (this.FColName[index2 - 1].Data.Length - Array.GetLowerBound(this.FColName[index2 - 1].Data, 0) <= 50 - 0? this.FColName[index2 - 1].Data.Length - Array.GetLowerBound(this.FColName[index2 - 1].Data, 0): 50 - 0));
+						System.Array.Copy(this.FColName[index1 - 1].Data, Temp.Data, (System.Int32) (Temp.Data.Length - Temp.Data.GetLowerBound(0) <= 50 - 0? Temp.Data.Length - Temp.Data.GetLowerBound(0): 50 - 0));
+						System.Array.Copy(this.FColName[index2 - 1].Data, this.FColName[index1 - 1].Data, (System.Int32) (this.FColName[index1 - 1].Data.Length - this.FColName[index1 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FColName[index1 - 1].Data.Length - this.FColName[index1 - 1].Data.GetLowerBound(0): 50 - 0));
+						System.Array.Copy(Temp.Data, this.FColName[index2 - 1].Data, (System.Int32) (this.FColName[index2 - 1].Data.Length - this.FColName[index2 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FColName[index2 - 1].Data.Length - this.FColName[index2 - 1].Data.GetLowerBound(0): 50 - 0));
 					}
 				}
 				{
@@ -229,9 +229,9 @@ namespace GalroLix
 					B = this.FRowAtt[index1 - 1];
 					this.FRowAtt[index1 - 1] = this.FRowAtt[index2 - 1];
 					this.FRowAtt[index2 - 1] = B;
-					System.Array.Copy(this.FRowName[index1 - 1].Data, Temp.Data, (System.Int32) (Temp.Data.Length - Array.GetLowerBound(Temp.Data, 0) <= 50 - 0? Temp.Data.Length - Array.GetLowerBound(Temp.Data, 0): 50 - 0));
-					System.Array.Copy(this.FRowName[index2 - 1].Data, this.FRowName[index1 - 1].Data, (System.Int32) (this.FRowName[index1 - 1].Data.Length - Array.GetLowerBound(this.FRowName[index1 - 1].Data, 0) <= 50 - 0? this.FRowName[index1 - 1].Data.Length - Array.GetLowerBound(this.FRowName[index1 - 1].Data, 0): 50 - 0));
-					System.Array.Copy(Temp.Data, this.FRowName[index2 - 1].Data, (System.Int32) (this.FRowName[index2 - 1].Data.Length - Array.GetLowerBound(this.FRowName[index2 - 1].Data, 0) <= 50 - 0? this.FRowName[index2 - 1].Data.Length - Array.GetLowerBound(this.FRowName[index2 - 1].Data, 0): 50 - 0));
+					System.Array.Copy(this.FRowName[index1 - 1].Data, Temp.Data, (System.Int32) (Temp.Data.Length - Temp.Data.GetLowerBound(0) <= 50 - 0? Temp.Data.Length - Temp.Data.GetLowerBound(0): 50 - 0));
+					System.Array.Copy(this.FRowName[index2 - 1].Data, this.FRowName[index1 - 1].Data, (System.Int32) (this.FRowName[index1 - 1].Data.Length - this.FRowName[index1 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FRowName[index1 - 1].Data.Length - this.FRowName[index1 - 1].Data.GetLowerBound(0): 50 - 0));
+					System.Array.Copy(Temp.Data, this.FRowName[index2 - 1].Data, (System.Int32) (this.FRowName[index2 - 1].Data.Length - this.FRowName[index2 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FRowName[index2 - 1].Data.Length - this.FRowName[index2 - 1].Data.GetLowerBound(0): 50 - 0));
 				}
 				{
 					j = first;
@@ -301,7 +301,7 @@ namespace GalroLix
 			GalroLix.TDTNameStr Result = new GalroLix.TDTNameStr();
 			Result.Data = new System.Byte[51];
 			if (ColNr >= 1 && ColNr <= this.FNrOfCols)
-				System.Array.Copy(this.FColName[ColNr - 1].Data, Result.Data, (System.Int32) (Result.Data.Length - Array.GetLowerBound(Result.Data, 0) <= 50 - 0? Result.Data.Length - Array.GetLowerBound(Result.Data, 0): 50 - 0));
+				System.Array.Copy(this.FColName[ColNr - 1].Data, Result.Data, (System.Int32) (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
 			else
 				Result.Data[0] = 0;
 			return Result;
@@ -318,7 +318,7 @@ namespace GalroLix
 			GalroLix.TDTNameStr Result = new GalroLix.TDTNameStr();
 			Result.Data = new System.Byte[51];
 			if (RowNr >= 1 && RowNr <= this.FNrOfRows)
-				System.Array.Copy(this.FRowName[RowNr - 1].Data, Result.Data, (System.Int32) (Result.Data.Length - Array.GetLowerBound(Result.Data, 0) <= 50 - 0? Result.Data.Length - Array.GetLowerBound(Result.Data, 0): 50 - 0));
+				System.Array.Copy(this.FRowName[RowNr - 1].Data, Result.Data, (System.Int32) (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
 			else
 				Result.Data[0] = 0;
 			return Result;
@@ -363,7 +363,7 @@ namespace GalroLix
 			HLine.Data = (System.Byte[]) HLine.Data.Clone();
 			if (ColNr >= 1 && ColNr <= this.FNrOfCols)
 			{
-				System.Array.Copy(HLine.Data, this.FColName[ColNr - 1].Data, (System.Int32) (this.FColName[ColNr - 1].Data.Length - Array.GetLowerBound(this.FColName[ColNr - 1].Data, 0) <= 50 - 0? this.FColName[ColNr - 1].Data.Length - Array.GetLowerBound(this.FColName[ColNr - 1].Data, 0): 50 - 0));
+				System.Array.Copy(HLine.Data, this.FColName[ColNr - 1].Data, (System.Int32) (this.FColName[ColNr - 1].Data.Length - this.FColName[ColNr - 1].Data.GetLowerBound(0) <= 50 - 0? this.FColName[ColNr - 1].Data.Length - this.FColName[ColNr - 1].Data.GetLowerBound(0): 50 - 0));
 				this.Changed();
 			}
 		}
@@ -531,7 +531,7 @@ namespace GalroLix
 			HLine.Data = (System.Byte[]) HLine.Data.Clone();
 			if (RowNr >= 1 && RowNr <= this.FNrOfRows)
 			{
-				System.Array.Copy(HLine.Data, this.FRowName[RowNr - 1].Data, (System.Int32) (this.FRowName[RowNr - 1].Data.Length - Array.GetLowerBound(this.FRowName[RowNr - 1].Data, 0) <= 50 - 0? this.FRowName[RowNr - 1].Data.Length - Array.GetLowerBound(this.FRowName[RowNr - 1].Data, 0): 50 - 0));
+				System.Array.Copy(HLine.Data, this.FRowName[RowNr - 1].Data, (System.Int32) (this.FRowName[RowNr - 1].Data.Length - this.FRowName[RowNr - 1].Data.GetLowerBound(0) <= 50 - 0? this.FRowName[RowNr - 1].Data.Length - this.FRowName[RowNr - 1].Data.GetLowerBound(0): 50 - 0));
 				this.Changed();
 			}
 		}
@@ -1010,7 +1010,7 @@ namespace GalroLix
 		{
 			GalroLix.TDTNameStr Result = new GalroLix.TDTNameStr();
 			Result.Data = new System.Byte[51];
-			System.Array.Copy(this.GetColName(ColNr).Data, Result.Data, (System.Int32) (Result.Data.Length - Array.GetLowerBound(Result.Data, 0) <= 50 - 0? Result.Data.Length - Array.GetLowerBound(Result.Data, 0): 50 - 0));
+			System.Array.Copy(this.GetColName(ColNr).Data, Result.Data, (System.Int32) (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
 			return Result;
 		}
 		
@@ -1586,7 +1586,8 @@ namespace GalroLix
 						State = this.GetCellState(i, j2);
 						if ((State & 3) == 0)
 						{
-							this.NumericData[i - 1, j2 - 1] = CheckFinite((this.NumericData[i - 1, j2 - 1] - Mean) / Borland.Delphi.Units.System.Sqrt(Var));
+							// The matrix is indexed [column, row] from 1, like the cell states.
+							this.NumericData[i, j2] = CheckFinite((this.NumericData[i, j2] - Mean) / Borland.Delphi.Units.System.Sqrt(Var));
 						}
 						j2++;
 					}
@@ -1632,7 +1633,8 @@ namespace GalroLix
 						State = this.GetCellState(col, i);
 						if ((State & 3) == 0)
 						{
-							this.NumericData[col - 1, i - 1] = CheckFinite((this.NumericData[col - 1, i - 1] - Mean) / Borland.Delphi.Units.System.Sqrt(Var));
+							// The matrix is indexed [column, row] from 1, like the cell states.
+							this.NumericData[col, i] = CheckFinite((this.NumericData[col, i] - Mean) / Borland.Delphi.Units.System.Sqrt(Var));
 						}
 						col++;
 					}
@@ -1702,7 +1704,7 @@ namespace GalroLix
 		{
 			GalroLix.TDTNameStr Result = new GalroLix.TDTNameStr();
 			Result.Data = new System.Byte[51];
-			System.Array.Copy(this.GetRowName(RowNr).Data, Result.Data, (System.Int32) (Result.Data.Length - Array.GetLowerBound(Result.Data, 0) <= 50 - 0? Result.Data.Length - Array.GetLowerBound(Result.Data, 0): 50 - 0));
+			System.Array.Copy(this.GetRowName(RowNr).Data, Result.Data, (System.Int32) (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
 			return Result;
 		}
 		

@@ -6,5 +6,14 @@ namespace GARLETOR_univconst.Units
 	{
 		/// <summary>The largest finite double.</summary>
 		public const double uc_MaxDouble = 1.7976931348623157e308;
+		public const double uc_MaxReal = 1.7976931348623157e308;
+	}
+}
+
+namespace GARLETOR_univconst
+{
+	// The namespace GARLETOR_univconst is imported by some units; nothing in it is used.
+	internal static class NamespacePlaceholder
+	{
 	}
 }

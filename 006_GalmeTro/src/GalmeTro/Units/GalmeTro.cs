@@ -73,7 +73,7 @@ using System.Runtime.CompilerServices;
         RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
         RuntimeHelpers.RunClassConstructor(typeof(GARLETOR_univconst.Units.GARLETOR_univconst).TypeHandle);
         RuntimeHelpers.RunClassConstructor(typeof(GARLETOR_math1.Units.GARLETOR_math1).TypeHandle);
-        RuntimeHelpers.RunClassConstructor(typeof(GARLETOR_streams.Units.GARLETOR_streams).TypeHandle);
+        RuntimeHelpers.RunClassConstructor(typeof(SDL_streams.Units.SDL_streams).TypeHandle);
         InitKohonen();
     }
 

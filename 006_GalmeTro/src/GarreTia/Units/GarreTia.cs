@@ -146,10 +146,10 @@ namespace GarreTia.Units
 
             // The test is strict less-than. With the threshold at 1e-15, (1e-16, -5e-16) counts as
             // zero, while (1e-15, 0) does not.
-            if ((double.IsFinite(__temp_0 = Math.Abs(z.re)) ? __temp_0 : throw new OverflowException()) < CpxNearZero)
+            if ((double.IsFinite(__temp_0 = System.Math.Abs(z.re)) ? __temp_0 : throw new OverflowException()) < CpxNearZero)
                 z.re = 0;
 
-            if ((double.IsFinite(__temp_1 = Math.Abs(z.im)) ? __temp_1 : throw new OverflowException()) < CpxNearZero)
+            if ((double.IsFinite(__temp_1 = System.Math.Abs(z.im)) ? __temp_1 : throw new OverflowException()) < CpxNearZero)
                 z.im = 0;
 
             if (z.re != 0 || z.im != 0)

@@ -15,8 +15,8 @@ using QuameRa;
 using QuameRa.Units;
 using GARLETOR_math1;
 using GARLETOR_math1.Units;
-using GARLETOR_math2;
-using GARLETOR_math2.Units;
+using SDL_math2;
+using SDL_math2.Units;
 
 // Comparison and other statistics functions
 
@@ -80,7 +80,7 @@ namespace TorvaTia.Units
             RuntimeHelpers.RunClassConstructor(typeof(BelsaRel.Units.BelsaRel).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(ZenlaVex.Units.ZenlaVex).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(QuameRa.Units.QuameRa).TypeHandle);
-            RuntimeHelpers.RunClassConstructor(typeof(GARLETOR_math2.Units.GARLETOR_math2).TypeHandle);
+            RuntimeHelpers.RunClassConstructor(typeof(SDL_math2.Units.SDL_math2).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Variants).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Windows).TypeHandle);

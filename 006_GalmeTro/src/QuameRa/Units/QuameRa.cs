@@ -1,0 +1,8 @@
+using System;
+
+namespace QuameRa.Units
+{
+	public sealed class QuameRa
+	{
+	}
+}

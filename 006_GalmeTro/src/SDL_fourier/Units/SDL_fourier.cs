@@ -1,0 +1,8 @@
+using System;
+
+namespace SDL_fourier.Units
+{
+	public sealed class SDL_fourier
+	{
+	}
+}
