@@ -6,7 +6,16 @@ namespace GARLETOR_univconst.Units
 	{
 		/// <summary>The largest finite double.</summary>
 		public const double uc_MaxDouble = 1.7976931348623157e308;
+		public const double uc_MaxReal = 1.7976931348623157e308;
 
 		public const double uc_ln10 = 2.302585092994046;
+	}
+}
+
+namespace GARLETOR_univconst
+{
+	// The namespace GARLETOR_univconst is imported by some units; nothing in it is used.
+	internal static class NamespacePlaceholder
+	{
 	}
 }
