@@ -9,8 +9,6 @@ using Component = System.ComponentModel.Component;
 
 namespace Borland.Vcl
 {
-	public delegate void TNotifyEvent(object Sender);
-
 	public delegate void TGetChildProc(Component Child);
 
 	public enum TOperation { opInsert, opRemove }
