@@ -203,7 +203,8 @@ public class TNTabEd : TCustomGrid
 
         if (ExchgWhat == 1)
         {
-            if (this.FSortIncludeHd)
+            // The flag is the table's: sorting sets it there.
+            if (this.Data.FSortIncludeHd)
             {
                 temp = this.FDecP[index1 - 1];
                 this.FDecP[index1 - 1] = this.FDecP[index2 - 1];
@@ -306,7 +307,7 @@ public class TNTabEd : TCustomGrid
 
     private double GetElem(int ACol, int ARow)
     {
-        return Data.get_Elem(ACol, ARow);
+        return Data[ACol, ARow];
     }
 
     /// <summary>
@@ -738,7 +739,7 @@ public class TNTabEd : TCustomGrid
     private void SetElem(int ACol, int ARow, [In] double Value)
     {
 
-        Data.set_Elem(ACol, ARow, Value);
+        Data[ACol, ARow] = Value;
     }
 
     /// <summary>
@@ -1020,7 +1021,7 @@ public class TNTabEd : TCustomGrid
     {
         string Result = default(string);
 
-        Result = Units.BelvoRo.FormatData(Data.get_Elem(ACol - this.FColOffset, ARow - this.FRowOffset), this.FNumWidth, this.FDecP[ACol - this.FColOffset - 1]);
+        Result = Units.BelvoRo.FormatData(Data[ACol - this.FColOffset, ARow - this.FRowOffset], this.FNumWidth, this.FDecP[ACol - this.FColOffset - 1]);
         if (FOnGetEditText != null)
             FOnGetEditText(this, ACol, ARow, ref Result);
         return Result;
@@ -1038,7 +1039,7 @@ public class TNTabEd : TCustomGrid
         text = Units.BelvoRo.ReplaceCharInString(Value, ',', '.');
         val = ValDouble(text, ref code);
         if (code == 0)
-            Data.set_Elem(ACol - this.FColOffset, ARow - this.FRowOffset, val);
+            Data[ACol - this.FColOffset, ARow - this.FRowOffset] = val;
         base.SetEditText(ACol, ARow, Value);
         if (this.FOnSetEditText != null)
             this.FOnSetEditText(this, ACol, ARow, Value);
@@ -1088,7 +1089,7 @@ public class TNTabEd : TCustomGrid
             // The value is shown only when no state bits other than the two marks are set. Bit 1
             // shows "NAN", and any other state bit shows an empty cell.
             if ((code & ~ 0xC0) == 0)
-                s = Units.BelvoRo.FormatData(Data.get_Elem(ACol - this.FColOffset, ARow - this.FRowOffset), this.FNumWidth, this.FDecP[ACol - this.FColOffset - 1]);
+                s = Units.BelvoRo.FormatData(Data[ACol - this.FColOffset, ARow - this.FRowOffset], this.FNumWidth, this.FDecP[ACol - this.FColOffset - 1]);
             else if ((code & 1) == 1)
                 s = "NAN";
             else
@@ -1192,7 +1193,7 @@ public class TNTabEd : TCustomGrid
                     base.Canvas.TextRect(ARect,
                                          ARect.Left,
                                          ARect.Top,
-                                         Units.BelvoRo.strff((uint)Data.get_ColAttrib(ACol - this.FColOffset),
+                                         ZaldeVia.Units.ZaldeVia.strff((uint)Data.get_ColAttrib(ACol - this.FColOffset),
                                                                       1, 0));
                     base.Canvas.Font.Style = this.Font.Style;
                 }
@@ -1223,7 +1224,7 @@ public class TNTabEd : TCustomGrid
                     }
                     else
                         base.Canvas.Font.Color = this.FColorNormal;
-                    base.Canvas.TextRect(ARect, ARect.Left, ARect.Top, Units.BelvoRo.strff((uint)Data.get_RowAttrib(ARow - this.FRowOffset), 1, 0));
+                    base.Canvas.TextRect(ARect, ARect.Left, ARect.Top, ZaldeVia.Units.ZaldeVia.strff((uint)Data.get_RowAttrib(ARow - this.FRowOffset), 1, 0));
                     base.Canvas.Font.Style = this.Font.Style;
                 }
             }
@@ -1428,7 +1429,7 @@ public class TNTabEd : TCustomGrid
         // The grid's default counts include grid column 0 (names), grid column 1 (attributes) and
         // grid row 0 (names), hence the -2 and -1.
         this.Data.Resize(base.ColCount - 2, base.RowCount - 1);
-        this.Data.OnSortExchange =  this.ExchangeDuringSort;
+        this.Data.set_OnSortExchange(this.ExchangeDuringSort);
         this.FExtMatAssigned = false;
         
         // New data columns get 3 decimals.
@@ -1474,8 +1475,8 @@ public class TNTabEd : TCustomGrid
             throw new EBelvoRoError("Component \"" + this.Name + "\": failed to initialize table editor (out of memory)");
 
         }
-        this.Data.OnResize =  this.DataHasBeenResized;
-        this.Data.OnChange =  this.DataHasChanged;
+        this.Data.set_OnResize(this.DataHasBeenResized);
+        this.Data.set_OnChange(this.DataHasChanged);
         // Menu items are created in shared arrays on Units.BelvoRo, so each new instance replaces
         // the items that an earlier one created.
         this.FPopupMMask = 0x7FFFFFFF;
@@ -1577,7 +1578,7 @@ public class TNTabEd : TCustomGrid
                 this.Data = null;
             }
             else
-                this.Data.OnChange = null;
+                this.Data.set_OnChange(null);
             this.FPopupD.Free();
             this.FPopupH.Free();
             if ((Borland.Vcl.TComponentHelper.get_ComponentState(this) & Borland.Vcl.TComponentState.csDesigning) == 0)
@@ -1625,12 +1626,13 @@ public class TNTabEd : TCustomGrid
                     w = base.Canvas.TextWidth(ShortStrToString(Data.get_ColName(ColNr).Data));
                 else
                     w = 0;
-                h = base.Canvas.TextWidth(Units.BelvoRo.strff((uint)GetColAttrib(ColNr), 1, 0));
+                h = base.Canvas.TextWidth(ZaldeVia.Units.ZaldeVia.strff((uint)GetColAttrib(ColNr), 1, 0));
                 if (h > w) w = h; string s = null;
                 for (i = 1; i <= Data.NrOfRows; i++)
                 {
 
-                    s = Units.BelvoRo.FormatData(Data.get_Elem(ColNr, i - this.FRowOffset),
+                    // i counts data rows already, so it is not shifted by the attribute row.
+                    s = Units.BelvoRo.FormatData(Data[ColNr, i],
                                                     this.FNumWidth,
                                                     this.FDecP[ColNr - 1]);
                     h = base.Canvas.TextWidth(s);
@@ -1887,7 +1889,7 @@ public class TNTabEd : TCustomGrid
             TDTNameStr name = new TDTNameStr();
             byte[] buffer = new byte[256];
 
-            StringToShortStr(ref buffer, 255, "C-" + Units.BelvoRo.strff(i, 1, 0));
+            StringToShortStr(ref buffer, 255, "C-" + ZaldeVia.Units.ZaldeVia.strff(i, 1, 0));
             name.Data = buffer;
             Data.set_ColName(i, name);
         }
@@ -1896,7 +1898,7 @@ public class TNTabEd : TCustomGrid
             TDTNameStr name = new TDTNameStr();
             byte[] buffer = new byte[256];
             
-            StringToShortStr(ref buffer, 255, "R-" + Units.BelvoRo.strff(i, 1, 0));
+            StringToShortStr(ref buffer, 255, "R-" + ZaldeVia.Units.ZaldeVia.strff(i, 1, 0));
             name.Data = buffer;
             Data.set_RowName(i, name);
         }
@@ -1948,13 +1950,13 @@ public class TNTabEd : TCustomGrid
         this.FInternSuppPaint = true;
         // Data.OnChange is detached so the loop does not repaint and notify once per cell. Both
         // are done once at the end.
-        Data.OnChange = null;
+        Data.set_OnChange(null);
         for (i = Selection.Left - this.FColOffset; i <= (Selection.Right - this.FColOffset); i++)
         {
             for (j = Selection.Top - this.FRowOffset; j <= (Selection.Bottom - this.FRowOffset); j++)
-                Data.set_Elem(i, j, 0);
+                Data[i, j] = 0;
         }
-        Data.OnChange =  this.DataHasChanged;
+        Data.set_OnChange(this.DataHasChanged);
         this.FInternSuppPaint = false;
         this.Paint();
         this.Changed();
@@ -2272,11 +2274,11 @@ public class TNTabEd : TCustomGrid
         {
             for (j = Selection.Left - this.FColOffset; j <= (Selection.Right - this.FColOffset); j++)
             {
-                this.FDataCopy[(j - Selection.Left) + this.FColOffset + 1, (k - Selection.Top) + this.FRowOffset + 1] = Data.get_Elem(j, k);
+                this.FDataCopy[(j - Selection.Left) + this.FColOffset + 1, (k - Selection.Top) + this.FRowOffset + 1] = Data[j, k];
                 if (this.FClipUseFullPrec)
-                    temp = temp + " " + Units.BelvoRo.strff(Data.get_Elem(j, k), 22, -1);
+                    temp = temp + " " + ZaldeVia.Units.ZaldeVia.strff(Data[j, k], 22, -1);
                 else
-                    temp = temp + " " + Units.BelvoRo.strff(Data.get_Elem(j, k), 1, this.FDecP[j - 1]);
+                    temp = temp + " " + ZaldeVia.Units.ZaldeVia.strff(Data[j, k], 1, this.FDecP[j - 1]);
             }
             temp += "\x0D\x0A";
         }
@@ -2297,19 +2299,17 @@ public class TNTabEd : TCustomGrid
 
 
         this.FInternSuppPaint = true;
-        Data.OnChange = null;
+        Data.set_OnChange(null);
         for (i = 1; i <= FDataCopy.NrOfColumns; i++)
         {
             for (j = 1; j <= FDataCopy.NrOfRows; j++)
-                Data.set_Elem(((Selection.Left - this.FColOffset - 1) + i),
-                              ((Selection.Top - this.FRowOffset - 1) + j),
-                              FDataCopy[i, j]);
+                Data[((Selection.Left - this.FColOffset - 1) + i), ((Selection.Top - this.FRowOffset - 1) + j)] = FDataCopy[i, j];
         }
         NewSel.Right = (FDataCopy.NrOfColumns + Selection.Left - 1);
         NewSel.Bottom = (FDataCopy.NrOfRows + Selection.Top - 1);
         NewSel.Left = Selection.Left;
         NewSel.Top = Selection.Top;
-        Data.OnChange =  this.DataHasChanged;
+        Data.set_OnChange(this.DataHasChanged);
         this.FInternSuppPaint = false;
         this.Paint();
         this.Changed();
@@ -2334,11 +2334,13 @@ public class TNTabEd : TCustomGrid
         if (Borland.Vcl.Units.Clipbrd.Clipboard().HasFormat(1))
         {
             this.FInternSuppPaint = true;
-            Data.OnChange = null;
+            Data.set_OnChange(null);
 
             int j = default(int);
             int i = default(int);
             int r = default(int);
+            int nc = 0;
+            int nr = 0;
             double ScanVal = default(double);
             Borland.Vcl.TRect NewSel = default(Borland.Vcl.TRect);
 
@@ -2362,11 +2364,12 @@ public class TNTabEd : TCustomGrid
                 {
                     // ScanFPNum advances j past the parsed number. Each value fills the next
                     // column in the current row, and an LF moves to the start of the next row.
-                    ScanVal = Units.BelvoRo.ScanFPNum(ClipText, true, 3, ref j);
-                    Data.set_Elem(Selection.Left - this.FColOffset + i,
-                                  Selection.Top - this.FRowOffset + r,
-                                  ScanVal);
+                    ScanVal = ZaldeVia.Units.ZaldeVia.ScanFPNum(ClipText, true, 3, ref j);
+                    Data[Selection.Left - this.FColOffset + i, Selection.Top - this.FRowOffset + r] = ScanVal;
                     i++;
+                    // The pasted block's size sets the new selection below.
+                    nc = System.Math.Max(nc, i);
+                    nr = r + 1;
                     while (true)
                     {
                         if (j < (ClipText == null ? 0 : ClipText.Length))
@@ -2386,11 +2389,11 @@ public class TNTabEd : TCustomGrid
                 }
             }
 
-            NewSel.Right = (FDataCopy.NrOfColumns + Selection.Left - 1);
-            NewSel.Bottom = (FDataCopy.NrOfRows + Selection.Top - 1);
+            NewSel.Right = (nc + Selection.Left - 1);
+            NewSel.Bottom = (nr + Selection.Top - 1);
             NewSel.Left = Selection.Left;
             NewSel.Top = Selection.Top;
-            Data.OnChange =  this.DataHasChanged;
+            Data.set_OnChange(this.DataHasChanged);
             this.FInternSuppPaint = false;
             this.Paint();
             this.Changed();
@@ -2416,12 +2419,12 @@ public class TNTabEd : TCustomGrid
                 if (Units.BelvoRo.GridCell.Y == 0)
                     this.FNameEd.Text = ShortStrToString(get_ColName(Units.BelvoRo.GridCell.X - FColOffset).Data);
                 else
-                    this.FNameEd.Text = Units.BelvoRo.strff((uint)get_ColAttrib(Units.BelvoRo.GridCell.X - this.FColOffset), 1, 0);
+                    this.FNameEd.Text = ZaldeVia.Units.ZaldeVia.strff((uint)get_ColAttrib(Units.BelvoRo.GridCell.X - this.FColOffset), 1, 0);
             }
             else if (Units.BelvoRo.GridCell.X == 0)
                 this.FNameEd.Text = ShortStrToString(get_RowName(Units.BelvoRo.GridCell.Y - FRowOffset).Data);
             else
-                this.FNameEd.Text = Units.BelvoRo.strff((uint)this.get_RowAttrib(Units.BelvoRo.GridCell.Y - this.FRowOffset), 1, 0);
+                this.FNameEd.Text = ZaldeVia.Units.ZaldeVia.strff((uint)this.get_RowAttrib(Units.BelvoRo.GridCell.Y - this.FRowOffset), 1, 0);
             this.FNameEd.Show();
             this.FNameEd.SetFocus();
             this.FNameEdActive = true;
