@@ -2,8 +2,8 @@
 // defaults (5 x 5 cells, one fixed row and column, columns 64 and rows 24 pixels, grid lines 1
 // pixel), its geometry (cells laid out from the top left, visible while they start inside the
 // control) and its selection rules (a current cell and an anchor, arrow keys and left clicks move
-// them). Paint draws every visible cell through DrawCell; with goEditing an in-place editor takes
-// the typed text and hands it to SetEditText when it closes.
+// them). Paint, which Perform(WM_PAINT) runs, draws every visible cell through DrawCell; with
+// goEditing an in-place editor takes the typed text and hands it to SetEditText when it closes.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -70,6 +70,7 @@ namespace Borland.Vcl
 
 	public class TCustomGrid : TWinControl
 	{
+		public const int WM_PAINT = 0x000F;
 		const int VK_END = 35;
 		const int VK_HOME = 36;
 		const int VK_LEFT = 37;
@@ -411,10 +412,15 @@ namespace Borland.Vcl
 				SetFocus();
 		}
 
-		/// <summary>With goEditing a typed character opens the editor and goes into it.</summary>
+		/// <summary>
+		/// WM_PAINT paints the grid. With goEditing a typed character opens the editor and goes
+		/// into it.
+		/// </summary>
 		protected override void DefaultHandler(int Msg, int WParam, ref TWMMouse Message)
 		{
-			if (Msg == WM_CHAR && (Options & TGridOptions.goEditing) != 0 && (WParam == 8 || WParam >= 32))
+			if (Msg == WM_PAINT)
+				Paint();
+			else if (Msg == WM_CHAR && (Options & TGridOptions.goEditing) != 0 && (WParam == 8 || WParam >= 32))
 			{
 				ShowEditor();
 				FInplaceEdit.Perform(WM_CHAR, WParam, 0);

@@ -111,7 +111,7 @@ namespace Borland.Vcl
 		public bool AutoPopup = true;
 		public TNotifyEvent OnPopup { get; set; }
 		/// <summary>Screen position of the last Popup.</summary>
-		public TPoint PopupPoint;
+		public TPoint PopupPoint { get; private set; }
 
 		public TPopupMenu(Component AOwner) : base(AOwner)
 		{
