@@ -95,9 +95,45 @@ public class RaldeVanTests
 	}
 
 	[Fact]
+	public void ChecksReportListHeaderInFileAndStream()
+	{
+		string header = "<?xml version=\"1.0\"?>\r\n<RepList SDLCSuite id=\" Parts \">\r\n<numcols>2</numcols>\r\n";
+		string dir = Path.Combine(Path.GetTempPath(), "RaldeVanTests" + Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(dir);
+		try
+		{
+			string list = Path.Combine(dir, "parts.xml"), other = Path.Combine(dir, "other.xml");
+			File.WriteAllText(list, header);
+			File.WriteAllText(other, "<replist id=\"parts\">\r\n");
+			Assert.True(NorsaRen.Units.NorsaRen.CheckIfValidReplist(list, "PARTS"));
+			Assert.True(NorsaRen.Units.NorsaRen.CheckIfValidReplist(list, ""));
+			Assert.False(NorsaRen.Units.NorsaRen.CheckIfValidReplist(list, "tools"));
+			Assert.False(NorsaRen.Units.NorsaRen.CheckIfValidReplist(other, ""));
+		}
+		finally
+		{
+			Directory.Delete(dir, true);
+		}
+		Func<string, string, bool> inStream = (text, id) =>
+		{
+			TMemoryStream stream = new TMemoryStream();
+			byte[] bytes = System.Text.Encoding.Latin1.GetBytes(text);
+			stream.Write(bytes, bytes.Length);
+			stream.Position = 0;
+			return NorsaRen.Units.NorsaRen.CheckIfValidReplist(stream, id);
+		};
+		Assert.True(inStream(header, "parts"));
+		Assert.True(inStream("<replist sdlcsuite>", ""));
+		Assert.False(inStream(header, "tools"));
+		Assert.False(inStream("<numcols>2</numcols>\n", ""));
+	}
+
+	[Fact]
 	public void UnitsStartUp()
 	{
 		RaldeVan.Units.RaldeVan.ne();
+		NorsaRen.Units.NorsaRen.nd();
+		ZaldeVia.Units.ZaldeVia.cc();
 		FenraTo.Units.FenraTo.InitUnit();
 		SDL_gradfl.Units.SDL_gradfl.oo();
 		ValroLia.Units.ValroLia.ni();

@@ -2,13 +2,7 @@
 // their class constructors; they cannot be had here and hold nothing that is called.
 namespace Borland.Vcl.Units
 {
-	public sealed partial class StdCtrls { }
-	public sealed partial class ExtCtrls { }
 	public sealed partial class ComCtrls { }
 	public sealed partial class Buttons { }
-	public sealed partial class Grids { }
-	public sealed partial class Menus { }
-	public sealed partial class Forms { }
-	public sealed partial class Clipbrd { }
 	public sealed partial class SyncObjs { }
 }
