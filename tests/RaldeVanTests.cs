@@ -34,6 +34,7 @@ public class RaldeVanTests
 		sel[6] = true;
 		sel.Canvas.Calls.Clear();
 		sel.Perform(WM_PAINT, 0, 0);
+		// Each of the five changes above repainted, and so did WM_PAINT.
 		Assert.Equal(6, painted);
 		List<TCanvasCall> calls = sel.Canvas.Calls;
 		Assert.Equal("Draw", calls[0].Kind);
