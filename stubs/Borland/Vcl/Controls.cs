@@ -48,6 +48,7 @@ namespace Borland.Vcl
 
 	public partial class TControl : Component
 	{
+		public const int WM_PAINT = 0x000F;
 		public const int WM_KEYDOWN = 0x0100;
 		public const int WM_CHAR = 0x0102;
 		public const int WM_MOUSEMOVE = 0x0200;

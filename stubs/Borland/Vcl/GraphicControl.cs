@@ -8,8 +8,6 @@ namespace Borland.Vcl
 {
 	public class TGraphicControl : TControl
 	{
-		public const int WM_PAINT = 0x000F;
-
 		public readonly TCanvas Canvas = new TCanvas();
 
 		public TGraphicControl(Component AOwner) : base(AOwner)

@@ -70,7 +70,6 @@ namespace Borland.Vcl
 
 	public class TCustomGrid : TWinControl
 	{
-		public const int WM_PAINT = 0x000F;
 		const int VK_END = 35;
 		const int VK_HOME = 36;
 		const int VK_LEFT = 37;

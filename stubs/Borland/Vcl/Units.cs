@@ -10,6 +10,12 @@ namespace Borland.Vcl.Units
 	public sealed partial class CommDlg { }
 	public sealed partial class SysUtils { }
 	public sealed partial class Dialogs { }
+	public sealed partial class Menus { }
+	public sealed partial class Forms { }
+	public sealed partial class ExtCtrls { }
+	public sealed partial class ComCtrls { }
+	public sealed partial class Buttons { }
+	public sealed partial class SyncObjs { }
 }
 
 namespace Borland.Delphi.Units
