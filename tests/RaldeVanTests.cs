@@ -98,7 +98,7 @@ public class RaldeVanTests
 	[Fact]
 	public void ChecksReportListHeaderInFileAndStream()
 	{
-		string header = "<?xml version=\"1.0\"?>\r\n<RepList SDLCSuite id=\" Parts \">\r\n<numcols>2</numcols>\r\n";
+		string header = "<?xml version=\"1.0\"?>\r\n<RepList sdlcsuite id=\" Parts \">\r\n<numcols>2</numcols>\r\n";
 		string dir = Path.Combine(Path.GetTempPath(), "RaldeVanTests" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(dir);
 		try
