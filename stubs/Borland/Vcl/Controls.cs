@@ -116,6 +116,9 @@ namespace Borland.Vcl
 		{
 			switch (Msg)
 			{
+				case WM_PAINT:
+					Paint();
+					break;
 				case WM_LBUTTONDOWN:
 					MouseDown(TMouseButton.mbLeft, TShiftState.ssLeft, Message.XPos, Message.YPos);
 					break;
@@ -146,6 +149,11 @@ namespace Borland.Vcl
 		{
 			DblClick();
 			MouseDown(TMouseButton.mbLeft, TShiftState.ssLeft | TShiftState.ssDouble, Message.XPos, Message.YPos);
+		}
+
+		/// <summary>Draws the control; the host asks for it with WM_PAINT. A plain control draws nothing.</summary>
+		protected internal virtual void Paint()
+		{
 		}
 
 		protected internal virtual void MouseDown(TMouseButton Button, TShiftState Shift, int X, int Y)

@@ -13,18 +13,5 @@ namespace Borland.Vcl
 		public TGraphicControl(Component AOwner) : base(AOwner)
 		{
 		}
-
-		/// <summary>Draws the control on Canvas; a plain graphic control draws nothing.</summary>
-		protected internal virtual void Paint()
-		{
-		}
-
-		protected override void DefaultHandler(int Msg, int WParam, ref TWMMouse Message)
-		{
-			if (Msg == WM_PAINT)
-				Paint();
-			else
-				base.DefaultHandler(Msg, WParam, ref Message);
-		}
 	}
 }

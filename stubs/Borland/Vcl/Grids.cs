@@ -320,7 +320,7 @@ namespace Borland.Vcl
 		/// (other than the focused one) in the highlight colours, the others on Color. The cell
 		/// under an open editor is left to the editor.
 		/// </summary>
-		protected internal virtual void Paint()
+		protected internal override void Paint()
 		{
 			TRect Sel = Selection;
 			for (int r = 0; r < RowCount; r++)
@@ -411,15 +411,10 @@ namespace Borland.Vcl
 				SetFocus();
 		}
 
-		/// <summary>
-		/// WM_PAINT paints the grid. With goEditing a typed character opens the editor and goes
-		/// into it.
-		/// </summary>
+		/// <summary>With goEditing a typed character opens the editor and goes into it.</summary>
 		protected override void DefaultHandler(int Msg, int WParam, ref TWMMouse Message)
 		{
-			if (Msg == WM_PAINT)
-				Paint();
-			else if (Msg == WM_CHAR && (Options & TGridOptions.goEditing) != 0 && (WParam == 8 || WParam >= 32))
+			if (Msg == WM_CHAR && (Options & TGridOptions.goEditing) != 0 && (WParam == 8 || WParam >= 32))
 			{
 				ShowEditor();
 				FInplaceEdit.Perform(WM_CHAR, WParam, 0);
