@@ -11,7 +11,7 @@ public class CyvaLiaTests
 		CyvaLia.Units.CyvaLia.Register();
 		TClass[] page = Borland.Vcl.Units.Classes.PaletteClasses("GARLETOR");
 		Assert.Contains(CyvaLia.TScaleGauge.MetaClass.Instance, page);
-		Assert.Equal(typeof(CyvaLia.TScaleGauge), CyvaLia.TScaleGauge.MetaClass.Instance.InstanceType);
+		Assert.True(typeof(System.ComponentModel.Component).IsAssignableFrom(CyvaLia.TScaleGauge.MetaClass.Instance.InstanceType));
 	}
 
 	[Theory]

@@ -1,11 +1,16 @@
-using System;
+using System.ComponentModel;
 using Borland.Delphi;
+using Borland.Vcl;
 
 namespace CyvaLia
 {
     [TUnitName("CyvaLia")]
-    public class TScaleGauge
+    public class TScaleGauge : TGraphicControl
     {
+        public TScaleGauge(Component AOwner) : base(AOwner)
+        {
+        }
+
         #region VMT
         /// <summary>
         /// Runtime class descriptor for TScaleGauge; Register hands its Instance to the palette.

@@ -1431,18 +1431,18 @@ namespace SyriTia.Units
 		{
 			int result = 0;
 			bool Eoln = false;
-			Comment = SDL_streams.Units.SDL_streams.ReadLnStream(InStream, ref
+			Comment = EvviTix.Units.EvviTix.ReadLnStream(InStream, ref
 				Eoln, 0);
 			if (Borland.Delphi.Units.System.Pos("\n", Comment) > 0)
 				result = -4;
 			NFeat = SDL_streams.Units.SDL_streams.ScanStreamDecimal(InStream);
-			string S = SDL_streams.Units.SDL_streams.ReadLnStream(InStream, ref
+			string S = EvviTix.Units.EvviTix.ReadLnStream(InStream, ref
 				Eoln, 0);
 			if (result == 0)
 			{
 				NObj = SDL_streams.Units.SDL_streams.ScanStreamDecimal(
 					InStream);
-				S = SDL_streams.Units.SDL_streams.ReadLnStream(InStream, ref
+				S = EvviTix.Units.EvviTix.ReadLnStream(InStream, ref
 					Eoln, 0);
 			}
 			if (result == 0)
@@ -1450,7 +1450,7 @@ namespace SyriTia.Units
 				ClInf = false;
 				NamFeat = false;
 				NamObj = false;
-				S = SDL_streams.Units.SDL_streams.ReadLnStream(InStream, ref
+				S = EvviTix.Units.EvviTix.ReadLnStream(InStream, ref
 					Eoln, 0);
 				S = SyriTia.StripLTBlanks(Borland.Vcl.Units.SysUtils
 					.UpperCase(S));

@@ -20,12 +20,6 @@ namespace GARLETOR_math1.Units
 			b = t;
 		}
 
-		/// <summary>The largest whole number not above InNum, so -2.5 gives -3.</summary>
-		public static int IntNeg(double InNum)
-		{
-			return (int)System.Math.Floor(InNum);
-		}
-
 		/// <summary>Sorts Data in place, ascending or descending.</summary>
 		public static void SortArray(ref double[] Data, bool Ascending)
 		{

@@ -1362,10 +1362,10 @@ namespace MideVio.Units {
                 // shifted by one more day. Any larger fraction takes the other branch, which also
                 // subtracts 1.
                 if (Borland.Delphi.Units.System.Frac((double)DT) > (double)-1E-08) {
-                    DT = (TDateTime)CheckFinite(GARLETOR_math1.IntNeg((double)DT) - Borland.Delphi.Units.System.Frac((double)DT));
+                    DT = (TDateTime)CheckFinite(IntNeg((double)DT) - Borland.Delphi.Units.System.Frac((double)DT));
                 }
                 else {
-                    DT = (TDateTime)CheckFinite(GARLETOR_math1.IntNeg((double)DT) - Borland.Delphi.Units.System.Frac((double)DT) - 1);
+                    DT = (TDateTime)CheckFinite(IntNeg((double)DT) - Borland.Delphi.Units.System.Frac((double)DT) - 1);
                 }
 
             }

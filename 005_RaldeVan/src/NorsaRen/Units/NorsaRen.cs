@@ -881,7 +881,7 @@ namespace NorsaRen.Units
 					p2 = _System.Pos("id=\"", S);
 					if (p2 > 0)
 					{
-						p3 = EvraNix.Units.EvraNix.NumberedPos("\"", S, p2, 2, false);
+						p3 = EvviTix.Units.EvviTix.NumberedPos("\"", S, p2, 2, false);
 						EID = StripLTBlanks(_System.__n96faef23f3f411bd0cf79c45(S, p2 + 4, p3 - p2 - 4));
 					}
 					// An empty DataID accepts any replist header.
@@ -921,7 +921,7 @@ namespace NorsaRen.Units
 			QuitWait = false;
 			do
 			{
-				S = SDL_streams.Units.SDL_streams.ReadLnStream(InStream, ref QuitWait, 0);
+				S = EvviTix.Units.EvviTix.ReadLnStream(InStream, ref QuitWait, 0);
 				S = _SysUtils.LowerCase(S);
 				p = _System.Pos("<replist", S);
 				OK = p > 0;
@@ -935,7 +935,7 @@ namespace NorsaRen.Units
 					p2 = _System.Pos("id=\"", S);
 					if (p2 > 0)
 					{
-						p3 = EvraNix.Units.EvraNix.NumberedPos("\"", S, p2, 2, false);
+						p3 = EvviTix.Units.EvviTix.NumberedPos("\"", S, p2, 2, false);
 						EID = StripLTBlanks(_System.__n96faef23f3f411bd0cf79c45(S, p2 + 4, p3 - p2 - 4));
 					}
 					if (_System.__n5c13c701d68c16d38d30a747(DataID, "") != 0 && _System.__n5c13c701d68c16d38d30a747(EID, DataID) != 0)
