@@ -41,10 +41,11 @@ public class BelvoRoTests
 			&& k.Rect.Top >= cell.Top && k.Rect.Top < cell.Bottom);
 	}
 
-	static void Click(TNTabEd g, int msg, int c, int r)
+	// Keys holds the mouse message's key flags: MK_LBUTTON 1, MK_SHIFT 4.
+	static void Click(TNTabEd g, int msg, int c, int r, int Keys = 0)
 	{
 		TRect cell = g.CellRect(c, r);
-		g.Perform(msg, 0, (((cell.Top + cell.Bottom) / 2) << 16) | ((cell.Left + cell.Right) / 2));
+		g.Perform(msg, Keys, (((cell.Top + cell.Bottom) / 2) << 16) | ((cell.Left + cell.Right) / 2));
 	}
 
 	static void Type(string keys)
@@ -233,10 +234,38 @@ public class BelvoRoTests
 
 		g.Perform(TControl.WM_KEYDOWN, 39, 0);
 		g.Perform(TControl.WM_KEYDOWN, 38, 0);
-		Assert.Equal(Sel(4, 1, 4, 1), g.Selection);
+		Assert.Equal("3:1", Shown(g, 0, 0).Text);
 		g.AutoAdvance = true;
 		Type("12,5\r");
 		Assert.Equal((12.5, "4,1=12,5", Sel(4, 2, 4, 2)), (g[3, 1], edited, g.Selection));
+	}
+
+	[Fact]
+	public void DragAndShiftClickSelectTheRangeThatMarkAUses()
+	{
+		TNTabEd g = NewGrid();
+		Click(g, TControl.WM_LBUTTONDOWN, 2, 1, 1);
+		Click(g, TControl.WM_MOUSEMOVE, 3, 2, 1);
+		Click(g, TControl.WM_LBUTTONUP, 4, 2);
+		Click(g, TControl.WM_MOUSEMOVE, 4, 4);
+		Assert.Equal(Sel(2, 1, 4, 2), g.Selection);
+		Unit.PopupDItems[0][0].Click();	// mark A, range
+		Assert.Equal(6, g.NrOfMarkedDataA());
+		Click(g, TControl.WM_LBUTTONDOWN, 3, 4, 5);
+		Assert.Equal(Sel(2, 1, 3, 4), g.Selection);
+	}
+
+	[Fact]
+	public void NameEditorStartsAfreshOnItsSecondUse()
+	{
+		TNTabEd g = NewGrid();
+		foreach (string name in new[] { "Third", "Last" })
+		{
+			Click(g, TControl.WM_RBUTTONDOWN, 0, 3);
+			Unit.PopupHItems[0].Click();	// change ID
+			Type(name + "\r");
+		}
+		Assert.Equal("Last", Text(g.get_RowName(3)));
 	}
 
 	[Fact]

@@ -12,6 +12,7 @@ public class EvviTixTests
 	const string Block =
 		"<?xml version=\"1.0\"?>\n" +
 		"<geomap generator=\"sdlcsuite\" id=\"Alps\" map=\"alps.bmp\" caption=\"Alps North\" model=\"ConicConformal\">\n" +
+		"<resolution/>\n" +
 		"<calline type=\"parallel\" value=\"47.5\" npoints=\"2\">[10,20][30,40]</calline>\n" +
 		"<calline type=\"Meridian\" value=\"11\" npoints=\"1\">[5,6]</calline>\n" +
 		"<corners>[48.0,10.0][47.0,10.0][47.0,12.0][48.0,12.0]</corners>\n" +

@@ -68,7 +68,7 @@ public class SyriTiaTests : IDisposable
 	{
 		string file = Write("sub/a.txt", "12345");
 		Assert.Equal(5, FileSys.GetFileSize(file));
-		Assert.Equal(-1, FileSys.GetFileSize(Dir + "missing.txt"));
+		Assert.Equal((-1, -1), (FileSys.GetFileSize(Dir + "missing.txt"), FileSys.GetFileSize("")));
 		Assert.True(FileSys.DirExists(Dir + "sub"));
 		Assert.False(FileSys.DirEmpty(Dir + "sub"));
 		Directory.CreateDirectory(Dir + "empty");

@@ -2397,7 +2397,8 @@ public class TNTabEd : TCustomGrid
             this.FInternSuppPaint = false;
             this.Paint();
             this.Changed();
-            Selection = NewSel;
+            if (nc > 0)
+                Selection = NewSel;
         }
     }
 

@@ -120,10 +120,10 @@ namespace Borland.Vcl
 					Paint();
 					break;
 				case WM_LBUTTONDOWN:
-					MouseDown(TMouseButton.mbLeft, TShiftState.ssLeft, Message.XPos, Message.YPos);
+					MouseDown(TMouseButton.mbLeft, KeysToShiftState(Message.Keys), Message.XPos, Message.YPos);
 					break;
 				case WM_RBUTTONDOWN:
-					MouseDown(TMouseButton.mbRight, TShiftState.ssRight, Message.XPos, Message.YPos);
+					MouseDown(TMouseButton.mbRight, KeysToShiftState(Message.Keys), Message.XPos, Message.YPos);
 					break;
 				case WM_LBUTTONUP:
 					WMLButtonUp(ref Message);
@@ -132,15 +132,30 @@ namespace Borland.Vcl
 					WMLButtonDblClk(ref Message);
 					break;
 				case WM_MOUSEMOVE:
-					MouseMove(0, Message.XPos, Message.YPos);
+					MouseMove(KeysToShiftState(Message.Keys), Message.XPos, Message.YPos);
 					break;
 			}
+		}
+
+		/// <summary>The key flags of a mouse message: MK_LBUTTON 1, MK_RBUTTON 2, MK_SHIFT 4, MK_CONTROL 8.</summary>
+		static TShiftState KeysToShiftState(int Keys)
+		{
+			TShiftState Result = 0;
+			if ((Keys & 1) != 0)
+				Result |= TShiftState.ssLeft;
+			if ((Keys & 2) != 0)
+				Result |= TShiftState.ssRight;
+			if ((Keys & 4) != 0)
+				Result |= TShiftState.ssShift;
+			if ((Keys & 8) != 0)
+				Result |= TShiftState.ssCtrl;
+			return Result;
 		}
 
 		/// <summary>The default left-button release: MouseUp, then Click.</summary>
 		protected void WMLButtonUp(ref TWMMouse Message)
 		{
-			MouseUp(TMouseButton.mbLeft, 0, Message.XPos, Message.YPos);
+			MouseUp(TMouseButton.mbLeft, KeysToShiftState(Message.Keys), Message.XPos, Message.YPos);
 			Click();
 		}
 
@@ -148,7 +163,7 @@ namespace Borland.Vcl
 		protected void WMLButtonDblClk(ref TWMMouse Message)
 		{
 			DblClick();
-			MouseDown(TMouseButton.mbLeft, TShiftState.ssLeft | TShiftState.ssDouble, Message.XPos, Message.YPos);
+			MouseDown(TMouseButton.mbLeft, KeysToShiftState(Message.Keys) | TShiftState.ssDouble, Message.XPos, Message.YPos);
 		}
 
 		/// <summary>Draws the control; the host asks for it with WM_PAINT. A plain control draws nothing.</summary>
@@ -211,9 +226,12 @@ namespace Borland.Vcl
 			Visible = true;
 		}
 
+		/// <summary>A focused control that is hidden loses the focus to its nearest visible parent.</summary>
 		public void Hide()
 		{
 			Visible = false;
+			if (Units.Forms.Screen.FActiveControl == this)
+				Units.Forms.Screen.FActiveControl = Units.Forms.Screen.ActiveControl;
 		}
 
 		public virtual void Destroy()

@@ -1,7 +1,7 @@
 // Stand-in for VCL.NET's Grids unit, which cannot be had here. TCustomGrid keeps the VCL's
 // defaults (5 x 5 cells, one fixed row and column, columns 64 and rows 24 pixels, grid lines 1
 // pixel), its geometry (cells laid out from the top left, visible while they start inside the
-// control) and its selection rules (a current cell and an anchor, arrow keys and left clicks move
+// control) and its selection rules (a current cell and an anchor, arrow keys, left clicks and drags move
 // them). Paint, which Perform(WM_PAINT) runs, draws every visible cell through DrawCell; with
 // goEditing an in-place editor takes the typed text and hands it to SetEditText when it closes.
 using System;
@@ -90,6 +90,7 @@ namespace Borland.Vcl
 		TGridCoord FCurrent;
 		TGridCoord FAnchor;
 		bool FEditorMode;
+		bool FSelecting;
 		TInplaceEdit FInplaceEdit;
 		int FInplaceCol = -1;
 		int FInplaceRow = -1;
@@ -484,10 +485,35 @@ namespace Borland.Vcl
 					if ((Options & TGridOptions.goEditing) != 0 && CellHit.X == FCurrent.X && CellHit.Y == FCurrent.Y)
 						ShowEditor();
 					else
+					{
 						MoveCurrent(CellHit.X, CellHit.Y, (Shift & TShiftState.ssShift) == 0);
+						FSelecting = (Options & TGridOptions.goRangeSelect) != 0;
+					}
 				}
 			}
 			base.MouseDown(Button, Shift, X, Y);
+		}
+
+		/// <summary>While a left press selects, the range reaches from the anchor to the cell under the mouse.</summary>
+		void ExtendSelection(int X, int Y)
+		{
+			TGridCoord CellHit = MouseCoord(X, Y);
+			if (FSelecting && CellHit.X >= FFixedCols && CellHit.Y >= FFixedRows && (CellHit.X != FCurrent.X || CellHit.Y != FCurrent.Y))
+				MoveCurrent(CellHit.X, CellHit.Y, false);
+		}
+
+		protected internal override void MouseMove(TShiftState Shift, int X, int Y)
+		{
+			ExtendSelection(X, Y);
+			base.MouseMove(Shift, X, Y);
+		}
+
+		/// <summary>The release ends the selection at the cell under the mouse.</summary>
+		protected internal override void MouseUp(TMouseButton Button, TShiftState Shift, int X, int Y)
+		{
+			ExtendSelection(X, Y);
+			FSelecting = false;
+			base.MouseUp(Button, Shift, X, Y);
 		}
 	}
 }

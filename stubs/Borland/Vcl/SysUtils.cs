@@ -158,10 +158,12 @@ namespace Borland.Vcl.Units
 			return dot < 0 ? "" : name.Substring(dot);
 		}
 
-		/// <summary>The full path, with '\' separators as Windows gives it.</summary>
+		/// <summary>The full path, with '\' separators as Windows gives it; "" stays "".</summary>
 		public static string ExpandFileName(string FileName)
 		{
-			string full = Path.GetFullPath((FileName ?? "").Replace('\\', '/'));
+			if (string.IsNullOrEmpty(FileName))
+				return "";
+			string full = Path.GetFullPath(FileName.Replace('\\', '/'));
 			return full.Replace('/', '\\');
 		}
 

@@ -78,7 +78,7 @@ namespace SDL_streams.Units
 				more = ReadTagChar(InStream, f, ref c);
 			if (more)
 				more = ReadTagChar(InStream, f, ref c);
-			while (more && c > ' ' && c != '>')
+			while (more && c > ' ' && c != '>' && (c != '/' || name.Length == 0))
 			{
 				name = name + c;
 				more = ReadTagChar(InStream, f, ref c);
