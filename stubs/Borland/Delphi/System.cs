@@ -77,15 +77,8 @@ namespace Borland.Delphi.Units
 		public static int Val(string s, ref int code)
 		{
 			s = s ?? "";
-			int i = 0;
-			while (i < s.Length && s[i] == ' ')
-				i++;
-			bool neg = false;
-			if (i < s.Length && (s[i] == '-' || s[i] == '+'))
-			{
-				neg = s[i] == '-';
-				i++;
-			}
+			bool neg;
+			int i = SkipBlanksAndSign(s, out neg);
 			bool hex = false;
 			if (i < s.Length && s[i] == '$')
 			{
@@ -113,6 +106,18 @@ namespace Borland.Delphi.Units
 			return (int)(neg ? -value : value);
 		}
 
+		/// <summary>The index behind the leading blanks of s and the sign after them; neg tells a '-'.</summary>
+		static int SkipBlanksAndSign(string s, out bool neg)
+		{
+			int i = 0;
+			while (i < s.Length && s[i] == ' ')
+				i++;
+			neg = i < s.Length && s[i] == '-';
+			if (i < s.Length && (s[i] == '-' || s[i] == '+'))
+				i++;
+			return i;
+		}
+
 		static int HexValue(char c)
 		{
 			if (c >= '0' && c <= '9') return c - '0';
@@ -128,12 +133,9 @@ namespace Borland.Delphi.Units
 		public static double ValExt(string s, ref int code)
 		{
 			s = s ?? "";
-			int i = 0;
-			while (i < s.Length && s[i] == ' ')
-				i++;
+			bool neg;
+			int i = SkipBlanksAndSign(s, out neg);
 			int start = i;
-			if (i < s.Length && (s[i] == '-' || s[i] == '+'))
-				i++;
 			int digits = 0;
 			while (i < s.Length && char.IsAsciiDigit(s[i])) { i++; digits++; }
 			if (i < s.Length && s[i] == '.')
@@ -162,7 +164,8 @@ namespace Borland.Delphi.Units
 				return 0;
 			}
 			code = 0;
-			return double.Parse(s.Substring(start), NumberStyles.Float, CultureInfo.InvariantCulture);
+			double Result = double.Parse(s.Substring(start), NumberStyles.Float, CultureInfo.InvariantCulture);
+			return neg ? -Result : Result;
 		}
 
 		/// <summary>

@@ -112,7 +112,6 @@ namespace Borland.Delphi.Units
 		/// <summary>LastException.</summary>
 		public static object __n27183e02080b4dd4d85181a9
 		{
-			get { return LastException; }
 			set { LastException = value; }
 		}
 	}

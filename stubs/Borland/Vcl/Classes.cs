@@ -43,11 +43,6 @@ namespace Borland.Vcl
 			set { FStream.Position = value; }
 		}
 
-		public long Size
-		{
-			get { return FStream.Length; }
-		}
-
 		/// <summary>Reads up to Count bytes (one is used) into Buffer; returns how many were read.</summary>
 		public int Read(ref char Buffer, int Count)
 		{

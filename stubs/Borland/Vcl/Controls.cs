@@ -10,11 +10,11 @@ namespace Borland.Vcl
 	public delegate void TNotifyEvent(object Sender);
 
 	[Flags]
-	public enum TShiftState { ssShift = 1, ssAlt = 2, ssCtrl = 4, ssLeft = 8, ssRight = 16, ssDouble = 64 }
+	public enum TShiftState { ssShift = 1, ssCtrl = 4, ssLeft = 8, ssRight = 16, ssDouble = 64 }
 
-	public enum TMouseButton { mbLeft, mbRight, mbMiddle }
+	public enum TMouseButton { mbLeft, mbRight }
 
-	public enum TAlign { alNone, alTop, alBottom, alLeft, alRight, alClient }
+	public enum TAlign { alNone }
 
 	public delegate void TMouseEvent(object Sender, TMouseButton Button, TShiftState Shift, int X, int Y);
 
@@ -75,11 +75,8 @@ namespace Borland.Vcl
 		public TMouseEvent OnMouseDown { get; set; }
 		public TMouseEvent OnMouseUp { get; set; }
 		public TMouseMoveEvent OnMouseMove { get; set; }
-		public Component Owner;
-
 		public TControl(Component AOwner)
 		{
-			Owner = AOwner;
 		}
 
 		/// <summary>

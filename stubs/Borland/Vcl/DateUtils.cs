@@ -1,5 +1,5 @@
-// Stand-in for VCL.NET's SysUtils.FormatDateTime, which cannot be had here. Month and day names are
-// the English ones.
+// Stand-in for VCL.NET's SysUtils.FormatDateTime, which cannot be had here. Month names are the
+// English ones.
 using System;
 using System.Globalization;
 using System.Text;
@@ -10,9 +10,8 @@ namespace Borland.Vcl.Units
 	public sealed partial class SysUtils
 	{
 		/// <summary>
-		/// Formats DT by Delphi's date pattern letters: d, dd, ddd, dddd; m, mm, mmm, mmmm; yy,
-		/// yyyy. Text in double or single quotes is copied as it stands, and so is any other
-		/// character.
+		/// Formats DT by the date patterns that MideVio passes: dd; mm, mmm; yy, yyyy. Text in double
+		/// or single quotes is copied as it stands, and so is any other character.
 		/// </summary>
 		public static string FormatDateTime(string Format, TDateTime DT)
 		{
@@ -39,34 +38,11 @@ namespace Borland.Vcl.Units
 					while (i + run < Format.Length && char.ToLowerInvariant(Format[i + run]) == letter)
 						run++;
 				if (letter == 'd')
-				{
-					if (run == 1)
-						result.Append(date.Day);
-					else if (run == 2)
-						result.Append(date.Day.ToString("00"));
-					else if (run == 3)
-						result.Append(names.AbbreviatedDayNames[(int)date.DayOfWeek]);
-					else
-						result.Append(names.DayNames[(int)date.DayOfWeek]);
-				}
+					result.Append(date.Day.ToString("00"));
 				else if (letter == 'm')
-				{
-					if (run == 1)
-						result.Append(date.Month);
-					else if (run == 2)
-						result.Append(date.Month.ToString("00"));
-					else if (run == 3)
-						result.Append(names.AbbreviatedMonthNames[date.Month - 1]);
-					else
-						result.Append(names.MonthNames[date.Month - 1]);
-				}
+					result.Append(run == 3 ? names.AbbreviatedMonthNames[date.Month - 1] : date.Month.ToString("00"));
 				else if (letter == 'y')
-				{
-					if (run <= 2)
-						result.Append((date.Year % 100).ToString("00"));
-					else
-						result.Append(date.Year.ToString("0000"));
-				}
+					result.Append(run <= 2 ? (date.Year % 100).ToString("00") : date.Year.ToString("0000"));
 				else
 					result.Append(c);
 				i += run;

@@ -4,7 +4,7 @@ using System.Globalization;
 
 namespace Borland.Vcl
 {
-	public enum TFloatFormat { ffGeneral, ffExponent, ffFixed, ffNumber, ffCurrency }
+	public enum TFloatFormat { ffGeneral }
 }
 
 namespace Borland.Vcl.Units

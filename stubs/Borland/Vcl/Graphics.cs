@@ -17,14 +17,14 @@ namespace Borland.Vcl
 		clWindowText = -16777208
 	}
 
-	public enum TPenStyle { psSolid, psDash, psDot }
+	public enum TPenStyle { psSolid }
 
 	public enum TPenMode { pmCopy, pmNot }
 
 	public enum TBrushStyle { bsSolid, bsClear }
 
 	[Flags]
-	public enum TFontStyles { fsBold = 1, fsItalic = 2 }
+	public enum TFontStyles { fsBold = 1 }
 
 	public struct TPoint
 	{
@@ -93,8 +93,6 @@ namespace Borland.Vcl
 		public TPoint[] Points;
 		public string Text;
 		public TColor PenColor;
-		public TPenStyle PenStyle;
-		public TPenMode PenMode;
 		public TColor BrushColor;
 		public TBrushStyle BrushStyle;
 		public TColor FontColor;
@@ -130,8 +128,6 @@ namespace Borland.Vcl
 			call.Kind = kind;
 			call.Rect = new TRect(left, top, right, bottom);
 			call.PenColor = Pen.Color;
-			call.PenStyle = Pen.Style;
-			call.PenMode = Pen.Mode;
 			call.BrushColor = Brush.Color;
 			call.BrushStyle = Brush.Style;
 			call.FontColor = Font.Color;

@@ -24,18 +24,6 @@ namespace Borland.Vcl
 	[Flags]
 	public enum TGridDrawState { gdSelected = 1, gdFocused = 2, gdFixed = 4 }
 
-	public struct TGridCoord
-	{
-		public int X;
-		public int Y;
-
-		public TGridCoord(int X, int Y)
-		{
-			this.X = X;
-			this.Y = Y;
-		}
-	}
-
 	public delegate void TGetEditEvent(object Sender, int ACol, int ARow, ref string Value);
 
 	public delegate void TSetEditEvent(object Sender, int ACol, int ARow, string Value);
@@ -87,8 +75,8 @@ namespace Borland.Vcl
 		int FDefaultColWidth = 64;
 		int FDefaultRowHeight = 24;
 		int FGridLineWidth = 1;
-		TGridCoord FCurrent;
-		TGridCoord FAnchor;
+		TPoint FCurrent;
+		TPoint FAnchor;
 		bool FEditorMode;
 		bool FSelecting;
 		TInplaceEdit FInplaceEdit;
@@ -115,75 +103,62 @@ namespace Borland.Vcl
 		public int ColCount
 		{
 			get { return FColWidths.Count; }
-			set
-			{
-				if (value < 1)
-					value = 1;
-				if (value <= FFixedCols)
-					FFixedCols = value - 1;
-				ChangeSize(value, RowCount);
-			}
+			set { ChangeSize(CountAboveFixed(value, ref FFixedCols), RowCount); }
 		}
 
 		public int RowCount
 		{
 			get { return FRowHeights.Count; }
-			set
-			{
-				if (value < 1)
-					value = 1;
-				if (value <= FFixedRows)
-					FFixedRows = value - 1;
-				ChangeSize(ColCount, value);
-			}
+			set { ChangeSize(ColCount, CountAboveFixed(value, ref FFixedRows)); }
+		}
+
+		/// <summary>A new count of columns or rows: at least 1, and the fixed ones become fewer.</summary>
+		static int CountAboveFixed(int Count, ref int Fixed)
+		{
+			Count = Math.Max(Count, 1);
+			Fixed = Math.Min(Fixed, Count - 1);
+			return Count;
 		}
 
 		public int FixedCols
 		{
 			get { return FFixedCols; }
-			set
-			{
-				if (value < 0 || value >= ColCount)
-					throw new EInvalidGridOperation("Fixed column count must be less than column count");
-				FFixedCols = value;
-				Initialize();
-			}
+			set { SetFixed(ref FFixedCols, value, ColCount, "column"); }
 		}
 
 		public int FixedRows
 		{
 			get { return FFixedRows; }
-			set
-			{
-				if (value < 0 || value >= RowCount)
-					throw new EInvalidGridOperation("Fixed row count must be less than row count");
-				FFixedRows = value;
-				Initialize();
-			}
+			set { SetFixed(ref FFixedRows, value, RowCount, "row"); }
+		}
+
+		void SetFixed(ref int Fixed, int Value, int Count, string Kind)
+		{
+			if (Value < 0 || Value >= Count)
+				throw new EInvalidGridOperation("Fixed " + Kind + " count must be less than " + Kind + " count");
+			Fixed = Value;
+			Initialize();
 		}
 
 		/// <summary>Setting it gives every column this width.</summary>
 		public int DefaultColWidth
 		{
 			get { return FDefaultColWidth; }
-			set
-			{
-				FDefaultColWidth = value;
-				for (int i = 0; i < FColWidths.Count; i++)
-					FColWidths[i] = value;
-			}
+			set { SetDefaultSize(FColWidths, ref FDefaultColWidth, value); }
 		}
 
 		/// <summary>Setting it gives every row this height.</summary>
 		public int DefaultRowHeight
 		{
 			get { return FDefaultRowHeight; }
-			set
-			{
-				FDefaultRowHeight = value;
-				for (int i = 0; i < FRowHeights.Count; i++)
-					FRowHeights[i] = value;
-			}
+			set { SetDefaultSize(FRowHeights, ref FDefaultRowHeight, value); }
+		}
+
+		static void SetDefaultSize(List<int> sizes, ref int Default, int Value)
+		{
+			Default = Value;
+			for (int i = 0; i < sizes.Count; i++)
+				sizes[i] = Value;
 		}
 
 		public int get_ColWidths(int Index)
@@ -193,9 +168,7 @@ namespace Borland.Vcl
 
 		public void set_ColWidths(int Index, int Value)
 		{
-			if (Index >= ColCount)
-				throw new EInvalidGridOperation("Grid index out of range");
-			FColWidths[Index] = Value;
+			SetSize(FColWidths, Index, Value);
 		}
 
 		public int get_RowHeights(int Index)
@@ -205,9 +178,14 @@ namespace Borland.Vcl
 
 		public void set_RowHeights(int Index, int Value)
 		{
-			if (Index >= RowCount)
+			SetSize(FRowHeights, Index, Value);
+		}
+
+		static void SetSize(List<int> sizes, int Index, int Value)
+		{
+			if (Index >= sizes.Count)
 				throw new EInvalidGridOperation("Grid index out of range");
-			FRowHeights[Index] = Value;
+			sizes[Index] = Value;
 		}
 
 		/// <summary>The selected range, from the anchor to the current cell, in grid cells.</summary>
@@ -220,8 +198,8 @@ namespace Borland.Vcl
 			}
 			set
 			{
-				FAnchor = new TGridCoord(value.Left, value.Top);
-				FCurrent = new TGridCoord(value.Right, value.Bottom);
+				FAnchor = new TPoint(value.Left, value.Top);
+				FCurrent = new TPoint(value.Right, value.Bottom);
 			}
 		}
 
@@ -262,11 +240,11 @@ namespace Borland.Vcl
 		}
 
 		/// <summary>The cell under the point (X, Y), the grid line right or below it included; (-1, -1) outside.</summary>
-		public TGridCoord MouseCoord(int X, int Y)
+		public TPoint MouseCoord(int X, int Y)
 		{
-			TGridCoord Result = new TGridCoord(LineAt(FColWidths, X, Width), LineAt(FRowHeights, Y, Height));
+			TPoint Result = new TPoint(LineAt(FColWidths, X, Width), LineAt(FRowHeights, Y, Height));
 			if (Result.X < 0 || Result.Y < 0)
-				Result = new TGridCoord(-1, -1);
+				Result = new TPoint(-1, -1);
 			return Result;
 		}
 
@@ -288,8 +266,8 @@ namespace Borland.Vcl
 		{
 			Resize(FColWidths, NewColCount, FDefaultColWidth);
 			Resize(FRowHeights, NewRowCount, FDefaultRowHeight);
-			FCurrent = new TGridCoord(Math.Min(FCurrent.X, NewColCount - 1), Math.Min(FCurrent.Y, NewRowCount - 1));
-			FAnchor = new TGridCoord(Math.Min(FAnchor.X, NewColCount - 1), Math.Min(FAnchor.Y, NewRowCount - 1));
+			FCurrent = new TPoint(Math.Min(FCurrent.X, NewColCount - 1), Math.Min(FCurrent.Y, NewRowCount - 1));
+			FAnchor = new TPoint(Math.Min(FAnchor.X, NewColCount - 1), Math.Min(FAnchor.Y, NewRowCount - 1));
 		}
 
 		static void Resize(List<int> sizes, int Count, int Default)
@@ -303,7 +281,7 @@ namespace Borland.Vcl
 		/// <summary>The current cell and the anchor go to the first cell that is not fixed.</summary>
 		void Initialize()
 		{
-			FCurrent = new TGridCoord(FFixedCols, FFixedRows);
+			FCurrent = new TPoint(FFixedCols, FFixedRows);
 			FAnchor = FCurrent;
 		}
 
@@ -311,7 +289,7 @@ namespace Borland.Vcl
 		void MoveCurrent(int ACol, int ARow, bool MoveAnchor)
 		{
 			HideEditor();
-			FCurrent = new TGridCoord(ACol, ARow);
+			FCurrent = new TPoint(ACol, ARow);
 			if (MoveAnchor || (Options & TGridOptions.goRangeSelect) == 0)
 				FAnchor = FCurrent;
 		}
@@ -442,7 +420,7 @@ namespace Borland.Vcl
 		protected internal override void KeyDown(ref ushort Key, TShiftState Shift)
 		{
 			base.KeyDown(ref Key, Shift);
-			TGridCoord NewCurrent = FCurrent;
+			TPoint NewCurrent = FCurrent;
 			switch (Key)
 			{
 				case VK_UP:
@@ -479,7 +457,7 @@ namespace Borland.Vcl
 			SetFocus();
 			if (Button == TMouseButton.mbLeft)
 			{
-				TGridCoord CellHit = MouseCoord(X, Y);
+				TPoint CellHit = MouseCoord(X, Y);
 				if (CellHit.X >= FFixedCols && CellHit.Y >= FFixedRows)
 				{
 					if ((Options & TGridOptions.goEditing) != 0 && CellHit.X == FCurrent.X && CellHit.Y == FCurrent.Y)
@@ -497,7 +475,7 @@ namespace Borland.Vcl
 		/// <summary>While a left press selects, the range reaches from the anchor to the cell under the mouse.</summary>
 		void ExtendSelection(int X, int Y)
 		{
-			TGridCoord CellHit = MouseCoord(X, Y);
+			TPoint CellHit = MouseCoord(X, Y);
 			if (FSelecting && CellHit.X >= FFixedCols && CellHit.Y >= FFixedRows && (CellHit.X != FCurrent.X || CellHit.Y != FCurrent.Y))
 				MoveCurrent(CellHit.X, CellHit.Y, false);
 		}

@@ -7,7 +7,7 @@ using System.ComponentModel;
 
 namespace Borland.Vcl
 {
-	public enum TPopupAlignment { paLeft, paRight, paCenter }
+	public enum TPopupAlignment { paLeft }
 
 	public class EMenuError : Exception
 	{
@@ -24,10 +24,7 @@ namespace Borland.Vcl
 		TBitmap FBitmap;
 		public string Name = "";
 		public string Caption = "";
-		public bool Checked;
 		public bool Enabled = true;
-		public ushort ShortCut;
-		public int HelpContext;
 		public TNotifyEvent OnClick { get; set; }
 
 		public TMenuItem(Component AOwner)
@@ -40,16 +37,6 @@ namespace Borland.Vcl
 			get { return FItems[Index]; }
 		}
 
-		public int Count
-		{
-			get { return FItems.Count; }
-		}
-
-		public TMenuItem Parent
-		{
-			get { return FParent; }
-		}
-
 		/// <summary>The item's glyph, made empty on first use.</summary>
 		public TBitmap Bitmap
 		{
@@ -59,7 +46,6 @@ namespace Borland.Vcl
 					FBitmap = new TBitmap();
 				return FBitmap;
 			}
-			set { FBitmap = value; }
 		}
 
 		public void Add(TMenuItem Item)
@@ -90,11 +76,9 @@ namespace Borland.Vcl
 	{
 		public string Name = "";
 		public readonly TMenuItem Items;
-		public Component Owner;
 
 		public TMenu(Component AOwner)
 		{
-			Owner = AOwner;
 			Items = new TMenuItem(this);
 			Items.FMenu = this;
 		}
@@ -107,8 +91,6 @@ namespace Borland.Vcl
 
 	public class TPopupMenu : TMenu
 	{
-		public TPopupAlignment Alignment;
-		public bool AutoPopup = true;
 		public TNotifyEvent OnPopup { get; set; }
 		/// <summary>Screen position of the last Popup.</summary>
 		public TPoint PopupPoint { get; private set; }
@@ -140,11 +122,8 @@ namespace Borland.Vcl.Units
 		{
 			Borland.Vcl.TMenuItem Result = new Borland.Vcl.TMenuItem(null);
 			Result.Caption = ACaption;
-			Result.ShortCut = AShortCut;
-			Result.Checked = AChecked;
 			Result.Enabled = AEnabled;
 			Result.OnClick = AOnClick;
-			Result.HelpContext = hCtx;
 			Result.Name = AName;
 			return Result;
 		}
@@ -163,8 +142,6 @@ namespace Borland.Vcl.Units
 		{
 			Borland.Vcl.TPopupMenu Result = new Borland.Vcl.TPopupMenu(Owner);
 			Result.Name = AName;
-			Result.Alignment = Alignment;
-			Result.AutoPopup = AutoPopup;
 			foreach (Borland.Vcl.TMenuItem item in Items)
 				Result.Items.Add(item);
 			return Result;

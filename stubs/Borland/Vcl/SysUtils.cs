@@ -8,14 +8,11 @@ using System.IO;
 
 namespace Borland.Vcl
 {
-	/// <summary>An I/O error raised by ThrowPending; ErrorCode is the Delphi I/O error number.</summary>
+	/// <summary>An I/O error raised by ThrowPending, with the Delphi I/O error number in its message.</summary>
 	public class EInOutError : Exception
 	{
-		public int ErrorCode;
-
 		public EInOutError(int code) : base("I/O error " + code.ToString(CultureInfo.InvariantCulture))
 		{
-			ErrorCode = code;
 		}
 	}
 
@@ -133,7 +130,6 @@ namespace Borland.Vcl.Units
 	public sealed partial class SysUtils
 	{
 		const int faReadOnly = 0x01;
-		const int faHidden = 0x02;
 		const int faDirectory = 0x10;
 		const int faArchive = 0x20;
 

@@ -9,7 +9,7 @@ namespace BelvoRo.Units
 		/// The grid cell last clicked with the mouse. The header popup, the name editor and the
 		/// precision handler act on it; it is shared by every table editor.
 		/// </summary>
-		public static TGridCoord GridCell;
+		public static TPoint GridCell;
 		public static int LastMouseClkX;
 		public static int LastMouseClkY;
 		/// <summary>
