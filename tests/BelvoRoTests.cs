@@ -276,7 +276,7 @@ public class BelvoRoTests
 		g.OnChange += s => changes++;
 		g.OnChangeSetup += s => setups++;
 		g[1, 1] = 3;
-		Assert.True(changes > 0);
+		Assert.Equal(1, changes);
 		Assert.Equal(0, setups);
 		g.set_Precision(1, 2);
 		g.AttribColVisible = true;

@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using Borland.Delphi;
 using Xunit;
 
@@ -21,12 +20,5 @@ public class CyvaLiaTests
 	public void RCSpecStrfWritesFixedPointOrShortExponent(double r, int FieldWidth, int DecP, string expected)
 	{
 		Assert.Equal(expected, EvsaDex.Units.EvsaDex.RCSpecStrf(r, FieldWidth, DecP));
-	}
-
-	[Fact]
-	public void UnitsStartUp()
-	{
-		RuntimeHelpers.RunClassConstructor(typeof(CyvaLia.Units.CyvaLia).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(EvsaDex.Units.EvsaDex).TypeHandle);
 	}
 }

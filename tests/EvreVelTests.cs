@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 using EvreVel;
 using Xunit;
 
@@ -62,12 +61,5 @@ public class EvreVelTests
 		copy.CloneArrays();
 		copy.AtNum[0] = 8;
 		Assert.Equal(6, original.AtNum[0]);
-	}
-
-	[Fact]
-	public void UnitsStartUp()
-	{
-		RuntimeHelpers.RunClassConstructor(typeof(SeldaNo.Units.SeldaNo).TypeHandle);
-		RuntimeHelpers.RunClassConstructor(typeof(EvreVel.Units.EvreVel).TypeHandle);
 	}
 }

@@ -127,10 +127,8 @@ public class EvviTixTests
 	}
 
 	[Fact]
-	public void StartUpAndDefaultSymbol()
+	public void LandmarkNamesAndDefaultSymbol()
 	{
-		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LanviNia.Units.LanviNia).TypeHandle);
-		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GeoMap).TypeHandle);
 		Assert.Equal("User-Defined", GeoMap.LMTypeNames[(int)TLandMarkElement.lmUserDef]);
 		TSymbol s = GeoMap.DefaultSymbolRecord();
 		Assert.Equal(TLandMarkElement.lmCross, s.Properties.Kind);

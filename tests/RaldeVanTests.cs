@@ -128,18 +128,4 @@ public class RaldeVanTests
 		Assert.False(inStream(header, "tools"));
 		Assert.False(inStream("<numcols>2</numcols>\n", ""));
 	}
-
-	[Fact]
-	public void UnitsStartUp()
-	{
-		RaldeVan.Units.RaldeVan.ne();
-		NorsaRen.Units.NorsaRen.nd();
-		ZaldeVia.Units.ZaldeVia.cc();
-		FenraTo.Units.FenraTo.InitUnit();
-		SDL_gradfl.Units.SDL_gradfl.oo();
-		ValroLia.Units.ValroLia.ni();
-		WelreVex.Units.WelreVex.ol();
-		IxtaDex.Units.IxtaDex.oi();
-		SDL_Thumbnails.Units.SDL_Thumbnails.om();
-	}
 }

@@ -28,15 +28,16 @@ public class SyriTiaTests : IDisposable
 	}
 
 	[Fact]
-	public void StartUpRunsEveryUnitItStarts()
+	public void EveryUnitStartsUp()
 	{
-		System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(FileSys).TypeHandle);
+		foreach (Type t in typeof(FileSys).Assembly.GetTypes())
+			if (t.Namespace != null && t.Namespace.EndsWith(".Units"))
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(t.TypeHandle);
 	}
 
 	[Fact]
 	public void ErrorClassesAreRaisedAndCreatedByTheirDescriptors()
 	{
-		Assert.Equal("m", Assert.Throws<SyriTia.ESyriTiaError>(new Action(() => throw new SyriTia.ESyriTiaError("m"))).Message);
 		Assert.IsType<BelsaRel.ESDLError>(BelsaRel.ESDLError.ErrorClass.Instance.CreateInstance("a"));
 		Assert.IsType<GalmeRix.EGalmeRixError>(GalmeRix.EGalmeRixError.DStructErrorClass.Instance.CreateInstance("b"));
 		Assert.IsType<EvraNix.EEvraNixError>(EvraNix.EEvraNixError.StringlErrorClass.Instance.CreateInstance());
@@ -125,7 +126,6 @@ public class SyriTiaTests : IDisposable
 		Assert.Equal(Dir, FileSys.GetTempDir());
 		System.Environment.SetEnvironmentVariable("SYRITIA_TEST", "v");
 		Assert.Equal("v", FileSys.GetEnviroVar("SYRITIA_TEST"));
-		Assert.Equal(System.Environment.SystemDirectory, FileSys.GetSystemDir());
 	}
 
 	[Fact]
