@@ -1,4 +1,5 @@
 using System;
+using Borland.Delphi;
 
 namespace SyriTia
 {
@@ -6,6 +7,6 @@ namespace SyriTia
 	/// Called by ScanFilesToStrList once for each folder, before it is scanned, with the folder
 	/// and the number of files found so far.
 	/// </summary>
-	[Borland.Delphi.TUnitName("SyriTia")]
+	[TUnitName("SyriTia")]
 	public delegate void TScanFilesFeedback(string Path, int FileCount);
 }

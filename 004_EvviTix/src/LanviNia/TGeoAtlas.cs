@@ -2,8 +2,8 @@ using Borland.Delphi;
 
 namespace LanviNia
 {
-	[TUnitName("LanviNia")]
-	public class TGeoAtlas
-	{
-	}
+  [TUnitName("LanviNia")]
+  public class TGeoAtlas
+  {
+  }
 }

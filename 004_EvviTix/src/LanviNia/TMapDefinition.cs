@@ -2,8 +2,8 @@ using Borland.Delphi;
 
 namespace LanviNia
 {
-	[TUnitName("LanviNia")]
-	public class TMapDefinition
-	{
-	}
+  [TUnitName("LanviNia")]
+  public class TMapDefinition
+  {
+  }
 }

@@ -203,7 +203,6 @@ public class TNTabEd : TCustomGrid
 
         if (ExchgWhat == 1)
         {
-            // The flag is the table's: sorting sets it there.
             if (this.Data.FSortIncludeHd)
             {
                 temp = this.FDecP[index1 - 1];
@@ -1631,7 +1630,6 @@ public class TNTabEd : TCustomGrid
                 for (i = 1; i <= Data.NrOfRows; i++)
                 {
 
-                    // i counts data rows already, so it is not shifted by the attribute row.
                     s = Units.BelvoRo.FormatData(Data[ColNr, i],
                                                     this.FNumWidth,
                                                     this.FDecP[ColNr - 1]);
@@ -2303,7 +2301,9 @@ public class TNTabEd : TCustomGrid
         for (i = 1; i <= FDataCopy.NrOfColumns; i++)
         {
             for (j = 1; j <= FDataCopy.NrOfRows; j++)
-                Data[((Selection.Left - this.FColOffset - 1) + i), ((Selection.Top - this.FRowOffset - 1) + j)] = FDataCopy[i, j];
+                Data[((Selection.Left - this.FColOffset - 1) + i),
+                     ((Selection.Top - this.FRowOffset - 1) + j)] =
+                     FDataCopy[i, j];
         }
         NewSel.Right = (FDataCopy.NrOfColumns + Selection.Left - 1);
         NewSel.Bottom = (FDataCopy.NrOfRows + Selection.Top - 1);
@@ -2365,9 +2365,10 @@ public class TNTabEd : TCustomGrid
                     // ScanFPNum advances j past the parsed number. Each value fills the next
                     // column in the current row, and an LF moves to the start of the next row.
                     ScanVal = ZaldeVia.Units.ZaldeVia.ScanFPNum(ClipText, true, 3, ref j);
-                    Data[Selection.Left - this.FColOffset + i, Selection.Top - this.FRowOffset + r] = ScanVal;
+                    Data[Selection.Left - this.FColOffset + i,
+                         Selection.Top - this.FRowOffset + r] =
+                         ScanVal;
                     i++;
-                    // The pasted block's size sets the new selection below.
                     nc = System.Math.Max(nc, i);
                     nr = r + 1;
                     while (true)

@@ -1,8 +1,9 @@
 using System;
+using Borland.Delphi;
 
 namespace GalroLix
 {
-	[Borland.Delphi.TUnitName("GalroLix")]
+	[TUnitName("GalroLix")]
 	public class EGalroLixError : BelsaRel.ESDLError
 	{
 		public EGalroLixError(string message) : base(message) { }

@@ -1,4 +1,5 @@
 using System;
+using Borland.Delphi;
 
 namespace GalroLix
 {
@@ -6,7 +7,7 @@ namespace GalroLix
 	/// A column or row name, a string[50]: Data holds 51 bytes, byte 0 the length and the
 	/// characters after it.
 	/// </summary>
-	[Borland.Delphi.TUnitName("GalroLix")]
+	[TUnitName("GalroLix")]
 	public struct TDTNameStr
 	{
 		public byte[] Data;

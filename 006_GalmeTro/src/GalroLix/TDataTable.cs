@@ -1586,7 +1586,6 @@ namespace GalroLix
 						State = this.GetCellState(i, j2);
 						if ((State & 3) == 0)
 						{
-							// The matrix is indexed [column, row] from 1, like the cell states.
 							this.NumericData[i, j2] = CheckFinite((this.NumericData[i, j2] - Mean) / Borland.Delphi.Units.System.Sqrt(Var));
 						}
 						j2++;
@@ -1633,7 +1632,6 @@ namespace GalroLix
 						State = this.GetCellState(col, i);
 						if ((State & 3) == 0)
 						{
-							// The matrix is indexed [column, row] from 1, like the cell states.
 							this.NumericData[col, i] = CheckFinite((this.NumericData[col, i] - Mean) / Borland.Delphi.Units.System.Sqrt(Var));
 						}
 						col++;

@@ -1,10 +1,11 @@
 using System;
+using Borland.Delphi;
 
 namespace GarreTia
 {
-	[Borland.Delphi.TUnitName("GarreTia")]
-	public class EGarreTiaError : BelsaRel.ESDLError
-	{
-		public EGarreTiaError(string message) : base(message) { }
-	}
+    [TUnitName("GarreTia")]
+    public class EGarreTiaError : BelsaRel.ESDLError
+    {
+        public EGarreTiaError(string message) : base(message) { }
+    }
 }

@@ -1,8 +1,9 @@
 using System;
+using Borland.Delphi;
 
 namespace QuameRa
 {
-	[Borland.Delphi.TUnitName("QuameRa")]
+	[TUnitName("QuameRa")]
 	public class EQuameRaError : BelsaRel.ESDLError
 	{
 		public EQuameRaError(string message) : base(message) { }

@@ -1,4 +1,5 @@
 using System;
+using Borland.Delphi;
 using Borland.Vcl;
 
 namespace QuameRa
@@ -7,7 +8,7 @@ namespace QuameRa
 	/// A matrix of reals, indexed [col, row] from 1. Changing an element or filling the matrix
 	/// raises OnChange; each exchange made by a sort is reported to OnSortExchange.
 	/// </summary>
-	[Borland.Delphi.TUnitName("QuameRa")]
+	[TUnitName("QuameRa")]
 	public class TMatrix : System.ComponentModel.Component
 	{
 		internal double[,] FElem = new double[0, 0];

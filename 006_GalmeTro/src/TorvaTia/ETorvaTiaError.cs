@@ -1,8 +1,9 @@
 using System;
+using Borland.Delphi;
 
 namespace TorvaTia
 {
-	[Borland.Delphi.TUnitName("TorvaTia")]
+	[TUnitName("TorvaTia")]
 	public class ETorvaTiaError : BelsaRel.ESDLError
 	{
 		public ETorvaTiaError(string message) : base(message) { }
