@@ -2,8 +2,9 @@
 // defaults (5 x 5 cells, one fixed row and column, columns 64 and rows 24 pixels, grid lines 1
 // pixel), its geometry (cells laid out from the top left, visible while they start inside the
 // control) and its selection rules (a current cell and an anchor, arrow keys, left clicks and
-// drags move them). Paint, which Perform(WM_PAINT) runs, draws every visible cell through DrawCell; with
-// goEditing an in-place editor takes the typed text and hands it to SetEditText when it closes.
+// drags move them). Paint, which Perform(WM_PAINT) runs, draws every visible cell through
+// DrawCell; with goEditing an in-place editor takes the typed text and hands it to SetEditText
+// when it closes.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
