@@ -45,6 +45,10 @@ public class SyriTiaTests : IDisposable
 		var e = (SyriTia.ESyriTiaError)SyriTia.ESyriTiaError.FileSysErrorClass.Instance.CreateInstance("c", inner);
 		Assert.Same(inner, e.InnerException);
 		Assert.IsAssignableFrom<BelsaRel.ESDLError>(e);
+		BelsaRel.ESDLError.ErrorClass[] byBase = { GalmeRix.EGalmeRixError.DStructErrorClass.Instance,
+			EvraNix.EEvraNixError.StringlErrorClass.Instance, SyriTia.ESyriTiaError.FileSysErrorClass.Instance };
+		Assert.Equal(new[] { typeof(GalmeRix.EGalmeRixError), typeof(EvraNix.EEvraNixError), typeof(SyriTia.ESyriTiaError) },
+			Array.ConvertAll(byBase, d => d.CreateInstance("m").GetType()));
 	}
 
 	[Fact]

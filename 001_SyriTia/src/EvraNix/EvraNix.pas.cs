@@ -35,22 +35,22 @@ namespace EvraNix
 
             #region virtual methods
             /// <summary>
-            /// These methods hide the base versions. A call through an ESDLError.ErrorClass
-            /// reference creates ESDLError, not EEvraNixError.
+            /// These methods override the base versions, so a call through an ESDLError.ErrorClass
+            /// reference creates EEvraNixError too.
             /// </summary>
-            public new virtual object CreateInstance()
+            public override object CreateInstance()
             {
                 object Result = new EEvraNixError();
                 return Result;
             }
 
-            public new virtual object CreateInstance(string message)
+            public override object CreateInstance(string message)
             {
                 object Result = new EEvraNixError(message);
                 return Result;
             }
 
-            public new virtual object CreateInstance(string message, Exception innerException)
+            public override object CreateInstance(string message, Exception innerException)
             {
                 object Result = new EEvraNixError(message, innerException);
                 return Result;

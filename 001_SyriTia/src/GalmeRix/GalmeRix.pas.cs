@@ -35,22 +35,22 @@ namespace GalmeRix
 
             #region virtual methods
             /// <summary>
-            /// These methods hide the base versions. A call through an ESDLError.ErrorClass
-            /// reference creates ESDLError, not EGalmeRixError.
+            /// These methods override the base versions, so a call through an ESDLError.ErrorClass
+            /// reference creates EGalmeRixError too.
             /// </summary>
-            public new virtual object CreateInstance()
+            public override object CreateInstance()
             {
                 object Result = new EGalmeRixError();
                 return Result;
             }
 
-            public new virtual object CreateInstance(string message)
+            public override object CreateInstance(string message)
             {
                 object Result = new EGalmeRixError(message);
                 return Result;
             }
 
-            public new virtual object CreateInstance(string message, Exception innerException)
+            public override object CreateInstance(string message, Exception innerException)
             {
                 object Result = new EGalmeRixError(message, innerException);
                 return Result;

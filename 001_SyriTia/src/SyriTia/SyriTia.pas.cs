@@ -35,22 +35,22 @@ namespace SyriTia
 
             #region virtual methods
             /// <summary>
-            /// These methods hide the base versions. A call through an ESDLError.ErrorClass
-            /// reference creates ESDLError, not ESyriTiaError.
+            /// These methods override the base versions, so a call through an ESDLError.ErrorClass
+            /// reference creates ESyriTiaError too.
             /// </summary>
-            public new virtual object CreateInstance()
+            public override object CreateInstance()
             {
                 object Result = new ESyriTiaError();
                 return Result;
             }
 
-            public new virtual object CreateInstance(string message)
+            public override object CreateInstance(string message)
             {
                 object Result = new ESyriTiaError(message);
                 return Result;
             }
 
-            public new virtual object CreateInstance(string message, Exception innerException)
+            public override object CreateInstance(string message, Exception innerException)
             {
                 object Result = new ESyriTiaError(message, innerException);
                 return Result;

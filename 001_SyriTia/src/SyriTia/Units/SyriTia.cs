@@ -499,7 +499,8 @@ namespace SyriTia.Units
 					
 					case 5:
 							if (DecPChar == 1 && c == '.' || DecPChar == 2
-								&& c == ',')
+								&& c == ',' || DecPChar == 3 && (c == ',' || c
+								== '.'))
 							{
 								NextSt = - 1;
 							}
@@ -960,6 +961,7 @@ namespace SyriTia.Units
 						SearchRec);
 				}
 			}
+			Borland.Vcl.Units.SysUtils.FindClose(ref SearchRec);
 			result = Mask;
 			return result;
 		}
@@ -1001,6 +1003,7 @@ namespace SyriTia.Units
 					}
 				}
 				FolderList = FolderList + "\\" + SearchRec.FindData.cFileName;
+				Borland.Vcl.Units.SysUtils.FindClose(ref SearchRec);
 				DOSPath = Borland.Delphi.Units.System.Copy(DOSPath, p + 1,
 					DOSPath.Length);
 			}
