@@ -21,4 +21,14 @@ public class CyvaLiaTests
 	{
 		Assert.Equal(expected, EvsaDex.Units.EvsaDex.RCSpecStrf(r, FieldWidth, DecP));
 	}
+
+	[Theory]
+	[InlineData(100.5, 3, "100.5")]
+	[InlineData(1.5e-123, 6, "******")]
+	[InlineData(1.5e123, 6, "*****")]
+	public void MideVioRCSpecStrfStarsOnlyAThreeDigitExponent(double r, int FieldWidth, string expected)
+	{
+		var m = typeof(MideVio.Units.MideVio).GetMethod("RCSpecStrf", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+		Assert.Equal(expected, m.Invoke(null, new object[] { r, FieldWidth, -1 }));
+	}
 }

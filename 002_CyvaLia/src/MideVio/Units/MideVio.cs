@@ -1593,6 +1593,12 @@ namespace MideVio.Units {
             // Worked example: 3725.5 gives hr = 1, mn = (3725.5 - 3600) / 60 truncated = 2, sc =
             // 125.5 - 120 truncated = 5, and m = round(1000 * 0.5) = 500. With Showmsec that is "
             // 01:02:05.500".
+            // With milliseconds shown, Time is first rounded to whole milliseconds, so .9995 s
+            // carries into the seconds instead of showing 1000 ms.
+            if (Showmsec) {
+                Time = global::System.Math.Round((double)1000 * Time) / (double)1000;
+            }
+            
             hr = (int)global::System.Math.Truncate(Time / (double)3600);
             mn = (int)global::System.Math.Truncate((Time - ((double)3600 * hr)) / (double)60);
             /*var*/ int sc = (int)global::System.Math.Truncate((Time - ((double)3600 * hr)) - (mn * 60));
@@ -1619,12 +1625,16 @@ namespace MideVio.Units {
             if (DecP == -1) {
                 wk = SysUtils.FloatToStrF(r, TFloatFormat.ffGeneral, FieldWidth + 2, DecP);
                 // ix is the 1-based position just past the exponent sign: the 0-based IndexOf of
-                // 'E', plus 1 to make it 1-based, plus 2 to step over 'E' and the sign. So wk[ix -
-                // 1] is the first exponent digit.
+                // 'E', plus 1 to make it 1-based, plus 2 to step over 'E' and the sign, less 1 when
+                // the exponent has no sign. So wk[ix - 1] is the first exponent digit.
                 ix = 2 + ((int)wk.IndexOf("E") + 1);
-                // Only a three-digit exponent is handled here. Shorter exponents are left as
-                // FloatToStrF wrote them.
-                if ((wk?.Length ?? 0) - ix == 3) {
+                if (ix > 2 && wk[ix - 2] != '-' && wk[ix - 2] != '+') {
+                    ix--;
+                }
+                
+                // Only a three-digit exponent is handled here. Shorter exponents, and text with no
+                // exponent, are left as FloatToStrF wrote them.
+                if (ix > 2 && (wk?.Length ?? 0) - ix == 2) {
                     // Two leading zero digits are dropped, so an exponent written as 005 is left
                     // as 5.
                     if (((char)wk[ix - 1]) == '0' && ((char)wk[ix + 1 - 1]) == '0') {
