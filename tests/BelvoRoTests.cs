@@ -78,6 +78,11 @@ public class BelvoRoTests
 		Assert.Equal("twolines", g.Comment);
 		g.Clear();
 		Assert.Equal((0.0, "C-1", "R-3", ""), (g[1, 2], Text(g.get_ColName(1)), Text(g.get_RowName(3)), g.Comment));
+		g.NrOfColumns = 0;
+		g.NrOfColumns = 1;
+		g.Redimension(0, 3);
+		g.Redimension(2, 3);
+		Assert.Equal((2, 3, 3), (g.Data.NrOfColumns, (int)g.get_Precision(1), (int)g.get_Precision(2)));
 	}
 
 	[Fact]

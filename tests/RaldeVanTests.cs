@@ -128,4 +128,20 @@ public class RaldeVanTests
 		Assert.False(inStream(header, "tools"));
 		Assert.False(inStream("<numcols>2</numcols>\n", ""));
 	}
+
+	static (double Date, int Error) ScanDateTime(string text, string format)
+	{
+		object[] args = { text, format, BelsaRel.TLanguage.lgEnglish, 0 };
+		object result = typeof(NorsaRen.Units.NorsaRen).GetMethod("ScanDateTime", System.Reflection.BindingFlags.NonPublic
+			| System.Reflection.BindingFlags.Static).Invoke(null, args);
+		return ((double)(Borland.Delphi.TDateTime)result, (int)args[3]);
+	}
+
+	[Fact]
+	public void ScanDateTimeReadsAClosingLiteralAndRejectsABadTwoDigitYear()
+	{
+		double christmas = (double)Borland.Vcl.Units.SysUtils.EncodeDate(2020, 12, 24) + 18.0 / 24;
+		Assert.Equal((christmas, 0), ScanDateTime("24.12.2020 18 Uhr", "dd.MM.yyyy HH' Uhr'"));
+		Assert.Equal((0.0, -3), ScanDateTime("ab-12-24", "yy-MM-dd"));
+	}
 }

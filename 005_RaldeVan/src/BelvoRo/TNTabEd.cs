@@ -452,8 +452,9 @@ public class TNTabEd : TCustomGrid
             this.set_RowHeights(i + this.FRowOffset, h);
 
 
-        // This must be read before FDecP is replaced by the resized array.
-        sbyte lastDec = this.FDecP[OldColumns - 1];
+        // This must be read before FDecP is replaced by the resized array. A table that had no
+        // columns gives its new ones the 3 decimals that a new editor starts with.
+        sbyte lastDec = OldColumns > 0 ? this.FDecP[OldColumns - 1] : (sbyte)3;
         try
         {
             int keepCount;
@@ -823,8 +824,11 @@ public class TNTabEd : TCustomGrid
             base.set_ColWidths(i + this.FColOffset, w);
 
         // Takes the decimals of the old last column, or of the last stored entry when FDecP is
-        // shorter than the old column count.
-        if ((OldCols - 1) <= ((this.FDecP == null ? 0 : this.FDecP.Length) - 1))
+        // shorter than the old column count, or the 3 decimals that a new editor starts with when
+        // there was no column or no entry is left.
+        if (OldCols < 1 || (this.FDecP == null ? 0 : this.FDecP.Length) == 0)
+            OldDec = 3;
+        else if ((OldCols - 1) <= ((this.FDecP == null ? 0 : this.FDecP.Length) - 1))
             OldDec = this.FDecP[OldCols - 1];
         else
             OldDec = this.FDecP[(this.FDecP == null ? 0 : this.FDecP.Length) - 1];
@@ -917,7 +921,7 @@ public class TNTabEd : TCustomGrid
         this.FPopupDMask = mask;
         // m walks 1, 2, 4 ... 512, so bit i-1 of the mask enables data popup item i.
         for (m = 1, i = 1; i <= 10; i++, m = m << 1)
-            Units.BelvoRo.PopupDItems[i - 1].Enabled = ((this.FPopupDMask & m) != 0);
+            this.FPopupD.Items[i - 1].Enabled = ((this.FPopupDMask & m) != 0);
         this.ChangedSetup();
     }
 
@@ -930,7 +934,7 @@ public class TNTabEd : TCustomGrid
 
         this.FPopupHMask = mask;
         for (m = 1, i = 1; i <= 2; i++, m = m << 1)
-            Units.BelvoRo.PopupHItems[i - 1].Enabled = ((this.FPopupHMask & m) != 0);
+            this.FPopupH.Items[i - 1].Enabled = ((this.FPopupHMask & m) != 0);
         this.ChangedSetup();
     }
 
@@ -1235,7 +1239,7 @@ public class TNTabEd : TCustomGrid
     /// </summary>
     protected internal override void Loaded()
     {
-
+        base.Loaded();
         this.FLastCellX = 1 + this.FColOffset;
         this.FLastCellY = 1 + this.FRowOffset;
     }
@@ -1749,7 +1753,7 @@ public class TNTabEd : TCustomGrid
         wc = base.get_ColWidths(this.ColCount - 1);
         OldCols = Data.NrOfColumns;
         OldRows = Data.NrOfRows;
-        OldDec = this.FDecP[OldCols - 1];
+        OldDec = OldCols > 0 ? this.FDecP[OldCols - 1] : (sbyte)3;
         try
         {
             Data.Resize(NrCols, NrRows);

@@ -363,7 +363,9 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 			// Only redraws when the nearest marker changes, which avoids flicker on every move.
 			if (ixmin != FLastHiLite)
 			{
-				ResetLastHiLite();
+				// A marker hidden since it was highlighted has no cell to restore.
+				if (FMarkVis[FLastHiLite])
+					ResetLastHiLite();
 				HiLite(ixmin);
 				FLastHiLite = ixmin;
 			}

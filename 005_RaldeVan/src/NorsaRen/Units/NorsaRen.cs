@@ -439,6 +439,10 @@ namespace NorsaRen.Units
 								InStrPos = 2;
 								prefix = _System.__n96faef23f3f411bd0cf79c45(InString, 1, InStrPos);
 								Year = _System.__ndd13dd50ccc03bb80af9f485(prefix, ref Code);
+								if (Code != 0)
+								{
+									error = -3;
+								}
 								//year is relative to "small-year centuries"
 								int ThisCentury = _SysUtils.CurrentYear() - _SysUtils.TwoDigitYearCenturyWindow;
 								Year = Year + ThisCentury / 100 * 100;
@@ -726,7 +730,7 @@ namespace NorsaRen.Units
 						InStrPos = 0;
 						i = 2;
 						tag = false;
-						while (!(i >= (Format?.Length ?? 0) || tag))
+						while (!(i > (Format?.Length ?? 0) || tag))
 						{
 							if (Format[i - 1] == '\'')
 							{

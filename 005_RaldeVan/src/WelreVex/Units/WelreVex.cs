@@ -415,18 +415,18 @@ namespace WelreVex.Units
             string Result;
             int i;
             // In exponent form the field is made two characters wider, to make room for a
-            // three-digit exponent. Those two extra characters are removed again below, so the
+            // four-digit exponent. Those two extra characters are removed again below, so the
             // final width is still |FieldWidth|.
             if (DecP == -2)
             {
                 Result = Borland.Delphi.Units.System.FloatToStr(r, System.Math.Abs(FieldWidth) + 2, DecP);
                 // i points at the first exponent digit after "E" and its sign. Result.Length - i
-                // == 3 means three exponent digits are present.
+                // == 3 means four exponent digits are present.
                 i = 2 + Borland.Delphi.Units.System.Pos("E", Result);
                 if (Result.Length - i == 3)
                 {
                     // If the exponent has two leading zeros, they are dropped. For example,
-                    // "1.5E+005" becomes "1.5E+5".
+                    // "1.5E+0005" becomes "1.5E+05".
                     if (Result[i - 1] == '0' && Result[i + 1 - 1] == '0')
                         Result = Result.Remove(i - 1, 2);
                     else
