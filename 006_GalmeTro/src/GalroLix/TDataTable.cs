@@ -341,8 +341,10 @@ namespace GalroLix
 		internal void SetCellState(System.Int32 ACol, System.Int32 ARow,  [In]System.Byte Value)
 		{
 			if (ACol >= 1 && ACol <= this.FNrOfCols && ARow >= 1 && ARow <= this.FNrOfRows && this.FCState[ACol - 1][ARow - 1] != Value)
+			{
 				this.FCState[ACol - 1][ARow - 1] = Value;
-			this.Changed();
+				this.Changed();
+			}
 		}
 		
 		internal void SetColAttrib(System.Int32 ColNr, System.Byte Attrib)
