@@ -153,8 +153,8 @@ namespace EvreVel.Units {
     string Result;
 
     // Negative codes are rejected before the shifts, because an arithmetic shift would keep the
-    // sign bits.
-    if (InCode < 0) {
+    // sign bits; so are codes whose symbol index is 0, which names no symbol.
+    if (InCode < 0 || (InCode & 15) == 0) {
       Result = "ERROR";
       return Result;
     }
@@ -168,6 +168,10 @@ namespace EvreVel.Units {
         InCode = InCode >> 2;
         J = InCode & 15;
         InCode = InCode >> 4;
+        if (J == 0) {
+          Result = "ERROR";
+          return Result;
+        }
         Result += DigitChars[I] + ShortStr(FrgCodeSymb[J - 1]);
       }
     } // for COffs:=4 downto 1
