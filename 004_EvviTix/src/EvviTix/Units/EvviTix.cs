@@ -1465,15 +1465,20 @@ namespace EvviTix.Units
 							num4 = NumberedPos("\"", text, num, 2, false);
 							CalibData.Caption = StripLTBlanks(DelphiSystem.__n96faef23f3f411bd0cf79c45(text2, num + 9, num4 - num - 9));
 						}
-						// Without a model attribute the model defaults to biquadratic. Otherwise
-						// the 1-based StringIx result is shifted to the 0-based enum.
+						// Without a model attribute, or with a name not in the list, the model
+						// defaults to biquadratic. Otherwise the 1-based StringIx result is
+						// shifted to the 0-based enum.
 						CalibModel = TCalibModel.cmBiquadraticPn;
 						num = DelphiSystem.Pos("model=\"", text);
 						if (num > 0)
 						{
 							num4 = NumberedPos("\"", text, num, 2, false);
 							s = StripLTBlanks(DelphiSystem.__n96faef23f3f411bd0cf79c45(text, num + 7, num4 - num - 7));
-							CalibModel = (TCalibModel)(StringIx(s, EvviTix.xmlCalibModel) - 1);
+							num2 = StringIx(s, EvviTix.xmlCalibModel);
+							if (num2 > 0)
+							{
+								CalibModel = (TCalibModel)(num2 - 1);
+							}
 						}
 					}
 					if (SrcIsFile)
@@ -1493,183 +1498,190 @@ namespace EvviTix.Units
 					}
 				}
 				while (!flag4);
-				if (flag)
+				try
 				{
-					flag2 = true;
-					CalibData.NumCalLines = 0;
-					Tag = TGeoXmlTag.xmlGeoMapBegin;
-					while (Tag != TGeoXmlTag.xmlGeoMapEnd && Tag != TGeoXmlTag.xmlInvalid)
+					if (flag)
 					{
-						TGeoXmlTag tGeoXmlTag;
-						if (SrcIsFile)
+						flag2 = true;
+						CalibData.NumCalLines = 0;
+						Tag = TGeoXmlTag.xmlGeoMapBegin;
+						while (Tag != TGeoXmlTag.xmlGeoMapEnd && Tag != TGeoXmlTag.xmlInvalid)
 						{
-							tGeoXmlTag = (TGeoXmlTag)SDL_streams.Units.SDL_streams.ReadNextTagInTextFile(Tf, EvviTix.xmlTagIds, ref Params, ref ResultStr);
-						}
-						else
-						{
-							tGeoXmlTag = (TGeoXmlTag)SDL_streams.Units.SDL_streams.ReadNextTagInStream(InStream, EvviTix.xmlTagIds, ref Params, ref ResultStr);
-						}
-						Tag = tGeoXmlTag;
-						switch (Tag)
-						{
-							case TGeoXmlTag.xmlGeoMapCalLine:
+							TGeoXmlTag tGeoXmlTag;
+							if (SrcIsFile)
 							{
-								// NumCalLines must stay below the CalLines length before it is
-								// incremented.
-								if (CalibData.NumCalLines < 0 || CalibData.NumCalLines >= CalibData.CalLines.Length)
+								tGeoXmlTag = (TGeoXmlTag)SDL_streams.Units.SDL_streams.ReadNextTagInTextFile(Tf, EvviTix.xmlTagIds, ref Params, ref ResultStr);
+							}
+							else
+							{
+								tGeoXmlTag = (TGeoXmlTag)SDL_streams.Units.SDL_streams.ReadNextTagInStream(InStream, EvviTix.xmlTagIds, ref Params, ref ResultStr);
+							}
+							Tag = tGeoXmlTag;
+							switch (Tag)
+							{
+								case TGeoXmlTag.xmlGeoMapCalLine:
 								{
-									throw new EEvviTixError("ParseCalibData: too many graticule lines");
-								}
-								CalibData.NumCalLines = CalibData.NumCalLines + 1;
-								num3 = DelphiSystem.Pos("type=\"", Params) + 6;
-								num = NumberedPos("\"", Params, num3, 1, true);
-								text = SysUtils.LowerCase(DelphiSystem.__n96faef23f3f411bd0cf79c45(Params, num3, num - num3));
-								if (DelphiSystem.__n5c13c701d68c16d38d30a747(text, "parallel") == 0)
-								{
-									CalibData.CalLines[CalibData.NumCalLines - 1].LineType = TGratLineKind.gtlParallel;
-								}
-								else
-								{
-									if (DelphiSystem.__n5c13c701d68c16d38d30a747(text, "meridian") != 0)
+									// NumCalLines must stay below the CalLines length before it is
+									// incremented.
+									if (CalibData.NumCalLines < 0 || CalibData.NumCalLines >= CalibData.CalLines.Length)
 									{
-										throw new EEvviTixError("ParseCalibData: invalid type of graticule line: type=\"" + text + "\"");
+										throw new EEvviTixError("ParseCalibData: too many graticule lines");
 									}
-									CalibData.CalLines[CalibData.NumCalLines - 1].LineType = TGratLineKind.gtlMeridian;
-								}
-								num3 = DelphiSystem.Pos("value=\"", Params) + 7;
-								num7 = ScanFPNum(Params, true, 3, ref num3);
-								CalibData.CalLines[CalibData.NumCalLines - 1].LineValue = num7;
-								num3 = DelphiSystem.Pos("npoints=\"", Params) + 9;
-								num2 = ScanDecimal(Params, ref num3);
-								CalibData.CalLines[CalibData.NumCalLines - 1].NumPoints = num2;
-								num5 = 0;
-								// Points come as "[x,y]" integer pairs. Each handled bracket is
-								// removed from ResultStr, and text without a complete bracket pair
-								// ends the loop.
-								while (DelphiSystem.__n5c13c701d68c16d38d30a747(ResultStr, "") != 0)
-								{
-									num3 = DelphiSystem.Pos("[", ResultStr);
-									num = DelphiSystem.Pos("]", ResultStr);
-									if (num > num3 && num3 > 0)
+									CalibData.NumCalLines = CalibData.NumCalLines + 1;
+									num3 = DelphiSystem.Pos("type=\"", Params) + 6;
+									num = NumberedPos("\"", Params, num3, 1, true);
+									text = SysUtils.LowerCase(DelphiSystem.__n96faef23f3f411bd0cf79c45(Params, num3, num - num3));
+									if (DelphiSystem.__n5c13c701d68c16d38d30a747(text, "parallel") == 0)
 									{
-										text = DelphiSystem.__n96faef23f3f411bd0cf79c45(ResultStr, num3 + 1, num - num3 - 1);
-										DelphiSystem.__n69a0037439630d3c9fbaef53(ref ResultStr, 1, num);
-										num3 = 1;
-										num6 = ScanDecimal(text, ref num3);
-										num3 = DelphiSystem.Pos(",", text) + 1;
-										num4 = ScanDecimal(text, ref num3);
-										if (num5 >= CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints.Length)
-										{
-											throw new EEvviTixError("ParseCalibData: too many calibration points in graticule line");
-										}
-										num5 = num5 + 1;
-										CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints[num5 - 1].X = num6;
-										CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints[num5 - 1].Y = num4;
+										CalibData.CalLines[CalibData.NumCalLines - 1].LineType = TGratLineKind.gtlParallel;
 									}
 									else
 									{
-										ResultStr = "";
-									}
-								}
-								// The npoints attribute must equal the number of points actually
-								// listed.
-								if (num5 != num2)
-								{
-									throw new EEvviTixError("ParseCalibData: specified number of calibration points and actual number does not match");
-								}
-								break;
-							}
-							case TGeoXmlTag.xmlExtents:
-							{
-								num5 = 0;
-								while (DelphiSystem.__n5c13c701d68c16d38d30a747(ResultStr, "") != 0)
-								{
-									num3 = DelphiSystem.Pos("[", ResultStr);
-									num = DelphiSystem.Pos("]", ResultStr);
-									if (num > num3 && num3 > 0)
-									{
-										text = DelphiSystem.__n96faef23f3f411bd0cf79c45(ResultStr, num3 + 1, num - num3 - 1);
-										DelphiSystem.__n69a0037439630d3c9fbaef53(ref ResultStr, 1, num);
-										// Corner format is "[lat,long]". Longitude is read after
-										// the comma, then the text is cut at the comma so latitude
-										// is read from the start.
-										num3 = DelphiSystem.Pos(",", text) + 1;
-										num = num3;
-										s3.Longit = ScanFPNum(text, true, 3, ref num3);
-										DelphiSystem.__n69a0037439630d3c9fbaef53(ref text, num - 1, 255);
-										num3 = 1;
-										s3.Latit = ScanFPNum(text, true, 3, ref num3);
-										if (num5 >= CalibData.Corners.Length)
+										if (DelphiSystem.__n5c13c701d68c16d38d30a747(text, "meridian") != 0)
 										{
-											throw new EEvviTixError("ParseCalibData: too many corner points");
+											throw new EEvviTixError("ParseCalibData: invalid type of graticule line: type=\"" + text + "\"");
 										}
-										CalibData.Corners[(byte)num5] = s3;
-										num5 = num5 + 1;
+										CalibData.CalLines[CalibData.NumCalLines - 1].LineType = TGratLineKind.gtlMeridian;
 									}
-									else
+									num3 = DelphiSystem.Pos("value=\"", Params) + 7;
+									num7 = ScanFPNum(Params, true, 3, ref num3);
+									CalibData.CalLines[CalibData.NumCalLines - 1].LineValue = num7;
+									num3 = DelphiSystem.Pos("npoints=\"", Params) + 9;
+									num2 = ScanDecimal(Params, ref num3);
+									CalibData.CalLines[CalibData.NumCalLines - 1].NumPoints = num2;
+									num5 = 0;
+									// Points come as "[x,y]" integer pairs. Each handled bracket is
+									// removed from ResultStr, and text without a complete bracket pair
+									// ends the loop.
+									while (DelphiSystem.__n5c13c701d68c16d38d30a747(ResultStr, "") != 0)
 									{
-										ResultStr = "";
-									}
-								}
-								break;
-							}
-							case TGeoXmlTag.xmlCalQuads:
-							{
-								num3 = DelphiSystem.Pos("npoints=\"", Params) + 9;
-								CalibData.NumCalQuads = ScanDecimal(Params, ref num3);
-								num5 = 0;
-								while (DelphiSystem.__n5c13c701d68c16d38d30a747(ResultStr, "") != 0)
-								{
-									num3 = DelphiSystem.Pos("[", ResultStr);
-									num = DelphiSystem.Pos("]", ResultStr);
-									if (num > num3 && num3 > 0)
-									{
-										text = DelphiSystem.__n96faef23f3f411bd0cf79c45(ResultStr, num3 + 1, num - num3 - 1);
-										DelphiSystem.__n69a0037439630d3c9fbaef53(ref ResultStr, 1, num);
-										if (num5 >= CalibData.CalQuads.Length)
+										num3 = DelphiSystem.Pos("[", ResultStr);
+										num = DelphiSystem.Pos("]", ResultStr);
+										if (num > num3 && num3 > 0)
 										{
-											throw new EEvviTixError("ParseCalibData: too many calibration points");
+											text = DelphiSystem.__n96faef23f3f411bd0cf79c45(ResultStr, num3 + 1, num - num3 - 1);
+											DelphiSystem.__n69a0037439630d3c9fbaef53(ref ResultStr, 1, num);
+											num3 = 1;
+											num6 = ScanDecimal(text, ref num3);
+											num3 = DelphiSystem.Pos(",", text) + 1;
+											num4 = ScanDecimal(text, ref num3);
+											if (num5 >= CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints.Length)
+											{
+												throw new EEvviTixError("ParseCalibData: too many calibration points in graticule line");
+											}
+											num5 = num5 + 1;
+											CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints[num5 - 1].X = num6;
+											CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints[num5 - 1].Y = num4;
 										}
-										num5 = num5 + 1;
-										num3 = 1;
-										// Calibration quads are "[lat,long,x,y]". The comma is the
-										// field separator here, so only '.' is accepted as decimal
-										// point, and each "num3++" steps over a comma.
-										CalibData.CalQuads[num5 - 1].Latitude = ScanFPNum(text, false, 1, ref num3);
-										num3++;
-										CalibData.CalQuads[num5 - 1].Longitude = ScanFPNum(text, false, 1, ref num3);
-										num3++;
-										CalibData.CalQuads[num5 - 1].MapX = ScanDecimal(text, ref num3);
-										num3++;
-										CalibData.CalQuads[num5 - 1].MapY = ScanDecimal(text, ref num3);
+										else
+										{
+											ResultStr = "";
+										}
 									}
-									else
+									// The npoints attribute must equal the number of points actually
+									// listed.
+									if (num5 != num2)
 									{
-										ResultStr = "";
+										throw new EEvviTixError("ParseCalibData: specified number of calibration points and actual number does not match");
 									}
+									break;
 								}
-								// NumCalQuads is taken from npoints and must equal the number of
-								// bracket groups read.
-								if (num5 != CalibData.NumCalQuads)
+								case TGeoXmlTag.xmlExtents:
 								{
-									throw new EEvviTixError("ParseCalibData: specified number of calibration points and actual number does not match");
+									num5 = 0;
+									while (DelphiSystem.__n5c13c701d68c16d38d30a747(ResultStr, "") != 0)
+									{
+										num3 = DelphiSystem.Pos("[", ResultStr);
+										num = DelphiSystem.Pos("]", ResultStr);
+										if (num > num3 && num3 > 0)
+										{
+											text = DelphiSystem.__n96faef23f3f411bd0cf79c45(ResultStr, num3 + 1, num - num3 - 1);
+											DelphiSystem.__n69a0037439630d3c9fbaef53(ref ResultStr, 1, num);
+											// Corner format is "[lat,long]". Longitude is read after
+											// the comma, then the text is cut at the comma so latitude
+											// is read from the start.
+											num3 = DelphiSystem.Pos(",", text) + 1;
+											num = num3;
+											s3.Longit = ScanFPNum(text, true, 3, ref num3);
+											DelphiSystem.__n69a0037439630d3c9fbaef53(ref text, num - 1, 255);
+											num3 = 1;
+											s3.Latit = ScanFPNum(text, true, 3, ref num3);
+											if (num5 >= CalibData.Corners.Length)
+											{
+												throw new EEvviTixError("ParseCalibData: too many corner points");
+											}
+											CalibData.Corners[(byte)num5] = s3;
+											num5 = num5 + 1;
+										}
+										else
+										{
+											ResultStr = "";
+										}
+									}
+									break;
 								}
-								break;
-							}
-							case TGeoXmlTag.xmlResolution:
-							{
-								num3 = 1;
-								CalibData.Resolution = ScanFPNum(ResultStr, true, 3, ref num3);
-								break;
+								case TGeoXmlTag.xmlCalQuads:
+								{
+									num3 = DelphiSystem.Pos("npoints=\"", Params) + 9;
+									CalibData.NumCalQuads = ScanDecimal(Params, ref num3);
+									num5 = 0;
+									while (DelphiSystem.__n5c13c701d68c16d38d30a747(ResultStr, "") != 0)
+									{
+										num3 = DelphiSystem.Pos("[", ResultStr);
+										num = DelphiSystem.Pos("]", ResultStr);
+										if (num > num3 && num3 > 0)
+										{
+											text = DelphiSystem.__n96faef23f3f411bd0cf79c45(ResultStr, num3 + 1, num - num3 - 1);
+											DelphiSystem.__n69a0037439630d3c9fbaef53(ref ResultStr, 1, num);
+											if (num5 >= CalibData.CalQuads.Length)
+											{
+												throw new EEvviTixError("ParseCalibData: too many calibration points");
+											}
+											num5 = num5 + 1;
+											num3 = 1;
+											// Calibration quads are "[lat,long,x,y]". The comma is the
+											// field separator here, so only '.' is accepted as decimal
+											// point, and each "num3++" steps over a comma.
+											CalibData.CalQuads[num5 - 1].Latitude = ScanFPNum(text, false, 1, ref num3);
+											num3++;
+											CalibData.CalQuads[num5 - 1].Longitude = ScanFPNum(text, false, 1, ref num3);
+											num3++;
+											CalibData.CalQuads[num5 - 1].MapX = ScanDecimal(text, ref num3);
+											num3++;
+											CalibData.CalQuads[num5 - 1].MapY = ScanDecimal(text, ref num3);
+										}
+										else
+										{
+											ResultStr = "";
+										}
+									}
+									// NumCalQuads is taken from npoints and must equal the number of
+									// bracket groups read.
+									if (num5 != CalibData.NumCalQuads)
+									{
+										throw new EEvviTixError("ParseCalibData: specified number of calibration points and actual number does not match");
+									}
+									break;
+								}
+								case TGeoXmlTag.xmlResolution:
+								{
+									num3 = 1;
+									CalibData.Resolution = ScanFPNum(ResultStr, true, 3, ref num3);
+									break;
+								}
 							}
 						}
 					}
 				}
-				if (SrcIsFile)
+				finally
 				{
-					// Closes the text file that was opened at the start.
-					DelphiSystem.__nd73bff9837e11f3bfecdee3e(Tf);
-					DelphiSystem.__n59b97438b7f5db8dad1b3afd();
+					if (SrcIsFile)
+					{
+						// Closes the text file that was opened at the start, also when a tag
+						// check throws.
+						DelphiSystem.__nd73bff9837e11f3bfecdee3e(Tf);
+						DelphiSystem.__n59b97438b7f5db8dad1b3afd();
+					}
 				}
 			}
 			return flag2;
