@@ -14,7 +14,7 @@ namespace BelsaRel
         /// </summary>
         [System.Runtime.InteropServices.ComVisible(false)]
         [CLSCompliant(false)]
-        public class ErrorClass : Borland.Delphi.__na21253d601aa31a4612b438b
+        public class ErrorClass : Borland.Delphi.ExceptClass
         {
             public ErrorClass()
             {

@@ -684,7 +684,7 @@ namespace EvsaDex
                 string s;
                 if (DecP == -1)
                 {
-                    s = Borland.Delphi.Units.System.__nf0f20fe0b6cb6c372b863f83(r, FieldWidth + 2, DecP);
+                    s = Borland.Delphi.Units.System.FloatToStr(r, FieldWidth + 2, DecP);
                     // Pos returns a 1-based position, or 0 when there is no "E". In that case i
                     // becomes 2, so the length test below runs against the start of the string.
                     i = 2 + Borland.Delphi.Units.System.Pos("E", s);
@@ -696,10 +696,10 @@ namespace EvsaDex
                         // made. In any other case that same call is made and then every character
                         // of s is overwritten with '*'.
                         if (s[(int)i - 1] == '0' && s[(int)checked(i + 1 - 1)] == '0')
-                            Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref s, i, 2);
+                            Borland.Delphi.Units.System.Delete(ref s, i, 2);
                         else
                         {
-                            Borland.Delphi.Units.System.__n69a0037439630d3c9fbaef53(ref s, i, 2);
+                            Borland.Delphi.Units.System.Delete(ref s, i, 2);
                             xfr = 1;
                             i = xfr;
                             // The loop covers positions 1 to Length. The length is read after the
@@ -710,7 +710,7 @@ namespace EvsaDex
                             {
                                 do
                                 {
-                                    Borland.Delphi.Units.System.__ncafe2d68e7e29d260da0ace1(ref s, checked(i - 1), '*');
+                                    Borland.Delphi.Units.System.SetCharAt(ref s, checked(i - 1), '*');
                                     i++;
                                 } while (i != xfr);
                             }
@@ -719,7 +719,7 @@ namespace EvsaDex
                 }
                 else
                 {
-                    s = Borland.Delphi.Units.System.__nf0f20fe0b6cb6c372b863f83(r, FieldWidth, DecP);
+                    s = Borland.Delphi.Units.System.FloatToStr(r, FieldWidth, DecP);
                 }
                 RCSpecStrf = s;
                 return RCSpecStrf;
@@ -811,8 +811,8 @@ namespace EvsaDex
                         // A fresh 256-byte scratch buffer holds each single digit before it is
                         // combined into hh.
                         tmp = new byte[256];
-                        Borland.Delphi.Units.System.__nf957b88e6f47dace8bdf982e(ref tmp, 255, Borland.Delphi.Units.System.__n52585a4b315c98648166f32b(HexDigits[innum & 15]));
-                        Borland.Delphi.Units.System.__n16f26cc57650704c2e89215f(tmp, ref hh, 9, 1);
+                        Borland.Delphi.Units.System.SetShortString(ref tmp, 255, HexDigits[innum & 15].ToString());
+                        Borland.Delphi.Units.System.InsertShortString(tmp, ref hh, 9, 1);
                         // The logical (unsigned) shift brings in zero bits from the top. A
                         // negative innum therefore reads as its two's-complement pattern: -1 with
                         // places 8 yields eight F digits.
@@ -820,7 +820,7 @@ namespace EvsaDex
                         i = (ushort)(i - 1);
                     } while (i != 0);
                 }
-                Result = Borland.Delphi.Units.System.__n433a4fb8f6cf7cb9320e9275(hh);
+                Result = Borland.Delphi.Units.System.ShortStringToString(hh);
                 return Result;
             }
 

@@ -8,7 +8,7 @@ namespace GalroLix
 	using Borland.Vcl;
 
 	[Borland.Delphi.TUnitNameAttribute("GalroLix")]
-	public partial class TDataTable : System.ComponentModel.Component, System.IDisposable, Borland.Vcl.__n540d45434920155a96117943, Borland.Vcl.__n55dcf512b8b3d981086a5e3e
+	public partial class TDataTable : System.ComponentModel.Component, System.IDisposable, Borland.Vcl.IComponentOverrides, Borland.Vcl.IPersistentOverrides
 	{
 		private static void InitRuntime()
 		{
@@ -1983,7 +1983,7 @@ namespace GalroLix
 		{
 			TComponentHelper.SetName(this, NewName);
 		}
-		void Borland.Vcl.__n540d45434920155a96117943.SetName(System.String NewName)
+		void Borland.Vcl.IComponentOverrides.SetName(System.String NewName)
 		{
 			this.SetName(NewName);
 		}
@@ -2040,7 +2040,7 @@ namespace GalroLix
 		{
 			TComponentHelper.DefineProperties(this, Filer);
 		}
-		void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.DefineProperties(Borland.Vcl.TFiler Filer)
+		void Borland.Vcl.IPersistentOverrides.DefineProperties(Borland.Vcl.TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -2049,7 +2049,7 @@ namespace GalroLix
 		{
 			TComponentHelper.GetChildren(this, Proc, Root);
 		}
-		void Borland.Vcl.__n540d45434920155a96117943.GetChildren(Borland.Vcl.TGetChildProc Proc, System.ComponentModel.Component Root)
+		void Borland.Vcl.IComponentOverrides.GetChildren(Borland.Vcl.TGetChildProc Proc, System.ComponentModel.Component Root)
 		{
 			this.GetChildren(Proc, Root);
 		}
@@ -2060,7 +2060,7 @@ namespace GalroLix
 			Result = TComponentHelper.GetChildOwner(this);
 			return Result;
 		}
-		System.ComponentModel.Component Borland.Vcl.__n540d45434920155a96117943.GetChildOwner()
+		System.ComponentModel.Component Borland.Vcl.IComponentOverrides.GetChildOwner()
 		{
 			System.ComponentModel.Component Result = default(System.ComponentModel.Component);
 			Result = this.GetChildOwner();
@@ -2073,7 +2073,7 @@ namespace GalroLix
 			Result = TComponentHelper.GetChildParent(this);
 			return Result;
 		}
-		System.ComponentModel.Component Borland.Vcl.__n540d45434920155a96117943.GetChildParent()
+		System.ComponentModel.Component Borland.Vcl.IComponentOverrides.GetChildParent()
 		{
 			System.ComponentModel.Component Result = default(System.ComponentModel.Component);
 			Result = this.GetChildParent();
@@ -2086,7 +2086,7 @@ namespace GalroLix
 			Result = TComponentHelper.GetOwner(this);
 			return Result;
 		}
-		System.MarshalByRefObject Borland.Vcl.__n55dcf512b8b3d981086a5e3e.GetOwner()
+		System.MarshalByRefObject Borland.Vcl.IPersistentOverrides.GetOwner()
 		{
 			System.MarshalByRefObject Result = default(System.MarshalByRefObject);
 			Result = this.GetOwner();
@@ -2109,7 +2109,7 @@ namespace GalroLix
 		{
 			TComponentHelper.Loaded(this);
 		}
-		void Borland.Vcl.__n540d45434920155a96117943.Loaded()
+		void Borland.Vcl.IComponentOverrides.Loaded()
 		{
 			this.Loaded();
 		}
@@ -2118,7 +2118,7 @@ namespace GalroLix
 		{
 			TComponentHelper.Notification(this, AComponent, Operation);
 		}
-		void Borland.Vcl.__n540d45434920155a96117943.Notification(System.ComponentModel.Component AComponent, Borland.Vcl.TOperation Operation)
+		void Borland.Vcl.IComponentOverrides.Notification(System.ComponentModel.Component AComponent, Borland.Vcl.TOperation Operation)
 		{
 			this.Notification(AComponent, Operation);
 		}
@@ -2127,7 +2127,7 @@ namespace GalroLix
 		{
 			TComponentHelper.PaletteCreated(this);
 		}
-		void Borland.Vcl.__n540d45434920155a96117943.PaletteCreated()
+		void Borland.Vcl.IComponentOverrides.PaletteCreated()
 		{
 			this.PaletteCreated();
 		}
@@ -2136,7 +2136,7 @@ namespace GalroLix
 		{
 			TComponentHelper.ReadState(this, Reader);
 		}
-		void Borland.Vcl.__n540d45434920155a96117943.ReadState(Borland.Vcl.TReader Reader)
+		void Borland.Vcl.IComponentOverrides.ReadState(Borland.Vcl.TReader Reader)
 		{
 			this.ReadState(Reader);
 		}
@@ -2165,7 +2165,7 @@ namespace GalroLix
 		{
 			TComponentHelper.SetChildOrder(this, Child, Order);
 		}
-		void Borland.Vcl.__n540d45434920155a96117943.SetChildOrder(System.ComponentModel.Component Child, System.Int32 Order)
+		void Borland.Vcl.IComponentOverrides.SetChildOrder(System.ComponentModel.Component Child, System.Int32 Order)
 		{
 			this.SetChildOrder(Child, Order);
 		}
@@ -2174,7 +2174,7 @@ namespace GalroLix
 		{
 			TComponentHelper.Updating(this);
 		}
-		void Borland.Vcl.__n540d45434920155a96117943.Updating()
+		void Borland.Vcl.IComponentOverrides.Updating()
 		{
 			this.Updating();
 		}
@@ -2183,7 +2183,7 @@ namespace GalroLix
 		{
 			TComponentHelper.Updated(this);
 		}
-		void Borland.Vcl.__n540d45434920155a96117943.Updated()
+		void Borland.Vcl.IComponentOverrides.Updated()
 		{
 			this.Updated();
 		}
@@ -2192,7 +2192,7 @@ namespace GalroLix
 		{
 			TComponentHelper.ValidateRename(this, AComponent,  CurName,  NewName);
 		}
-		void Borland.Vcl.__n540d45434920155a96117943.ValidateRename(System.ComponentModel.Component AComponent, System.String CurName, System.String NewName)
+		void Borland.Vcl.IComponentOverrides.ValidateRename(System.ComponentModel.Component AComponent, System.String CurName, System.String NewName)
 		{
 			this.ValidateRename(AComponent, CurName, NewName);
 		}
@@ -2201,7 +2201,7 @@ namespace GalroLix
 		{
 			TComponentHelper.ValidateContainer(this, AComponent);
 		}
-		void Borland.Vcl.__n540d45434920155a96117943.ValidateContainer(System.ComponentModel.Component AComponent)
+		void Borland.Vcl.IComponentOverrides.ValidateContainer(System.ComponentModel.Component AComponent)
 		{
 			this.ValidateContainer(AComponent);
 		}
@@ -2210,7 +2210,7 @@ namespace GalroLix
 		{
 			TComponentHelper.ValidateInsert(this, AComponent);
 		}
-		void Borland.Vcl.__n540d45434920155a96117943.ValidateInsert(System.ComponentModel.Component AComponent)
+		void Borland.Vcl.IComponentOverrides.ValidateInsert(System.ComponentModel.Component AComponent)
 		{
 			this.ValidateInsert(AComponent);
 		}
@@ -2219,7 +2219,7 @@ namespace GalroLix
 		{
 			TComponentHelper.WriteState(this, Writer);
 		}
-		void Borland.Vcl.__n540d45434920155a96117943.WriteState(Borland.Vcl.TWriter Writer)
+		void Borland.Vcl.IComponentOverrides.WriteState(Borland.Vcl.TWriter Writer)
 		{
 			this.WriteState(Writer);
 		}
@@ -2341,7 +2341,7 @@ namespace GalroLix
 		{
 			TPersistentHelper.AssignTo(this, Dest);
 		}
-		void Borland.Vcl.__n55dcf512b8b3d981086a5e3e.AssignTo(System.MarshalByRefObject Dest)
+		void Borland.Vcl.IPersistentOverrides.AssignTo(System.MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}

@@ -51,7 +51,7 @@ namespace BelvoRo.Units
         private static byte[] MenuCaption(string Caption)
         {
             byte[] buffer = new byte[Caption.Length + 1];
-            Borland.Delphi.Units.System.__nf957b88e6f47dace8bdf982e(ref buffer, Caption.Length, Caption);
+            Borland.Delphi.Units.System.SetShortString(ref buffer, Caption.Length, Caption);
             return buffer;
         }
 

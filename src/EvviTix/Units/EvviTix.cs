@@ -111,17 +111,17 @@ namespace EvviTix.Units
 				// With DecP -2, the field is requested two characters wider. The two characters
 				// right after 'E' are then dropped. If they were not both '0', the exponent did
 				// not fit, and the whole field is filled with '*'.
-				s = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(r, System.Math.Abs(FieldWidth) + 2, DecP);
+				s = DelphiSystem.FloatToStr(r, System.Math.Abs(FieldWidth) + 2, DecP);
 				int num2 = 2 + DelphiSystem.Pos("E", s);
 				if (s.Length - num2 == 3)
 				{
 					if (s[num2 - 1] == 48 && s[num2 + 1 - 1] == 48)
 					{
-						DelphiSystem.__n69a0037439630d3c9fbaef53(ref s, num2, 2);
+						DelphiSystem.Delete(ref s, num2, 2);
 					}
 					else
 					{
-						DelphiSystem.__n69a0037439630d3c9fbaef53(ref s, num2, 2);
+						DelphiSystem.Delete(ref s, num2, 2);
 						num = 1;
 						int length = s.Length;
 						if (num <= length)
@@ -129,7 +129,7 @@ namespace EvviTix.Units
 							length++;
 							do
 							{
-								DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref s, num - 1, '*');
+								DelphiSystem.SetCharAt(ref s, num - 1, '*');
 								num++;
 							}
 							while (num != length);
@@ -139,22 +139,22 @@ namespace EvviTix.Units
 			}
 			else
 			{
-				s = DelphiSystem.__nf0f20fe0b6cb6c372b863f83(r, System.Math.Abs(FieldWidth), DecP);
+				s = DelphiSystem.FloatToStr(r, System.Math.Abs(FieldWidth), DecP);
 			}
 			if (FieldWidth < 0)
 			{
 				num = 1;
 				while (s[num - 1] == 32)
 				{
-					DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref s, num - 1, '0');
+					DelphiSystem.SetCharAt(ref s, num - 1, '0');
 					num++;
 				}
 				// The sign has already been overwritten by the zero fill, so '0' goes in its place
 				// and '-' is written at the first position.
 				if (num <= s.Length && s[num - 1] == 45)
 				{
-					DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref s, num - 1, '0');
-					DelphiSystem.__ncafe2d68e7e29d260da0ace1(ref s, 0, '-');
+					DelphiSystem.SetCharAt(ref s, num - 1, '0');
+					DelphiSystem.SetCharAt(ref s, 0, '-');
 				}
 			}
 			text = s;
@@ -176,7 +176,7 @@ namespace EvviTix.Units
 			while (!flag && num < SArray.Length - 1)
 			{
 				num++;
-				if (DelphiSystem.__n5c13c701d68c16d38d30a747(SArray[num], InString) == 0)
+				if (DelphiSystem.Operators.CompareString(SArray[num], InString) == 0)
 				{
 					flag = true;
 				}
@@ -259,7 +259,7 @@ namespace EvviTix.Units
 			{
 				// Works on a local copy with the part before StartIx removed, so each Pos result
 				// is relative to the shortened string.
-				DelphiSystem.__n69a0037439630d3c9fbaef53(ref MainStr, 1, StartIx - 1);
+				DelphiSystem.Delete(ref MainStr, 1, StartIx - 1);
 			}
 			int num2 = 1;
 			while (Count > 0 && num2 > 0)
@@ -269,7 +269,7 @@ namespace EvviTix.Units
 				num = num + num2 + (SubStr?.Length ?? 0) - 1;
 				// Drops everything up to the end of the current match. The next Pos result plus
 				// the match length - 1 then advances num to the next absolute start.
-				DelphiSystem.__n69a0037439630d3c9fbaef53(ref MainStr, 1, num2 + (SubStr?.Length ?? 0) - 1);
+				DelphiSystem.Delete(ref MainStr, 1, num2 + (SubStr?.Length ?? 0) - 1);
 			}
 			// Any failed search makes the whole result 0, even if earlier occurrences were found.
 			if (num2 == 0)
@@ -307,7 +307,7 @@ namespace EvviTix.Units
 				}
 				else
 				{
-					text = DelphiSystem.__n96faef23f3f411bd0cf79c45(Instring, num, num2 - num + 1);
+					text = DelphiSystem.Copy(Instring, num, num2 - num + 1);
 				}
 			}
 			string result = text;
@@ -337,7 +337,7 @@ namespace EvviTix.Units
 				{
 					if (c >= ' ' || c == '\t')
 					{
-						text += DelphiSystem.__n52585a4b315c98648166f32b(c);
+						text += c;
 					}
 					else
 					{
@@ -426,7 +426,7 @@ namespace EvviTix.Units
 							switch (c)
 							{
 								case ' ':
-									name += DelphiSystem.__n52585a4b315c98648166f32b(c);
+									name += c;
 									break;
 								case '=':
 									nextState = TokenKind.asAsgn;
@@ -436,7 +436,7 @@ namespace EvviTix.Units
 									result = 1;
 									break;
 								default:
-									name += DelphiSystem.__n52585a4b315c98648166f32b(c);
+									name += c;
 									break;
 							}
 							break;
@@ -454,7 +454,7 @@ namespace EvviTix.Units
 									break;
 								default:
 									nextState = TokenKind.asValNoQ;
-									value += DelphiSystem.__n52585a4b315c98648166f32b(c);
+									value += c;
 									break;
 							}
 							break;
@@ -463,13 +463,13 @@ namespace EvviTix.Units
 							{
 								case ' ':
 								case '=':
-									value += DelphiSystem.__n52585a4b315c98648166f32b(c);
+									value += c;
 									break;
 								case '"':
 									nextState = TokenKind.asEnd;
 									break;
 								default:
-									value += DelphiSystem.__n52585a4b315c98648166f32b(c);
+									value += c;
 									break;
 							}
 							break;
@@ -486,7 +486,7 @@ namespace EvviTix.Units
 									result = 3;
 									break;
 								default:
-									value += DelphiSystem.__n52585a4b315c98648166f32b(c);
+									value += c;
 									break;
 							}
 							break;
@@ -527,7 +527,7 @@ namespace EvviTix.Units
 				{
 					flag = true;
 				}
-				else if (DelphiSystem.__n5c13c701d68c16d38d30a747(SysUtils.LowerCase(name), AttribName) == 0)
+				else if (DelphiSystem.Operators.CompareString(SysUtils.LowerCase(name), AttribName) == 0)
 				{
 					flag = true;
 					text = value;
@@ -907,7 +907,7 @@ namespace EvviTix.Units
 							if (c <= '9')
 							{
 								num3 = 8;
-								text2 = DelphiSystem.__n52585a4b315c98648166f32b(c);
+								text2 = c.ToString();
 								break;
 							}
 
@@ -956,7 +956,7 @@ namespace EvviTix.Units
 							if (c <= '9')
 							{
 								num3 = 8;
-								text2 = DelphiSystem.__n52585a4b315c98648166f32b(c);
+								text2 = c.ToString();
 								break;
 							}
 
@@ -1005,7 +1005,7 @@ namespace EvviTix.Units
 							if (c <= '9')
 							{
 								num3 = 8;
-								text2 += DelphiSystem.__n52585a4b315c98648166f32b(c);
+								text2 += c;
 								break;
 							}
 
@@ -1057,10 +1057,10 @@ namespace EvviTix.Units
 					// Characters are appended only while the exponent digits so far stay within
 					// 4200 in magnitude. Longer exponents stop growing the text rather than
 					// failing.
-					int num5 = DelphiSystem.__ndd13dd50ccc03bb80af9f485(text2, ref num);
+					int num5 = DelphiSystem.Val(text2, ref num);
 					if (System.Math.Abs(num5) <= 4200)
 					{
-						text += DelphiSystem.__n52585a4b315c98648166f32b(c);
+						text += c;
 					}
 				}
 			}
@@ -1075,7 +1075,7 @@ namespace EvviTix.Units
 					}
 				}
 
-				num4 = DelphiSystem.__nc2c159e84b433db553fafc5e(text, ref num);
+				num4 = DelphiSystem.ValExt(text, ref num);
 			}
 			// Idx was advanced past the terminating character, so it is stepped back to leave Idx
 			// on the first character that is not part of the number.
@@ -1400,8 +1400,8 @@ namespace EvviTix.Units
 			bool result;
 			if (SrcIsFile)
 			{
-				DelphiSystem.__na044272106ae1f054dd32890(ref Tf, FName);
-				DelphiSystem.__n35bc455062a619f2579e4bdf(Tf);
+				DelphiSystem.AssignFile(ref Tf, FName);
+				DelphiSystem.Reset(Tf);
 				result = (DelphiSystem.IOResult() == 0);
 			}
 			else
@@ -1420,7 +1420,7 @@ namespace EvviTix.Units
 					{
 						text2 = Tf.ReadWideString();
 						Tf.ReadLn();
-						DelphiSystem.__n59b97438b7f5db8dad1b3afd();
+						DelphiSystem.ThrowPending();
 					}
 					else
 					{
@@ -1445,9 +1445,9 @@ namespace EvviTix.Units
 							// NumberedPos with Count 2 from the start of 'id="' skips the opening
 							// quote and finds the closing one.
 							num4 = NumberedPos("\"", text, num, 2, false);
-							Instr = StripLTBlanks(DelphiSystem.__n96faef23f3f411bd0cf79c45(text, num + 4, num4 - num - 4));
+							Instr = StripLTBlanks(DelphiSystem.Copy(text, num + 4, num4 - num - 4));
 						}
-						if (DelphiSystem.__n5c13c701d68c16d38d30a747(DataID, "") != 0 && DelphiSystem.__n5c13c701d68c16d38d30a747(Instr, DataID) != 0)
+						if (DelphiSystem.Operators.CompareString(DataID, "") != 0 && DelphiSystem.Operators.CompareString(Instr, DataID) != 0)
 						{
 							flag = false;
 						}
@@ -1456,14 +1456,14 @@ namespace EvviTix.Units
 						if (num > 0)
 						{
 							num4 = NumberedPos("\"", text, num, 2, false);
-							CalibData.MapFName = StripLTBlanks(DelphiSystem.__n96faef23f3f411bd0cf79c45(text, num + 5, num4 - num - 5));
+							CalibData.MapFName = StripLTBlanks(DelphiSystem.Copy(text, num + 5, num4 - num - 5));
 						}
 						CalibData.Caption = "";
 						num = DelphiSystem.Pos("caption=\"", text);
 						if (num > 0)
 						{
 							num4 = NumberedPos("\"", text, num, 2, false);
-							CalibData.Caption = StripLTBlanks(DelphiSystem.__n96faef23f3f411bd0cf79c45(text2, num + 9, num4 - num - 9));
+							CalibData.Caption = StripLTBlanks(DelphiSystem.Copy(text2, num + 9, num4 - num - 9));
 						}
 						// Without a model attribute, or with a name not in the list, the model
 						// defaults to biquadratic. Otherwise the 1-based StringIx result is
@@ -1473,7 +1473,7 @@ namespace EvviTix.Units
 						if (num > 0)
 						{
 							num4 = NumberedPos("\"", text, num, 2, false);
-							s = StripLTBlanks(DelphiSystem.__n96faef23f3f411bd0cf79c45(text, num + 7, num4 - num - 7));
+							s = StripLTBlanks(DelphiSystem.Copy(text, num + 7, num4 - num - 7));
 							num2 = StringIx(s, EvviTix.xmlCalibModel);
 							if (num2 > 0)
 							{
@@ -1487,7 +1487,7 @@ namespace EvviTix.Units
 						if (!flag)
 						{
 							flag4 = Tf.Eof();
-							DelphiSystem.__n59b97438b7f5db8dad1b3afd();
+							DelphiSystem.ThrowPending();
 						}
 					}
 					else
@@ -1530,14 +1530,14 @@ namespace EvviTix.Units
 									CalibData.NumCalLines = CalibData.NumCalLines + 1;
 									num3 = DelphiSystem.Pos("type=\"", Params) + 6;
 									num = NumberedPos("\"", Params, num3, 1, true);
-									text = SysUtils.LowerCase(DelphiSystem.__n96faef23f3f411bd0cf79c45(Params, num3, num - num3));
-									if (DelphiSystem.__n5c13c701d68c16d38d30a747(text, "parallel") == 0)
+									text = SysUtils.LowerCase(DelphiSystem.Copy(Params, num3, num - num3));
+									if (DelphiSystem.Operators.CompareString(text, "parallel") == 0)
 									{
 										CalibData.CalLines[CalibData.NumCalLines - 1].LineType = TGratLineKind.gtlParallel;
 									}
 									else
 									{
-										if (DelphiSystem.__n5c13c701d68c16d38d30a747(text, "meridian") != 0)
+										if (DelphiSystem.Operators.CompareString(text, "meridian") != 0)
 										{
 											throw new EEvviTixError("ParseCalibData: invalid type of graticule line: type=\"" + text + "\"");
 										}
@@ -1553,14 +1553,14 @@ namespace EvviTix.Units
 									// Points come as "[x,y]" integer pairs. Each handled bracket is
 									// removed from ResultStr, and text without a complete bracket pair
 									// ends the loop.
-									while (DelphiSystem.__n5c13c701d68c16d38d30a747(ResultStr, "") != 0)
+									while (DelphiSystem.Operators.CompareString(ResultStr, "") != 0)
 									{
 										num3 = DelphiSystem.Pos("[", ResultStr);
 										num = DelphiSystem.Pos("]", ResultStr);
 										if (num > num3 && num3 > 0)
 										{
-											text = DelphiSystem.__n96faef23f3f411bd0cf79c45(ResultStr, num3 + 1, num - num3 - 1);
-											DelphiSystem.__n69a0037439630d3c9fbaef53(ref ResultStr, 1, num);
+											text = DelphiSystem.Copy(ResultStr, num3 + 1, num - num3 - 1);
+											DelphiSystem.Delete(ref ResultStr, 1, num);
 											num3 = 1;
 											num6 = ScanDecimal(text, ref num3);
 											num3 = DelphiSystem.Pos(",", text) + 1;
@@ -1589,21 +1589,21 @@ namespace EvviTix.Units
 								case TGeoXmlTag.xmlExtents:
 								{
 									num5 = 0;
-									while (DelphiSystem.__n5c13c701d68c16d38d30a747(ResultStr, "") != 0)
+									while (DelphiSystem.Operators.CompareString(ResultStr, "") != 0)
 									{
 										num3 = DelphiSystem.Pos("[", ResultStr);
 										num = DelphiSystem.Pos("]", ResultStr);
 										if (num > num3 && num3 > 0)
 										{
-											text = DelphiSystem.__n96faef23f3f411bd0cf79c45(ResultStr, num3 + 1, num - num3 - 1);
-											DelphiSystem.__n69a0037439630d3c9fbaef53(ref ResultStr, 1, num);
+											text = DelphiSystem.Copy(ResultStr, num3 + 1, num - num3 - 1);
+											DelphiSystem.Delete(ref ResultStr, 1, num);
 											// Corner format is "[lat,long]". Longitude is read after
 											// the comma, then the text is cut at the comma so latitude
 											// is read from the start.
 											num3 = DelphiSystem.Pos(",", text) + 1;
 											num = num3;
 											s3.Longit = ScanFPNum(text, true, 3, ref num3);
-											DelphiSystem.__n69a0037439630d3c9fbaef53(ref text, num - 1, 255);
+											DelphiSystem.Delete(ref text, num - 1, 255);
 											num3 = 1;
 											s3.Latit = ScanFPNum(text, true, 3, ref num3);
 											if (num5 >= CalibData.Corners.Length)
@@ -1625,14 +1625,14 @@ namespace EvviTix.Units
 									num3 = DelphiSystem.Pos("npoints=\"", Params) + 9;
 									CalibData.NumCalQuads = ScanDecimal(Params, ref num3);
 									num5 = 0;
-									while (DelphiSystem.__n5c13c701d68c16d38d30a747(ResultStr, "") != 0)
+									while (DelphiSystem.Operators.CompareString(ResultStr, "") != 0)
 									{
 										num3 = DelphiSystem.Pos("[", ResultStr);
 										num = DelphiSystem.Pos("]", ResultStr);
 										if (num > num3 && num3 > 0)
 										{
-											text = DelphiSystem.__n96faef23f3f411bd0cf79c45(ResultStr, num3 + 1, num - num3 - 1);
-											DelphiSystem.__n69a0037439630d3c9fbaef53(ref ResultStr, 1, num);
+											text = DelphiSystem.Copy(ResultStr, num3 + 1, num - num3 - 1);
+											DelphiSystem.Delete(ref ResultStr, 1, num);
 											if (num5 >= CalibData.CalQuads.Length)
 											{
 												throw new EEvviTixError("ParseCalibData: too many calibration points");
@@ -1679,8 +1679,8 @@ namespace EvviTix.Units
 					{
 						// Closes the text file that was opened at the start, also when a tag
 						// check throws.
-						DelphiSystem.__nd73bff9837e11f3bfecdee3e(Tf);
-						DelphiSystem.__n59b97438b7f5db8dad1b3afd();
+						DelphiSystem.CloseFile(Tf);
+						DelphiSystem.ThrowPending();
 					}
 				}
 			}

@@ -198,7 +198,7 @@ namespace GarreTia.Units
                     // A non-Exception object thrown from another language arrives wrapped; the
                     // wrapped object is recorded, not the wrapper.
                     object E = ex is RuntimeWrappedException ? ((RuntimeWrappedException)ex).WrappedException : ex;
-                    Borland.Delphi.Units.System.__n27183e02080b4dd4d85181a9 = E;
+                    Borland.Delphi.Units.System.LastException = E;
                     // Every failure in the block surfaces as this error with the same message,
                     // overflow included.
                     throw new EGarreTiaError("CpxDiv: division by zero");

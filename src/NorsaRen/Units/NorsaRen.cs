@@ -168,7 +168,7 @@ namespace NorsaRen.Units
 				}
 				else
 				{
-					dummy = _System.__n96faef23f3f411bd0cf79c45(Instring, wstart, wend - wstart + 1);
+					dummy = _System.Copy(Instring, wstart, wend - wstart + 1);
 				}
 			}
 			xresult = dummy;
@@ -267,7 +267,7 @@ namespace NorsaRen.Units
 					
 					
 					
-					{ byte[] TempStr = new byte[255 + 1]; _System.__nf957b88e6f47dace8bdf982e(ref TempStr, 255, _System.__n52585a4b315c98648166f32b(((char) (HexDigits[innum & 15])))); _System.__n16f26cc57650704c2e89215f(TempStr, ref dummy, 8 + 1, 1); };
+					{ byte[] TempStr = new byte[255 + 1]; _System.SetShortString(ref TempStr, 255, HexDigits[innum & 15].ToString()); _System.InsertShortString(TempStr, ref dummy, 8 + 1, 1); };
 					// The >> operator on an int is an arithmetic shift, so a negative value fills
 					// with 1 bits. With 8 places this gives its two's-complement form.
 					innum = innum >> 4;
@@ -275,7 +275,7 @@ namespace NorsaRen.Units
 				}
 				while (!(xi == 0));
 			}
-			xresult = _System.__n433a4fb8f6cf7cb9320e9275(dummy);
+			xresult = _System.ShortStringToString(dummy);
 			return xresult;
 		}
 		
@@ -323,7 +323,7 @@ namespace NorsaRen.Units
 			{
 				do
 				{
-					_System.__ncafe2d68e7e29d260da0ace1(ref dummy, xi - 1, ((char) ('0' + InNum % 10)));
+					_System.SetCharAt(ref dummy, xi - 1, ((char) ('0' + InNum % 10)));
 					InNum = InNum / 10;
 					xi--;
 				}
@@ -383,7 +383,7 @@ namespace NorsaRen.Units
 			while ((Format?.Length ?? 0) > 0 && error == 0)
 			{
 				dpchar = Format[0];
-				Hit = _System.__n52585a4b315c98648166f32b(dpchar);
+				Hit = dpchar.ToString();
 				switch (dpchar)
 				{
 					case 'd': 
@@ -408,7 +408,7 @@ namespace NorsaRen.Units
 						{
 							if (Format[i - 1] == dpchar)
 							{
-								Hit = Hit + _System.__n52585a4b315c98648166f32b(dpchar);
+								Hit = Hit + dpchar;
 								i++;
 							}
 							else
@@ -419,13 +419,13 @@ namespace NorsaRen.Units
 						
 						// year first
 						
-						if (_System.__n5c13c701d68c16d38d30a747(Hit, "yyyy") == 0)
+						if (_System.Operators.CompareString(Hit, "yyyy") == 0)
 						{
 							// A four-digit year is always read from exactly four characters.
 							// Padding or a shorter year fails the read and gives -3.
 							InStrPos = 4;
-							prefix = _System.__n96faef23f3f411bd0cf79c45(InString, 1, InStrPos);
-							Year = _System.__ndd13dd50ccc03bb80af9f485(prefix, ref Code);
+							prefix = _System.Copy(InString, 1, InStrPos);
+							Year = _System.Val(prefix, ref Code);
 							if (Code != 0)
 							{
 								
@@ -434,11 +434,11 @@ namespace NorsaRen.Units
 						}
 						else
 						{
-							if (_System.__n5c13c701d68c16d38d30a747(Hit, "yy") == 0)
+							if (_System.Operators.CompareString(Hit, "yy") == 0)
 							{
 								InStrPos = 2;
-								prefix = _System.__n96faef23f3f411bd0cf79c45(InString, 1, InStrPos);
-								Year = _System.__ndd13dd50ccc03bb80af9f485(prefix, ref Code);
+								prefix = _System.Copy(InString, 1, InStrPos);
+								Year = _System.Val(prefix, ref Code);
 								if (Code != 0)
 								{
 									error = -3;
@@ -454,7 +454,7 @@ namespace NorsaRen.Units
 							}
 							else
 							{
-								if (_System.__n5c13c701d68c16d38d30a747(Hit, "MMMM") == 0)
+								if (_System.Operators.CompareString(Hit, "MMMM") == 0)
 								{
 									// The loop ends at index 11 even without a match, so the test
 									// after it is needed to tell a match on the last entry from no
@@ -465,8 +465,8 @@ namespace NorsaRen.Units
 									{
 										i++;
 									}
-									while (!(i == 11 || _System.Pos(_SysUtils.LowerCase(_System.__n433a4fb8f6cf7cb9320e9275(LongMonthNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1));
-									if (_System.Pos(_SysUtils.LowerCase(_System.__n433a4fb8f6cf7cb9320e9275(LongMonthNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1)
+									while (!(i == 11 || _System.Pos(_SysUtils.LowerCase(_System.ShortStringToString(LongMonthNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1));
+									if (_System.Pos(_SysUtils.LowerCase(_System.ShortStringToString(LongMonthNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1)
 									{
 										Month = i + 1;
 										// The first byte of each name entry is its length, so the
@@ -481,21 +481,21 @@ namespace NorsaRen.Units
 								}
 								else
 								{
-									if (_System.__n5c13c701d68c16d38d30a747(Hit, "MMM") == 0)
+									if (_System.Operators.CompareString(Hit, "MMM") == 0)
 									{
 										InStrPos = 3;
 										// A short month name is always compared over exactly three
 										// input characters. Entries of another length can
 										// therefore never match.
-										prefix = _SysUtils.LowerCase(_System.__n96faef23f3f411bd0cf79c45(InString, 1, InStrPos));
+										prefix = _SysUtils.LowerCase(_System.Copy(InString, 1, InStrPos));
 										i = -1;
 										do
 										{
 											i++;
 										}
-										while (!(i == 11 || _System.__n5c13c701d68c16d38d30a747(prefix, _SysUtils.LowerCase(_System.__n433a4fb8f6cf7cb9320e9275(ShortMonthNames[(int)Language, i]))) == 0));
+										while (!(i == 11 || _System.Operators.CompareString(prefix, _SysUtils.LowerCase(_System.ShortStringToString(ShortMonthNames[(int)Language, i]))) == 0));
 										
-										if (_System.__n5c13c701d68c16d38d30a747(prefix, _SysUtils.LowerCase(_System.__n433a4fb8f6cf7cb9320e9275(ShortMonthNames[(int)Language, i]))) == 0)
+										if (_System.Operators.CompareString(prefix, _SysUtils.LowerCase(_System.ShortStringToString(ShortMonthNames[(int)Language, i]))) == 0)
 										{
 											Month = i + 1;
 										}
@@ -506,11 +506,11 @@ namespace NorsaRen.Units
 									}
 									else
 									{
-										if (_System.__n5c13c701d68c16d38d30a747(Hit, "MM") == 0)
+										if (_System.Operators.CompareString(Hit, "MM") == 0)
 										{
 											InStrPos = 2;
-											prefix = _System.__n96faef23f3f411bd0cf79c45(InString, 1, InStrPos);
-											Month = _System.__ndd13dd50ccc03bb80af9f485(prefix, ref Code);
+											prefix = _System.Copy(InString, 1, InStrPos);
+											Month = _System.Val(prefix, ref Code);
 											if (Code != 0)
 											{
 												
@@ -519,7 +519,7 @@ namespace NorsaRen.Units
 										}
 										else
 										{
-											if (_System.__n5c13c701d68c16d38d30a747(Hit, "M") == 0)
+											if (_System.Operators.CompareString(Hit, "M") == 0)
 											{
 												// Single-letter tokens read a variable-width number
 												// through ScanDecimal. ScanDecimal leaves i on the
@@ -532,11 +532,11 @@ namespace NorsaRen.Units
 											}
 											else
 											{
-												if (_System.__n5c13c701d68c16d38d30a747(Hit, "mm") == 0)
+												if (_System.Operators.CompareString(Hit, "mm") == 0)
 												{
 													InStrPos = 2;
-													prefix = _System.__n96faef23f3f411bd0cf79c45(InString, 1, InStrPos);
-													Minute = _System.__ndd13dd50ccc03bb80af9f485(prefix, ref Code);
+													prefix = _System.Copy(InString, 1, InStrPos);
+													Minute = _System.Val(prefix, ref Code);
 													if (Code != 0)
 													{
 														
@@ -545,7 +545,7 @@ namespace NorsaRen.Units
 												}
 												else
 												{
-													if (_System.__n5c13c701d68c16d38d30a747(Hit, "m") == 0)
+													if (_System.Operators.CompareString(Hit, "m") == 0)
 													{
 														i = 1;
 														Minute = NorsaRen.ScanDecimal(InString, ref i);
@@ -553,11 +553,11 @@ namespace NorsaRen.Units
 													}
 													else
 													{
-														if (_System.__n5c13c701d68c16d38d30a747(Hit, "HH") == 0)
+														if (_System.Operators.CompareString(Hit, "HH") == 0)
 														{
 															InStrPos = 2;
-															prefix = _System.__n96faef23f3f411bd0cf79c45(InString, 1, InStrPos);
-															Hour = _System.__ndd13dd50ccc03bb80af9f485(prefix, ref Code);
+															prefix = _System.Copy(InString, 1, InStrPos);
+															Hour = _System.Val(prefix, ref Code);
 															if (Code != 0)
 															{
 																
@@ -566,7 +566,7 @@ namespace NorsaRen.Units
 														}
 														else
 														{
-															if (_System.__n5c13c701d68c16d38d30a747(Hit, "H") == 0)
+															if (_System.Operators.CompareString(Hit, "H") == 0)
 															{
 																i = 1;
 																Hour = NorsaRen.ScanDecimal(InString, ref i);
@@ -574,15 +574,15 @@ namespace NorsaRen.Units
 															}
 															else
 															{
-																if (_System.__n5c13c701d68c16d38d30a747(Hit, "hh") == 0)
+																if (_System.Operators.CompareString(Hit, "hh") == 0)
 																{
 																	// Only the lower-case "h" forms switch to 12-hour
 																	// handling. "H" and "HH" are taken as 24-hour
 																	// values.
 																	UC12HourClock = false;
 																	InStrPos = 2;
-																	prefix = _System.__n96faef23f3f411bd0cf79c45(InString, 1, InStrPos);
-																	Hour = _System.__ndd13dd50ccc03bb80af9f485(prefix, ref Code);
+																	prefix = _System.Copy(InString, 1, InStrPos);
+																	Hour = _System.Val(prefix, ref Code);
 																	if (Code != 0)
 																	{
 																		
@@ -591,7 +591,7 @@ namespace NorsaRen.Units
 																}
 																else
 																{
-																	if (_System.__n5c13c701d68c16d38d30a747(Hit, "h") == 0)
+																	if (_System.Operators.CompareString(Hit, "h") == 0)
 																	{
 																		UC12HourClock = false;
 																		i = 1;
@@ -600,15 +600,15 @@ namespace NorsaRen.Units
 																	}
 																	else
 																	{
-																		if (_System.__n5c13c701d68c16d38d30a747(Hit, "dddd") == 0)
+																		if (_System.Operators.CompareString(Hit, "dddd") == 0)
 																		{
 																			i = -1;
 																			do
 																			{
 																				i++;
 																			}
-																			while (!(i == 6 || _System.Pos(_SysUtils.LowerCase(_System.__n433a4fb8f6cf7cb9320e9275(LongDayNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1));
-																			if (_System.Pos(_SysUtils.LowerCase(_System.__n433a4fb8f6cf7cb9320e9275(LongDayNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1)
+																			while (!(i == 6 || _System.Pos(_SysUtils.LowerCase(_System.ShortStringToString(LongDayNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1));
+																			if (_System.Pos(_SysUtils.LowerCase(_System.ShortStringToString(LongDayNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1)
 																			{
 																				// Day names are only matched and skipped. The
 																				// weekday is not checked against the date that is
@@ -622,15 +622,15 @@ namespace NorsaRen.Units
 																		}
 																		else
 																		{
-																			if (_System.__n5c13c701d68c16d38d30a747(Hit, "ddd") == 0)
+																			if (_System.Operators.CompareString(Hit, "ddd") == 0)
 																			{
 																				i = -1;
 																				do
 																				{
 																					i++;
 																				}
-																				while (!(i == 6 || _System.Pos(_SysUtils.LowerCase(_System.__n433a4fb8f6cf7cb9320e9275(ShortDayNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1));
-																				if (_System.Pos(_SysUtils.LowerCase(_System.__n433a4fb8f6cf7cb9320e9275(ShortDayNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1)
+																				while (!(i == 6 || _System.Pos(_SysUtils.LowerCase(_System.ShortStringToString(ShortDayNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1));
+																				if (_System.Pos(_SysUtils.LowerCase(_System.ShortStringToString(ShortDayNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1)
 																				{
 																					InStrPos = (int) (sbyte) (ShortDayNames[(int)Language, i][0]);
 																				}
@@ -641,11 +641,11 @@ namespace NorsaRen.Units
 																			}
 																			else
 																			{
-																				if (_System.__n5c13c701d68c16d38d30a747(Hit, "dd") == 0)
+																				if (_System.Operators.CompareString(Hit, "dd") == 0)
 																				{
 																					InStrPos = 2;
-																					prefix = _System.__n96faef23f3f411bd0cf79c45(InString, 1, InStrPos);
-																					Day = _System.__ndd13dd50ccc03bb80af9f485(prefix, ref Code);
+																					prefix = _System.Copy(InString, 1, InStrPos);
+																					Day = _System.Val(prefix, ref Code);
 																					if (Code != 0)
 																					{
 																						
@@ -654,7 +654,7 @@ namespace NorsaRen.Units
 																				}
 																				else
 																				{
-																					if (_System.__n5c13c701d68c16d38d30a747(Hit, "d") == 0)
+																					if (_System.Operators.CompareString(Hit, "d") == 0)
 																					{
 																						i = 1;
 																						Day = NorsaRen.ScanDecimal(InString, ref i);
@@ -665,25 +665,25 @@ namespace NorsaRen.Units
 																						// "t" reads one marker character and "tt" reads two.
 																						// Anything other than "a" or "am" is taken as the
 																						// afternoon.
-																						if (_System.__n5c13c701d68c16d38d30a747(Hit, "t") == 0)
+																						if (_System.Operators.CompareString(Hit, "t") == 0)
 																						{
-																							PMTag = _System.__n5c13c701d68c16d38d30a747(_SysUtils.LowerCase(_System.__n52585a4b315c98648166f32b(InString[0])), "a") == 0;
+																							PMTag = _System.Operators.CompareString(_SysUtils.LowerCase(InString[0].ToString()), "a") == 0;
 																							InStrPos = 1;
 																						}
 																						else
 																						{
-																							if (_System.__n5c13c701d68c16d38d30a747(Hit, "tt") == 0)
+																							if (_System.Operators.CompareString(Hit, "tt") == 0)
 																							{
-																								PMTag = _System.__n5c13c701d68c16d38d30a747(_SysUtils.LowerCase(_System.__n52585a4b315c98648166f32b(InString[0]) + _System.__n52585a4b315c98648166f32b(InString[1])), "am") == 0;
+																								PMTag = _System.Operators.CompareString(_SysUtils.LowerCase(InString[0].ToString() + InString[1].ToString()), "am") == 0;
 																								InStrPos = 2;
 																							}
 																							else
 																							{
-																								if (_System.__n5c13c701d68c16d38d30a747(Hit, "ss") == 0)
+																								if (_System.Operators.CompareString(Hit, "ss") == 0)
 																								{
 																									InStrPos = 2;
-																									prefix = _System.__n96faef23f3f411bd0cf79c45(InString, 1, InStrPos);
-																									Second = _System.__ndd13dd50ccc03bb80af9f485(prefix, ref Code);
+																									prefix = _System.Copy(InString, 1, InStrPos);
+																									Second = _System.Val(prefix, ref Code);
 																									if (Code != 0)
 																									{
 																										
@@ -692,7 +692,7 @@ namespace NorsaRen.Units
 																								}
 																								else
 																								{
-																									if (_System.__n5c13c701d68c16d38d30a747(Hit, "s") == 0)
+																									if (_System.Operators.CompareString(Hit, "s") == 0)
 																									{
 																										i = 1;
 																										Second = NorsaRen.ScanDecimal(InString, ref i);
@@ -746,7 +746,7 @@ namespace NorsaRen.Units
 							}
 							else
 							{
-								Hit = Hit + _System.__n52585a4b315c98648166f32b(Format[i - 1]);
+								Hit = Hit + Format[i - 1];
 								i++;
 							}
 						}
@@ -766,7 +766,7 @@ namespace NorsaRen.Units
 							}
 							else
 							{
-								Hit = Hit + _System.__n52585a4b315c98648166f32b(Format[i - 1]);
+								Hit = Hit + Format[i - 1];
 								i++;
 							}
 						}
@@ -776,21 +776,21 @@ namespace NorsaRen.Units
 				// Removes the token from Format by locating Hit in it. Because Hit was built from
 				// the front of Format, this is its first occurrence.
 				i = _System.Pos(Hit, Format);
-				_System.__n69a0037439630d3c9fbaef53(ref Format, i, Hit?.Length ?? 0);
+				_System.Delete(ref Format, i, Hit?.Length ?? 0);
 				// Surrounding quotes belong to the pattern and not to the input, so they are
 				// dropped before Hit is matched against InString.
 				if (Hit[0] == '\'')
 				{
-					_System.__n69a0037439630d3c9fbaef53(ref Hit, 1, 1);
+					_System.Delete(ref Hit, 1, 1);
 				}
 				if (Hit[(Hit?.Length ?? 0) - 1] == '\'')
 				{
-					_System.__n69a0037439630d3c9fbaef53(ref Hit, Hit?.Length ?? 0, 1);
+					_System.Delete(ref Hit, Hit?.Length ?? 0, 1);
 				}
 				if (InStrPos > 0)
 				{
 					i = InStrPos;
-					_System.__n69a0037439630d3c9fbaef53(ref InString, 1, i);
+					_System.Delete(ref InString, 1, i);
 				}
 				else
 				{
@@ -801,7 +801,7 @@ namespace NorsaRen.Units
 					}
 					else
 					{
-						_System.__n69a0037439630d3c9fbaef53(ref InString, 1, Hit?.Length ?? 0);
+						_System.Delete(ref InString, 1, Hit?.Length ?? 0);
 					}
 				}
 			}
@@ -859,15 +859,15 @@ namespace NorsaRen.Units
 			bool eof;
 			int p;
 			int p2;
-			_System.__na044272106ae1f054dd32890(ref f, FName);
-			_System.__n35bc455062a619f2579e4bdf(f);
-			_System.__n59b97438b7f5db8dad1b3afd();
+			_System.AssignFile(ref f, FName);
+			_System.Reset(f);
+			_System.ThrowPending();
 			
 			do
 			{
 				S = f.ReadWideString();
 				f.ReadLn();
-				_System.__n59b97438b7f5db8dad1b3afd();
+				_System.ThrowPending();
 				S = _SysUtils.LowerCase(S);
 				p = _System.Pos("<replist", S);
 				OK = p > 0;
@@ -886,10 +886,10 @@ namespace NorsaRen.Units
 					if (p2 > 0)
 					{
 						p3 = EvviTix.Units.EvviTix.NumberedPos("\"", S, p2, 2, false);
-						EID = StripLTBlanks(_System.__n96faef23f3f411bd0cf79c45(S, p2 + 4, p3 - p2 - 4));
+						EID = StripLTBlanks(_System.Copy(S, p2 + 4, p3 - p2 - 4));
 					}
 					// An empty DataID accepts any replist header.
-					if (_System.__n5c13c701d68c16d38d30a747(DataID, "") != 0 && _System.__n5c13c701d68c16d38d30a747(EID, DataID) != 0)
+					if (_System.Operators.CompareString(DataID, "") != 0 && _System.Operators.CompareString(EID, DataID) != 0)
 					{
 						
 						//search only specifics requested
@@ -901,11 +901,11 @@ namespace NorsaRen.Units
 					break;
 				}
 				eof = f.Eof();
-				_System.__n59b97438b7f5db8dad1b3afd();
+				_System.ThrowPending();
 			}
 			while (!eof); // break forces exit
-			_System.__nd73bff9837e11f3bfecdee3e(f);
-			_System.__n59b97438b7f5db8dad1b3afd();
+			_System.CloseFile(f);
+			_System.ThrowPending();
 			return OK;
 		}
 		
@@ -940,9 +940,9 @@ namespace NorsaRen.Units
 					if (p2 > 0)
 					{
 						p3 = EvviTix.Units.EvviTix.NumberedPos("\"", S, p2, 2, false);
-						EID = StripLTBlanks(_System.__n96faef23f3f411bd0cf79c45(S, p2 + 4, p3 - p2 - 4));
+						EID = StripLTBlanks(_System.Copy(S, p2 + 4, p3 - p2 - 4));
 					}
-					if (_System.__n5c13c701d68c16d38d30a747(DataID, "") != 0 && _System.__n5c13c701d68c16d38d30a747(EID, DataID) != 0)
+					if (_System.Operators.CompareString(DataID, "") != 0 && _System.Operators.CompareString(EID, DataID) != 0)
 					{
 						//search only specifics requested
 						OK = false;

@@ -37,10 +37,10 @@ namespace Borland.Delphi
 	}
 
 	/// <summary>The class descriptor base of exception classes.</summary>
-	public class __na21253d601aa31a4612b438b : DelphiObjectMetaclassBase
+	public class ExceptClass : DelphiObjectMetaclassBase
 	{
 		protected DelphiObjectMetaclassBase FClassParent;
-		public static __na21253d601aa31a4612b438b Instance;
+		public static ExceptClass Instance;
 
 		public DelphiObjectMetaclassBase ClassParent
 		{

@@ -204,11 +204,6 @@ namespace Borland.Delphi.Units
 			return strf(r, width, decimals);
 		}
 
-		public static string __nf0f20fe0b6cb6c372b863f83(double r, int width, int decimals)
-		{
-			return strf(r, width, decimals);
-		}
-
 		public static void SetIOError(int code)
 		{
 			InOutRes = code;

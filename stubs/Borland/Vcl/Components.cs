@@ -38,7 +38,7 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>TComponent's overridable members, reached by the helpers on any component that has them.</summary>
-	public interface __n540d45434920155a96117943
+	public interface IComponentOverrides
 	{
 		void SetName(string NewName);
 		void GetChildren(TGetChildProc Proc, Component Root);
@@ -58,7 +58,7 @@ namespace Borland.Vcl
 	}
 
 	/// <summary>TPersistent's overridable members.</summary>
-	public interface __n55dcf512b8b3d981086a5e3e
+	public interface IPersistentOverrides
 	{
 		void DefineProperties(TFiler Filer);
 		global::System.MarshalByRefObject GetOwner();
@@ -129,8 +129,8 @@ namespace Borland.Vcl
 		public static void SetName(Component Self, string NewName)
 		{
 			Component Owner = Data(Self).Owner;
-			if (Owner is __n540d45434920155a96117943)
-				((__n540d45434920155a96117943) Owner).ValidateRename(Self, GetName(Self), NewName);
+			if (Owner is IComponentOverrides)
+				((IComponentOverrides) Owner).ValidateRename(Self, GetName(Self), NewName);
 			else if (Owner != null)
 				ValidateRename(Owner, Self, GetName(Self), NewName);
 			ChangeName(Self, NewName);
@@ -203,8 +203,8 @@ namespace Borland.Vcl
 				RemoveFreeNotification(Self, AComponent);
 			foreach (Component C in Data(Self).Components.ToArray())
 			{
-				if (C is __n540d45434920155a96117943)
-					((__n540d45434920155a96117943) C).Notification(AComponent, Operation);
+				if (C is IComponentOverrides)
+					((IComponentOverrides) C).Notification(AComponent, Operation);
 			}
 		}
 
@@ -234,8 +234,8 @@ namespace Borland.Vcl
 			foreach (Component C in D.FreeNotifies.ToArray())
 			{
 				Data(C).FreeNotifies.Remove(Self);
-				if (C is __n540d45434920155a96117943)
-					((__n540d45434920155a96117943) C).Notification(Self, TOperation.opRemove);
+				if (C is IComponentOverrides)
+					((IComponentOverrides) C).Notification(Self, TOperation.opRemove);
 			}
 			D.FreeNotifies.Clear();
 		}
@@ -269,8 +269,8 @@ namespace Borland.Vcl
 
 		public static void ValidateContainer(Component Self, Component AComponent)
 		{
-			if (AComponent is __n540d45434920155a96117943)
-				((__n540d45434920155a96117943) AComponent).ValidateInsert(Self);
+			if (AComponent is IComponentOverrides)
+				((IComponentOverrides) AComponent).ValidateInsert(Self);
 		}
 
 		public static void ValidateInsert(Component Self, Component AComponent)
@@ -426,8 +426,8 @@ namespace Borland.Vcl
 		/// <summary>The default Assign asks Source to copy itself to Self.</summary>
 		public static void Assign(global::System.MarshalByRefObject Self, global::System.MarshalByRefObject Source)
 		{
-			if (Source is __n55dcf512b8b3d981086a5e3e)
-				((__n55dcf512b8b3d981086a5e3e) Source).AssignTo(Self);
+			if (Source is IPersistentOverrides)
+				((IPersistentOverrides) Source).AssignTo(Self);
 			else
 				AssignTo(Source, Self);
 		}
