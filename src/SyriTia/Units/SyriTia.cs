@@ -281,7 +281,7 @@ namespace SyriTia.Units
 		/// </summary>
 		internal static int ScanDecimal(string Instring, ref int Idx)
 		{
-			int D;
+			int Digit;
 			int result = 0;
 			char c;
 			bool Err;
@@ -308,10 +308,10 @@ namespace SyriTia.Units
 				{
 					c = Borland.Delphi.Units.System.UpCase(Instring[Idx - 1]);
 					Idx ++;
-					D = Convert.ToInt32(c) - 48;
-					if (D <= 9 && D >= 0)
+					Digit = Convert.ToInt32(c) - 48;
+					if (Digit <= 9 && Digit >= 0)
 					{
-						result = 10 * result + D;
+						result = 10 * result + Digit;
 					}
 					else
 					{
@@ -345,7 +345,7 @@ namespace SyriTia.Units
 			sbyte NextSt = -1;
 			St = 1;
 			string NumStr = "";
-			string EpxStr = "";
+			string ExpStr = "";
 			// State machine. 1 is the start, where leading blanks are skipped. 2 follows a sign, 3
 			// is integer digits, 4 follows the separator, 5 is fraction digits, 6 follows 'E', 7
 			// is the exponent sign and 8 is exponent digits. 9 accepts the number and -1 rejects
@@ -552,7 +552,7 @@ namespace SyriTia.Units
 										if (c >= '0' && c <= '9')
 										{
 											NextSt = 8;
-											EpxStr = (c == ' ' ? "" :
+											ExpStr = (c == ' ' ? "" :
 												Convert.ToString(c));
 										}
 										else
@@ -585,7 +585,7 @@ namespace SyriTia.Units
 										if (c >= '0' && c <= '9')
 										{
 											NextSt = 8;
-											EpxStr = (c == ' ' ? "" :
+											ExpStr = (c == ' ' ? "" :
 												Convert.ToString(c));
 										}
 										else
@@ -618,7 +618,7 @@ namespace SyriTia.Units
 										if (c >= '0' && c <= '9')
 										{
 											NextSt = 8;
-											EpxStr = EpxStr + (c == ' ' ? "" :
+											ExpStr = ExpStr + (c == ' ' ? "" :
 												Convert.ToString(c));
 										}
 										else
@@ -643,8 +643,8 @@ namespace SyriTia.Units
 					// The exponent digits read so far are checked first. Once the exponent's
 					// magnitude exceeds 4200, further characters are no longer appended, which
 					// keeps the value ValExt has to parse bounded.
-					int Expa = Borland.Delphi.Units.System.Val(EpxStr, ref ValErr);
-					if (Math.Abs(Expa) <= 4200)
+					int Exponent = Borland.Delphi.Units.System.Val(ExpStr, ref ValErr);
+					if (Math.Abs(Exponent) <= 4200)
 						NumStr = NumStr + (c == ' ' ? "" : Convert.ToString( c));
 				}
 			}
