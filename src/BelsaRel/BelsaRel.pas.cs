@@ -36,20 +36,17 @@ namespace BelsaRel
             #region virtual methods
             public virtual object CreateInstance()
             {
-                object Result = new ESDLError();
-                return Result;
+                return new ESDLError();
             }
 
             public virtual object CreateInstance(string message)
             {
-                object Result = new ESDLError(message);
-                return Result;
+                return new ESDLError(message);
             }
 
             public virtual object CreateInstance(string message, Exception innerException)
             {
-                object Result = new ESDLError(message, innerException);
-                return Result;
+                return new ESDLError(message, innerException);
             }
             #endregion
         }

@@ -40,20 +40,17 @@ namespace EvraNix
             /// </summary>
             public override object CreateInstance()
             {
-                object Result = new EEvraNixError();
-                return Result;
+                return new EEvraNixError();
             }
 
             public override object CreateInstance(string message)
             {
-                object Result = new EEvraNixError(message);
-                return Result;
+                return new EEvraNixError(message);
             }
 
             public override object CreateInstance(string message, Exception innerException)
             {
-                object Result = new EEvraNixError(message, innerException);
-                return Result;
+                return new EEvraNixError(message, innerException);
             }
             #endregion
         }

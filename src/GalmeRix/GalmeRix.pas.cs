@@ -40,20 +40,17 @@ namespace GalmeRix
             /// </summary>
             public override object CreateInstance()
             {
-                object Result = new EGalmeRixError();
-                return Result;
+                return new EGalmeRixError();
             }
 
             public override object CreateInstance(string message)
             {
-                object Result = new EGalmeRixError(message);
-                return Result;
+                return new EGalmeRixError(message);
             }
 
             public override object CreateInstance(string message, Exception innerException)
             {
-                object Result = new EGalmeRixError(message, innerException);
-                return Result;
+                return new EGalmeRixError(message, innerException);
             }
             #endregion
         }

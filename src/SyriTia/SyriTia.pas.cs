@@ -40,20 +40,17 @@ namespace SyriTia
             /// </summary>
             public override object CreateInstance()
             {
-                object Result = new ESyriTiaError();
-                return Result;
+                return new ESyriTiaError();
             }
 
             public override object CreateInstance(string message)
             {
-                object Result = new ESyriTiaError(message);
-                return Result;
+                return new ESyriTiaError(message);
             }
 
             public override object CreateInstance(string message, Exception innerException)
             {
-                object Result = new ESyriTiaError(message, innerException);
-                return Result;
+                return new ESyriTiaError(message, innerException);
             }
             #endregion
         }

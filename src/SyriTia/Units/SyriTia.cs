@@ -261,7 +261,6 @@ namespace SyriTia.Units
 		public static string StripExtension(string FName)
 		{
 			int p;
-			string result;
 			string s
 				=
 				Borland.Vcl.Units.SysUtils.ExtractFilePath(FName);
@@ -270,8 +269,7 @@ namespace SyriTia.Units
 			p =
 				Borland.Delphi.Units.System.Pos(".", f);
 			if (p > 0) Borland.Delphi.Units.System.Delete(ref  f, p, 255);
-			result = s + f;
-			return result;
+			return s + f;
 		}
 
 		/// <summary>
@@ -826,8 +824,7 @@ namespace SyriTia.Units
 
 		public static string StripPath(string FName)
 		{
-			string result = Borland.Vcl.Units.SysUtils.ExtractFileName(FName);
-			return result;
+			return Borland.Vcl.Units.SysUtils.ExtractFileName(FName);
 		}
 
 		/// <summary>
@@ -895,7 +892,7 @@ namespace SyriTia.Units
 				NChars = 14;
 			if (NChars < 4)
 				NChars = 4;
-			string result, Password;
+			string Password;
 			// An odd length needs one extra letter, because the pairs and the two digits always
 			// add up to an even count.
 			if (NChars % 2 == 1)
@@ -919,8 +916,7 @@ namespace SyriTia.Units
 			// The digits go in at position 7, after the sixth letter. When the password has fewer
 			// than six letters, Insert appends them at the end instead.
 			Borland.Delphi.Units.System.Insert(PwdAppend, ref Password, 7);
-			result = Password;
-			return result;
+			return Password;
 		}
 
 		/// <summary>
@@ -931,7 +927,6 @@ namespace SyriTia.Units
 		public static string FileDetect(string FileMask)
 		{
 			int DosErr;
-			string result;
 			Borland.Vcl.TSearchRec SearchRec = default(Borland.Vcl.TSearchRec);
 			string Path, SomeFileName;
 			string Mask = "";
@@ -962,8 +957,7 @@ namespace SyriTia.Units
 				}
 			}
 			Borland.Vcl.Units.SysUtils.FindClose(ref SearchRec);
-			result = Mask;
-			return result;
+			return Mask;
 		}
 
 		/// <summary>
@@ -1008,8 +1002,7 @@ namespace SyriTia.Units
 					DOSPath.Length);
 			}
 			while (!(p == 0));
-			string result = FolderList;
-			return result;
+			return FolderList;
 		}
 
 		/// <summary>
@@ -1054,8 +1047,7 @@ namespace SyriTia.Units
 				SRec);
 			while(DosErr  == 0 & res) 
 			{
-				string tempStr1 = SRec.Name;
-				if ((tempStr1 != null? tempStr1.Length: 0) > 0)
+				if ((SRec.Name != null? SRec.Name.Length: 0) > 0)
 				{
 					if (Borland.Delphi.Units.System.Operators.
 						CompareString(SRec.Name, ".") != 0 &&
@@ -1067,14 +1059,12 @@ namespace SyriTia.Units
 				}
 				DosErr = Borland.Vcl.Units.SysUtils.FindNext(ref SRec);
 			}Borland.Vcl.Units.SysUtils.FindClose(ref SRec);
-			bool result = res;
-			return result;
+			return res;
 		}
 
 		public static bool DirExists(string DirName)
 		{
-			bool result = System.IO.Directory.Exists(DirName);
-			return result;
+			return System.IO.Directory.Exists(DirName);
 		}
 
 		/// <summary>
@@ -1153,20 +1143,17 @@ namespace SyriTia.Units
 
 		public static string GetSystemDir()
 		{
-			string result = System.Environment.SystemDirectory;
-			return result;
+			return System.Environment.SystemDirectory;
 		}
 
 		public static string GetTempDir()
 		{
-			string result = System.Environment.GetEnvironmentVariable("TEMP");
-			return result;
+			return System.Environment.GetEnvironmentVariable("TEMP");
 		}
 
 		public static string GetEnviroVar(string VarName)
 		{
-			string result = System.Environment.GetEnvironmentVariable(VarName);
-			return result;
+			return System.Environment.GetEnvironmentVariable(VarName);
 		}
 
 		/// <summary>
@@ -1225,9 +1212,8 @@ namespace SyriTia.Units
 			}
 			// Each string in SL becomes one line, in list order. An empty list writes nothing but
 			// still creates the file if it was missing.
-			int num2 = 1;
 			k = ((SL.Count) - 1) + 1;
-			i = num2;
+			i = 1;
 			if (k >= i)
 			{
 				k++;
@@ -1257,7 +1243,7 @@ namespace SyriTia.Units
 				FVar; bool ret = target.Eof(); Borland.Delphi.Units.System
 				.ThrowPending(); return ret; })()))
 			{
-				string temp = FVar.ReadWideString();
+				FVar.ReadWideString();
 				FVar.ReadLn();
 				Borland.Delphi.Units.System.ThrowPending();
 				result++;
@@ -1537,8 +1523,7 @@ namespace SyriTia.Units
 			string result = FName;
 			if ((Ext != null? Ext.Length: 0) > 0)
 			{
-				string tempStr1 = Borland.Vcl.Units.SysUtils.ExtractFileExt(FName);
-				if (Borland.Delphi.Units.System.Operators.CompareString(tempStr1, "") == 0)
+				if (Borland.Delphi.Units.System.Operators.CompareString(Borland.Vcl.Units.SysUtils.ExtractFileExt(FName), "") == 0)
 				{
 					FName = SyriTia.StripExtension(FName);
 					if (Ext[0] == '.')
