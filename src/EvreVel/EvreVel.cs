@@ -4,7 +4,7 @@ namespace EvreVel
 	[global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Auto)]
 	internal struct RingSearchState
 	{
-		public ShortString reslt;
+		public ShortString Result;
 		public int MaxPleng;
 		public ushort FirstAtom;
 		public RingType Ring;

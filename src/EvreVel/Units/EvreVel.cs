@@ -149,7 +149,7 @@ namespace EvreVel.Units {
   /// For example, 3 + (1&lt;&lt;4) + (2&lt;&lt;6) = 147 gives "C1B".
   /// </summary>
   public static string FragmentStr(int InCode) {
-    int COffs, I, J;
+    int COffs, BondIdx, SymbIdx;
     string Result;
 
     // Negative codes are rejected before the shifts, because an arithmetic shift would keep the
@@ -164,15 +164,15 @@ namespace EvreVel.Units {
       // Once the remaining bits are zero, no further groups are appended. A group whose bits are
       // all zero therefore ends the fragment.
       if (InCode != 0) {
-        I = InCode & 3;
+        BondIdx = InCode & 3;
         InCode = InCode >> 2;
-        J = InCode & 15;
+        SymbIdx = InCode & 15;
         InCode = InCode >> 4;
-        if (J == 0) {
+        if (SymbIdx == 0) {
           Result = "ERROR";
           return Result;
         }
-        Result += DigitChars[I] + ShortStr(FrgCodeSymb[J - 1]);
+        Result += DigitChars[BondIdx] + ShortStr(FrgCodeSymb[SymbIdx - 1]);
       }
     } // for COffs:=4 downto 1
     return Result;
@@ -203,7 +203,7 @@ namespace EvreVel.Units {
   // no identity checks!, does not check whether Rings are linear (i.e. without branches)
   public static bool RingInRingList(RingType Ring, RingListType RingList) {
     int j, RRno;
-    bool Result, c;
+    bool Result, AllMarked;
     // There are 63 flags, one per atom number 1..MaxLengCTab. Atom numbers are 1-based, so an atom
     // number of 0 or above 63 falls outside this array.
     bool[] AtFlag = new bool[63];
@@ -221,11 +221,11 @@ namespace EvreVel.Units {
         // The flags are cleared for each listed ring, so marks from an earlier ring never carry
         // over.
         for (int stop=RingList.RList[RRno - 1].RingSize, j1 = 1; j1 <= stop; j1++) AtFlag[RingList.RList[RRno - 1].AtList[j1 - 1] - 1] = true;
-        c = true;
-        for (int stop=Ring.RingSize, j1 = 1; j1 <= stop; j1++) c = AtFlag[Ring.AtList[j1 - 1] - 1] && c;
+        AllMarked = true;
+        for (int stop=Ring.RingSize, j1 = 1; j1 <= stop; j1++) AllMarked = AtFlag[Ring.AtList[j1 - 1] - 1] && AllMarked;
         RRno++;
-      } while ((!(RRno > RingList.NrOfRings)) && (!c));
-      Result = c;
+      } while ((!(RRno > RingList.NrOfRings)) && (!AllMarked));
+      Result = AllMarked;
     }
     return Result;
   }
