@@ -25,9 +25,9 @@ namespace EvreVel
 		/// </summary>
 		public void __Initialize__()
 		{
-			Coords = new float[3];
-			ConnTo = new ushort[10];
-			TypConn = new byte[10];
+			Coords = new float[Units.EvreVel.MaxDim];
+			ConnTo = new ushort[Units.EvreVel.MaxConn];
+			TypConn = new byte[Units.EvreVel.MaxConn];
 		}
 		/// <summary>
 		/// Struct assignment shares the arrays; call this on a copy so edits don't reach the original.

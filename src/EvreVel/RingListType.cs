@@ -15,7 +15,7 @@ namespace EvreVel
 		/// </summary>
 		public void __Initialize__()
 		{
-			RList = new RingType[100];
+			RList = new RingType[Units.EvreVel.MaxRings];
 			for (int i = 0; i < RList.Length; i++)
 				RList[i].__Initialize__();
 		}

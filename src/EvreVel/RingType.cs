@@ -15,7 +15,7 @@ namespace EvreVel
 		/// </summary>
 		public void __Initialize__()
 		{
-			AtList = new ushort[64];
+			AtList = new ushort[Units.EvreVel.MaxRingSize];
 		}
 		/// <summary>
 		/// Struct assignment shares the arrays; call this on a copy so edits don't reach the original.

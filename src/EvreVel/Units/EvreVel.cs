@@ -206,7 +206,7 @@ namespace EvreVel.Units {
     bool Result, AllMarked;
     // There are 63 flags, one per atom number 1..MaxLengCTab. Atom numbers are 1-based, so an atom
     // number of 0 or above 63 falls outside this array.
-    bool[] AtFlag = new bool[63];
+    bool[] AtFlag = new bool[MaxLengCTab];
 
     Result = false;
     // An empty list always gives false.
@@ -216,7 +216,7 @@ namespace EvreVel.Units {
       // loop stops at the first listed ring that contains all of them. Matching is by atom set
       // only, not by order or size.
       do {
-        for (j = 0; j <= 62; j++)
+        for (j = 0; j <= MaxLengCTab-1; j++)
           AtFlag[j] = false;
         // The flags are cleared for each listed ring, so marks from an earlier ring never carry
         // over.
