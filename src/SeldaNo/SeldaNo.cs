@@ -51,13 +51,13 @@ namespace SeldaNo.Units
 		/// Style bit flags. vaBold, vaInvert and vaItalic are distinct powers of two, so they can
 		/// be OR-ed together. vaNormal (0) means no flag is set.
 		/// </summary>
-		public const byte vaNormal = (byte)0;
-		public const byte vaBold = (byte)1;
-		public const byte vaInvert = (byte)2;
-		public const byte vaItalic = (byte)4;
+		public const byte vaNormal = 0;
+		public const byte vaBold = 1;
+		public const byte vaInvert = 2;
+		public const byte vaItalic = 4;
 		public const global::System.String GARLETORVersionInfo = @"chemgrph_r900_lighted";
 		public const bool IsLightEd = true;
-		public const ushort Release = (ushort)900;
+		public const ushort Release = 900;
 		internal static byte[,] CharTable;
 		internal static byte[] LEMsg1;
 		internal static byte[] LEMsg2;
