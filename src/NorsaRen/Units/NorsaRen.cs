@@ -5,7 +5,6 @@ using Borland.Delphi.Units;
 using Borland.Vcl;
 using Borland.Vcl.Units;
 using _System = Borland.Delphi.Units.System;
-using _SysUtils = Borland.Vcl.Units.SysUtils;
 
 
 namespace NorsaRen.Units
@@ -143,7 +142,7 @@ namespace NorsaRen.Units
 			int wstart;
 			int wend;
 			string xresult;
-			string dummy = "";
+			string stripped = "";
 			if ((Instring?.Length ?? 0) > 0)
 			{
 				wstart = 1;
@@ -160,18 +159,18 @@ namespace NorsaRen.Units
 				// both cases give "".
 				if (wend < wstart)
 				{
-					dummy = "";
+					stripped = "";
 				}
 				else if (wend == wstart && Instring[wstart - 1] == ' ')
 				{
-					dummy = "";
+					stripped = "";
 				}
 				else
 				{
-					dummy = _System.Copy(Instring, wstart, wend - wstart + 1);
+					stripped = _System.Copy(Instring, wstart, wend - wstart + 1);
 				}
 			}
-			xresult = dummy;
+			xresult = stripped;
 			return xresult;
 		}
 		
@@ -185,7 +184,7 @@ namespace NorsaRen.Units
 		{
 			
 			int digit;
-			int xresult = 0;
+			int number = 0;
 			char InChar;
 			bool done;
 			int NumIdx;
@@ -216,7 +215,7 @@ namespace NorsaRen.Units
 					digit = InChar - '0';
 					if (digit >= 0 && digit <= 9)
 					{
-						xresult = 10 * xresult + digit;
+						number = 10 * number + digit;
 					}
 					else
 					{
@@ -228,10 +227,10 @@ namespace NorsaRen.Units
 				}
 				if (negative)
 				{
-					xresult = -( xresult);
+					number = -( number);
 				}
 			}
-			NumIdx = xresult;
+			NumIdx = number;
 			return NumIdx;
 		}
 		
@@ -242,9 +241,9 @@ namespace NorsaRen.Units
 		internal static string Hex(int innum, byte places)
 		{
 			
-			ushort xi;
+			ushort place;
 			string xresult;
-			byte[] dummy;
+			byte[] digits;
 			if (places > 8)
 			{
 				
@@ -256,10 +255,10 @@ namespace NorsaRen.Units
 				places = 1;
 			}
 			
-			dummy = new byte[8 + 1];
-			dummy[0] = 0;
-			xi = places;
-			if (xi >= 1)
+			digits = new byte[8 + 1];
+			digits[0] = 0;
+			place = places;
+			if (place >= 1)
 			{
 				do
 				{
@@ -267,15 +266,15 @@ namespace NorsaRen.Units
 					
 					
 					
-					{ byte[] TempStr = new byte[255 + 1]; _System.SetShortString(ref TempStr, 255, HexDigits[innum & 15].ToString()); _System.InsertShortString(TempStr, ref dummy, 8 + 1, 1); };
+					{ byte[] TempStr = new byte[255 + 1]; _System.SetShortString(ref TempStr, 255, HexDigits[innum & 15].ToString()); _System.InsertShortString(TempStr, ref digits, 8 + 1, 1); };
 					// The >> operator on an int is an arithmetic shift, so a negative value fills
 					// with 1 bits. With 8 places this gives its two's-complement form.
 					innum = innum >> 4;
-					xi--;
+					place--;
 				}
-				while (!(xi == 0));
+				while (!(place == 0));
 			}
-			xresult = _System.ShortStringToString(dummy);
+			xresult = _System.ShortStringToString(digits);
 			return xresult;
 		}
 		
@@ -288,8 +287,8 @@ namespace NorsaRen.Units
 		internal static string Decimal(int InNum, byte Places)
 		{
 			string xresult;
-			ushort xi;
-			string dummy = default(string);
+			ushort place;
+			string digits = default(string);
 			Boolean neg;
 			neg = false;
 			if (InNum < 0)
@@ -303,37 +302,37 @@ namespace NorsaRen.Units
 				Places = 1;
 			}
 			
-			// dummy always starts out null here, so only the first branch runs, giving Places
+			// digits always starts out null here, so only the first branch runs, giving Places
 			// blanks that the loop then overwrites.
 			int newLength = Places;
-			if (dummy == null) 
+			if (digits == null) 
 			{
-				dummy = string.Empty.PadRight(newLength);
+				digits = string.Empty.PadRight(newLength);
 			}
-			else if (newLength > dummy.Length) 
+			else if (newLength > digits.Length) 
 			{
-				dummy = dummy.PadRight(newLength);
+				digits = digits.PadRight(newLength);
 			}
 			else 
 			{
-				dummy = dummy.Substring(0, (int) newLength);
+				digits = digits.Substring(0, (int) newLength);
 			}
-			xi = Places;
-			if (xi >= 1)
+			place = Places;
+			if (place >= 1)
 			{
 				do
 				{
-					_System.SetCharAt(ref dummy, xi - 1, ((char) ('0' + InNum % 10)));
+					_System.SetCharAt(ref digits, place - 1, ((char) ('0' + InNum % 10)));
 					InNum = InNum / 10;
-					xi--;
+					place--;
 				}
-				while (!(xi == 0));
+				while (!(place == 0));
 			}
 			if (neg)
 			{
-				dummy = "-" + dummy;
+				digits = "-" + digits;
 			}
-			xresult = dummy;
+			xresult = digits;
 			return xresult;
 		}
 		
@@ -349,12 +348,12 @@ namespace NorsaRen.Units
 		{
 			
 			int Code = default(int);
-			bool dflag;
-			bool tag;
-			char dpchar;
+			bool sameLetter;
+			bool tokenEnd;
+			char patternChar;
 			int i;
 			int InStrPos;
-			TDateTime xresult;
+			TDateTime Result;
 			string Hit;
 			string prefix;
 			int Year;
@@ -363,13 +362,13 @@ namespace NorsaRen.Units
 			int Hour;
 			int Minute;
 			int Second;
-			Boolean UC12HourClock;
-			Boolean PMTag;
-			// UC12HourClock stays true, meaning a 24-hour reading, unless an "h" or "hh" token is
-			// met. PMTag is true when the marker read starts with "a", so true means the morning
-			// half despite its name.
-			UC12HourClock = true;
-			PMTag = true;
+			Boolean Is24HourClock;
+			Boolean IsAM;
+			// Is24HourClock stays true, meaning a 24-hour reading, unless an "h" or "hh" token is
+			// met. IsAM is true when the marker read starts with "a", which gives the morning
+			// half.
+			Is24HourClock = true;
+			IsAM = true;
 			error = 0;
 			// InStrPos is how many input characters a token used up. A value of 0 means the token
 			// is literal text that must appear at the start of the remaining input.
@@ -382,9 +381,9 @@ namespace NorsaRen.Units
 			Second = 0;
 			while ((Format?.Length ?? 0) > 0 && error == 0)
 			{
-				dpchar = Format[0];
-				Hit = dpchar.ToString();
-				switch (dpchar)
+				patternChar = Format[0];
+				Hit = patternChar.ToString();
+				switch (patternChar)
 				{
 					case 'd': 
 
@@ -403,17 +402,17 @@ namespace NorsaRen.Units
 					case 'y': 
 						// these need a counter
 						i = 2;
-						dflag = true;
-						while (i <= (Format?.Length ?? 0) & dflag)
+						sameLetter = true;
+						while (i <= (Format?.Length ?? 0) & sameLetter)
 						{
-							if (Format[i - 1] == dpchar)
+							if (Format[i - 1] == patternChar)
 							{
-								Hit = Hit + dpchar;
+								Hit = Hit + patternChar;
 								i++;
 							}
 							else
 							{
-								dflag = false;
+								sameLetter = false;
 							}
 						}
 						
@@ -444,9 +443,9 @@ namespace NorsaRen.Units
 									error = -3;
 								}
 								//year is relative to "small-year centuries"
-								int ThisCentury = _SysUtils.CurrentYear() - _SysUtils.TwoDigitYearCenturyWindow;
+								int ThisCentury = SysUtils.CurrentYear() - SysUtils.TwoDigitYearCenturyWindow;
 								Year = Year + ThisCentury / 100 * 100;
-								if (_SysUtils.TwoDigitYearCenturyWindow > 0 && Year < ThisCentury)
+								if (SysUtils.TwoDigitYearCenturyWindow > 0 && Year < ThisCentury)
 								{
 									// adjust for rollover
 									Year = Year + 100;
@@ -465,8 +464,8 @@ namespace NorsaRen.Units
 									{
 										i++;
 									}
-									while (!(i == 11 || _System.Pos(_SysUtils.LowerCase(_System.ShortStringToString(LongMonthNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1));
-									if (_System.Pos(_SysUtils.LowerCase(_System.ShortStringToString(LongMonthNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1)
+									while (!(i == 11 || _System.Pos(SysUtils.LowerCase(_System.ShortStringToString(LongMonthNames[(int)Language, i])), SysUtils.LowerCase(InString)) == 1));
+									if (_System.Pos(SysUtils.LowerCase(_System.ShortStringToString(LongMonthNames[(int)Language, i])), SysUtils.LowerCase(InString)) == 1)
 									{
 										Month = i + 1;
 										// The first byte of each name entry is its length, so the
@@ -487,15 +486,15 @@ namespace NorsaRen.Units
 										// A short month name is always compared over exactly three
 										// input characters. Entries of another length can
 										// therefore never match.
-										prefix = _SysUtils.LowerCase(_System.Copy(InString, 1, InStrPos));
+										prefix = SysUtils.LowerCase(_System.Copy(InString, 1, InStrPos));
 										i = -1;
 										do
 										{
 											i++;
 										}
-										while (!(i == 11 || _System.Operators.CompareString(prefix, _SysUtils.LowerCase(_System.ShortStringToString(ShortMonthNames[(int)Language, i]))) == 0));
+										while (!(i == 11 || _System.Operators.CompareString(prefix, SysUtils.LowerCase(_System.ShortStringToString(ShortMonthNames[(int)Language, i]))) == 0));
 										
-										if (_System.Operators.CompareString(prefix, _SysUtils.LowerCase(_System.ShortStringToString(ShortMonthNames[(int)Language, i]))) == 0)
+										if (_System.Operators.CompareString(prefix, SysUtils.LowerCase(_System.ShortStringToString(ShortMonthNames[(int)Language, i]))) == 0)
 										{
 											Month = i + 1;
 										}
@@ -579,7 +578,7 @@ namespace NorsaRen.Units
 																	// Only the lower-case "h" forms switch to 12-hour
 																	// handling. "H" and "HH" are taken as 24-hour
 																	// values.
-																	UC12HourClock = false;
+																	Is24HourClock = false;
 																	InStrPos = 2;
 																	prefix = _System.Copy(InString, 1, InStrPos);
 																	Hour = _System.Val(prefix, ref Code);
@@ -593,7 +592,7 @@ namespace NorsaRen.Units
 																{
 																	if (_System.Operators.CompareString(Hit, "h") == 0)
 																	{
-																		UC12HourClock = false;
+																		Is24HourClock = false;
 																		i = 1;
 																		Hour = NorsaRen.ScanDecimal(InString, ref i);
 																		InStrPos = i - 1;
@@ -607,8 +606,8 @@ namespace NorsaRen.Units
 																			{
 																				i++;
 																			}
-																			while (!(i == 6 || _System.Pos(_SysUtils.LowerCase(_System.ShortStringToString(LongDayNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1));
-																			if (_System.Pos(_SysUtils.LowerCase(_System.ShortStringToString(LongDayNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1)
+																			while (!(i == 6 || _System.Pos(SysUtils.LowerCase(_System.ShortStringToString(LongDayNames[(int)Language, i])), SysUtils.LowerCase(InString)) == 1));
+																			if (_System.Pos(SysUtils.LowerCase(_System.ShortStringToString(LongDayNames[(int)Language, i])), SysUtils.LowerCase(InString)) == 1)
 																			{
 																				// Day names are only matched and skipped. The
 																				// weekday is not checked against the date that is
@@ -629,8 +628,8 @@ namespace NorsaRen.Units
 																				{
 																					i++;
 																				}
-																				while (!(i == 6 || _System.Pos(_SysUtils.LowerCase(_System.ShortStringToString(ShortDayNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1));
-																				if (_System.Pos(_SysUtils.LowerCase(_System.ShortStringToString(ShortDayNames[(int)Language, i])), _SysUtils.LowerCase(InString)) == 1)
+																				while (!(i == 6 || _System.Pos(SysUtils.LowerCase(_System.ShortStringToString(ShortDayNames[(int)Language, i])), SysUtils.LowerCase(InString)) == 1));
+																				if (_System.Pos(SysUtils.LowerCase(_System.ShortStringToString(ShortDayNames[(int)Language, i])), SysUtils.LowerCase(InString)) == 1)
 																				{
 																					InStrPos = (int) (sbyte) (ShortDayNames[(int)Language, i][0]);
 																				}
@@ -667,14 +666,14 @@ namespace NorsaRen.Units
 																						// afternoon.
 																						if (_System.Operators.CompareString(Hit, "t") == 0)
 																						{
-																							PMTag = _System.Operators.CompareString(_SysUtils.LowerCase(InString[0].ToString()), "a") == 0;
+																							IsAM = _System.Operators.CompareString(SysUtils.LowerCase(InString[0].ToString()), "a") == 0;
 																							InStrPos = 1;
 																						}
 																						else
 																						{
 																							if (_System.Operators.CompareString(Hit, "tt") == 0)
 																							{
-																								PMTag = _System.Operators.CompareString(_SysUtils.LowerCase(InString[0].ToString() + InString[1].ToString()), "am") == 0;
+																								IsAM = _System.Operators.CompareString(SysUtils.LowerCase(InString[0].ToString() + InString[1].ToString()), "am") == 0;
 																								InStrPos = 2;
 																							}
 																							else
@@ -729,8 +728,8 @@ namespace NorsaRen.Units
 						// just a char
 						InStrPos = 0;
 						i = 2;
-						tag = false;
-						while (!(i > (Format?.Length ?? 0) || tag))
+						tokenEnd = false;
+						while (!(i > (Format?.Length ?? 0) || tokenEnd))
 						{
 							if (Format[i - 1] == '\'')
 							{
@@ -741,7 +740,7 @@ namespace NorsaRen.Units
 								}
 								else
 								{
-									tag = true;
+									tokenEnd = true;
 								}
 							}
 							else
@@ -755,14 +754,14 @@ namespace NorsaRen.Units
 					default: 
 						InStrPos = 0;
 						i = 2;
-						tag = false;
+						tokenEnd = false;
 						// consume literals up to next delimiter
-						while (i < (Format?.Length ?? 0) && ! tag)
+						while (i < (Format?.Length ?? 0) && ! tokenEnd)
 						{
 							var nextChar = Format[i - 1];
 							if (nextChar == '\'' || nextChar == 'd' || nextChar == 'm' || nextChar == 'M' || nextChar == 'y' || nextChar == 'h' || nextChar == 'H' || nextChar == 't' || nextChar == 's')
 							{
-								tag = true;
+								tokenEnd = true;
 							}
 							else
 							{
@@ -807,12 +806,12 @@ namespace NorsaRen.Units
 			}
 			
 			//done parsing the string
-			xresult = (TDateTime) 0;
+			Result = (TDateTime) 0;
 			
 			// check the 12hr clock
-			if (! UC12HourClock)
+			if (! Is24HourClock)
 			{
-				if (PMTag)
+				if (IsAM)
 				{
 					if (Hour == 12)
 					{
@@ -834,14 +833,14 @@ namespace NorsaRen.Units
 				if (Year == 0 && Month == 0 && Day == 0)
 				{
 					// only time has been entered
-					xresult = _SysUtils.EncodeTime(((ushort) Hour), ((ushort) Minute), ((ushort) Second), ((ushort) 0));
+					Result = SysUtils.EncodeTime(((ushort) Hour), ((ushort) Minute), ((ushort) Second), ((ushort) 0));
 				}
 				else
 				{
-					xresult = (TDateTime) (_SysUtils.EncodeDate(((ushort) Year), ((ushort) Month), ((ushort) Day)) + _SysUtils.EncodeTime(((ushort) Hour), ((ushort) Minute), ((ushort) Second), ((ushort) 0)));
+					Result = (TDateTime) (SysUtils.EncodeDate(((ushort) Year), ((ushort) Month), ((ushort) Day)) + SysUtils.EncodeTime(((ushort) Hour), ((ushort) Minute), ((ushort) Second), ((ushort) 0)));
 				}
 			}
-			return xresult;
+			return Result;
 		}
 		
 		/// <summary>
@@ -852,7 +851,7 @@ namespace NorsaRen.Units
 		public static bool CheckIfValidReplist(string FName, string DataID)
 		{
 			// DataID and each line are both lowercased, so the id comparison ignores case.
-			DataID = _SysUtils.LowerCase(DataID);
+			DataID = SysUtils.LowerCase(DataID);
 			Borland.Delphi.Text f = default(Borland.Delphi.Text);
 			string S = default(string);
 			Boolean OK;
@@ -868,7 +867,7 @@ namespace NorsaRen.Units
 				S = f.ReadWideString();
 				f.ReadLn();
 				_System.ThrowPending();
-				S = _SysUtils.LowerCase(S);
+				S = SysUtils.LowerCase(S);
 				p = _System.Pos("<replist", S);
 				OK = p > 0;
 				if (OK)
@@ -915,7 +914,7 @@ namespace NorsaRen.Units
 		/// </summary>
 		public static bool CheckIfValidReplist(TStream InStream, string DataID)
 		{
-			DataID = _SysUtils.LowerCase(DataID);
+			DataID = SysUtils.LowerCase(DataID);
 			string S = default(string);
 			bool OK;
 			int p;
@@ -926,7 +925,7 @@ namespace NorsaRen.Units
 			do
 			{
 				S = EvviTix.Units.EvviTix.ReadLnStream(InStream, ref QuitWait, 0);
-				S = _SysUtils.LowerCase(S);
+				S = SysUtils.LowerCase(S);
 				p = _System.Pos("<replist", S);
 				OK = p > 0;
 				if (OK)
