@@ -250,37 +250,37 @@ public virtual void WMMarkClick(ref TWMMouse Msg)
 			// A position of (-1,-1) is skipped, so a release reported there selects nothing.
 			if ((Msg.XPos != -1) || (Msg.YPos != -1))
 			{
-				int ix, iy;
+				int delta, mark;
 				double d, dmin;
-				int ixmin = 0;
+				int nearest = 0;
 				dmin = 10000000000.0;
 				// Nearest visible centre by squared distance wins, and ties go to the lower index.
-				// If no marker is visible, ixmin stays 0.
-				for (iy = 0;iy <= 47;iy++)
+				// If no marker is visible, nearest stays 0.
+				for (mark = 0;mark <= 47;mark++)
 				{
-					if (FMarkVis[iy])
+					if (FMarkVis[mark])
 					{
-						ix = Msg.XPos-FMarkCoords[iy, 0];
-						int irx = ix*ix;
-						ix = Msg.YPos-FMarkCoords[iy, 1];
-						int iry = ix*ix;
-						d = irx+iry;
+						delta = Msg.XPos-FMarkCoords[mark, 0];
+						int dxSquared = delta*delta;
+						delta = Msg.YPos-FMarkCoords[mark, 1];
+						int dySquared = delta*delta;
+						d = dxSquared+dySquared;
 						if (d < dmin)
 						{
-							ixmin = iy;
+							nearest = mark;
 							dmin = d;
 						}
 					}
 				}
 				// The field is written directly rather than through SetSelected, so the repaint
 				// happens below, after the handler has run.
-				FSelected = ixmin;
+				FSelected = nearest;
 				if (FOnMarkClick != null)
-									FOnMarkClick(this, Msg.XPos, Msg.YPos, ixmin);
+									FOnMarkClick(this, Msg.XPos, Msg.YPos, nearest);
 				// Full repaint first, then the hover highlight is drawn on top of the fresh image.
 				// Reversing the order would erase the highlight.
 				Paint();
-				HiLite(ixmin);
+				HiLite(nearest);
 			}
 		}
 
@@ -291,31 +291,31 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 			if ((Msg.XPos != -1) || (Msg.YPos != -1))
 			{
 				// Same nearest-marker search as the single click, but it fires OnMarkDblClick.
-				int ix, iy;
+				int delta, mark;
 				double d, dmin;
-				int ixmin = 0;
+				int nearest = 0;
 				dmin = 10000000000.0;
-				for (iy = 0;iy <= 47;iy++)
+				for (mark = 0;mark <= 47;mark++)
 				{
-					if (FMarkVis[iy])
+					if (FMarkVis[mark])
 					{
-						ix = Msg.XPos-FMarkCoords[iy, 0];
-						int irx = ix*ix;
-						ix = Msg.YPos-FMarkCoords[iy, 1];
-						int iry = ix*ix;
-						d = irx+iry;
+						delta = Msg.XPos-FMarkCoords[mark, 0];
+						int dxSquared = delta*delta;
+						delta = Msg.YPos-FMarkCoords[mark, 1];
+						int dySquared = delta*delta;
+						d = dxSquared+dySquared;
 						if (d < dmin)
 						{
-							ixmin = iy;
+							nearest = mark;
 							dmin = d;
 						}
 					}
 				}
-				FSelected = ixmin;
+				FSelected = nearest;
 				if (FOnMarkDblClick != null)
-									FOnMarkDblClick(this, Msg.XPos, Msg.YPos, ixmin);
+									FOnMarkDblClick(this, Msg.XPos, Msg.YPos, nearest);
 				Paint();
-				HiLite(ixmin);
+				HiLite(nearest);
 			}
 		}
 
@@ -338,36 +338,36 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		protected internal override void MouseMove(TShiftState Shift, int X, int Y)
 		{
 			base.MouseMove(Shift, X, Y);
-			int ix, iy;
+			int delta, mark;
 			double d, dmin;
-			int ixmin = 0;
+			int nearest = 0;
 			dmin = 10000000000.0;
 			// Hover uses the same nearest-centre rule as the clicks, so the highlighted marker is
 			// the one a click would pick.
-			for (iy = 0;iy <= 47;iy++)
+			for (mark = 0;mark <= 47;mark++)
 			{
-				if (FMarkVis[iy])
+				if (FMarkVis[mark])
 				{
-					ix = X-FMarkCoords[iy, 0];
-					int irx = ix*ix;
-					ix = Y-FMarkCoords[iy, 1];
-					int iry = ix*ix;
-					d = irx+iry;
+					delta = X-FMarkCoords[mark, 0];
+					int dxSquared = delta*delta;
+					delta = Y-FMarkCoords[mark, 1];
+					int dySquared = delta*delta;
+					d = dxSquared+dySquared;
 					if (d < dmin)
 					{
-						ixmin = iy;
+						nearest = mark;
 						dmin = d;
 					}
 				}
 			}
 			// Only redraws when the nearest marker changes, which avoids flicker on every move.
-			if (ixmin != FLastHiLite)
+			if (nearest != FLastHiLite)
 			{
 				// A marker hidden since it was highlighted has no cell to restore.
 				if (FMarkVis[FLastHiLite])
 					ResetLastHiLite();
-				HiLite(ixmin);
-				FLastHiLite = ixmin;
+				HiLite(nearest);
+				FLastHiLite = nearest;
 			}
 		}
 
@@ -388,24 +388,24 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 			// DrawMarks call.
 			FMarkMarginHorz = (int)(FMarkDistHorz / 2);
 			FMarkMarginVert = (int)(FMarkDistVert / 2);
-			int iy;
+			int mark;
 			int nr = 0;
 			// Visible markers are packed row by row in index order, so hiding one shifts every
 			// later marker one cell left. Markers beyond NrOfColumns*NrOfRows are placed below the
 			// visible area.
-			for (iy = 0;iy <= 47;iy++)
+			for (mark = 0;mark <= 47;mark++)
 			{
-				if (FMarkVis[iy])
+				if (FMarkVis[mark])
 				{
-					// nr counts only visible markers, which gives the cell slot. iy is the marker
+					// nr counts only visible markers, which gives the cell slot. mark is the marker
 					// index that is stored and drawn.
-					int itx = (int)(nr % FNrCols);
-					int ity = (int)(nr / FNrCols);
+					int col = (int)(nr % FNrCols);
+					int row = (int)(nr / FNrCols);
 					// Each centre is half a cell in from the origin. With 29 px cells, marker 9
 					// lands at x = 14 + 1*29 = 43 when all are visible.
-					FMarkCoords[iy, 0] = FMarkMarginHorz + itx * FMarkDistHorz;
-					FMarkCoords[iy, 1] = FMarkMarginVert + ity * FMarkDistVert;
-					if (iy == FSelected)
+					FMarkCoords[mark, 0] = FMarkMarginHorz + col * FMarkDistHorz;
+					FMarkCoords[mark, 1] = FMarkMarginVert + row * FMarkDistVert;
+					if (mark == FSelected)
 					{
 						bmp.Canvas.Pen.Color = FColorSelFG;
 						bmp.Canvas.Brush.Color = FColorSelBG;
@@ -422,7 +422,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 					}
 					// Marker 0 is not drawn by DrawMarkOnCanvas. It is always drawn as a cross in
 					// the top-left cell, whatever slot it occupies.
-					if (iy == 0)
+					if (mark == 0)
 					{
 						bmp.Canvas.MoveTo(4, 4);
 						bmp.Canvas.LineTo(FMarkDistHorz + 1, FMarkDistVert + 1);
@@ -431,8 +431,8 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 					}
 					else
 					{
-						BelsaRel.Units.BelsaRel.DrawMarkOnCanvas(bmp.Canvas, (byte)iy, 
-							2 + FMarkCoords[iy, 0], 2 + FMarkCoords[iy, 1]);
+						BelsaRel.Units.BelsaRel.DrawMarkOnCanvas(bmp.Canvas, (byte)mark, 
+							2 + FMarkCoords[mark, 0], 2 + FMarkCoords[mark, 1]);
 					}
 					nr++;
 				}
