@@ -19,11 +19,11 @@ public const ushort Release = 900;
 			CTDcd = new byte[256, 2]; // decoding table placeholder
 LEMsg1 = new byte[] {80, 132, 206, 85, 44, 175, 236, 247, 88, 203, 132, 52, 80, 230, 104, 74, 104, 195, 80, 132, 206, 34, 110, 90, 117, 170, 132, 44, 34, 110, 117, 122, 132, 34, 90, 44, 90, 247, 203, 85, 247, 45, 132, 12, 14, 122, 132, 44, 150, 34, 132, 43, 247, 132, 90, 247, 110, 13, 88, 44, 228, 132, 175, 220, 110, 188, 88, 44, 85, 85, 247, 188, 132, 44, 150, 34, 132, 90, 110, 132, 44, 175, 236, 220, 175, 110, 220, 228, 220, 132, 166, 175, 90, 247, 132, 13, 110, 132, 150, 188, 110, 150, 121, 132, 90, 247, 110, 34, 188, 90, 117, 43, 132, 220, 132, 44, 13, 117, 132, 247, 34, 132, 13, 44, 110, 88, 34, 132, 88, 247, 132, 90, 247, 110, 34, 110, 81, 104, 132, 34, 150, 176, 110, 12, 132, 44, 44, 88, 43, 132, 44, 150, 34, 132, 43, 247, 132, 13, 34, 110, 85, 110, 175, 132, 44, 150, 34, 132, 43, 247, 132, 44, 90, 247, 132, 13, 81, 44, 44, 188, 174, 44, 132, 85, 220, 88, 176, 247, 88, 203, 132, 88, 117, 247, 155};
 LEMsg2 = new byte[] {21, 211, 90, 247, 110, 34, 220, 85, 88, 247, 43, 90, 110, 132, 44, 88, 247, 85, 132, 88, 247, 43, 132, 80, 85, 247, 188, 21, 88, 44, 176, 90, 110, 90, 150, 247, 175, 21, 121, 121, 121, 80, 44, 44, 13, 168, 132, 90, 247, 110, 34, 110, 81, 44, 132, 175, 220, 110, 188, 88, 44, 85, 85, 247, 188, 132, 44, 150, 34, 132, 44, 13, 220, 150, 188, 88, 117, 203, 132, 247, 34, 132, 44, 81, 110, 188, 44, 81, 132, 117, 247, 166, 132, 43, 110, 132, 166, 203, 203, 220, 150, 132, 44, 236, 132, 81, 175, 117, 247, 121, 132, 44, 121, 132, 52, 44, 13, 220, 188, 132, 166, 90, 220, 132, 90, 238, 132, 21, 211, 80, 13, 44, 88, 117, 34, 220, 44, 144, 132, 43, 247, 132, 90, 247, 13, 110, 88, 220, 203, 85, 247, 45, 80, 132, 188, 110, 203, 247, 34, 168, 132, 44, 175, 110, 43, 132, 203, 175, 44, 150, 132, 44, 150, 34, 132, 44, 44, 13, 132, 44, 13, 220, 44, 175, 203, 132, 90, 247, 110, 34, 110, 81, 104, 132, 34, 150, 176, 110, 12, 132, 44, 150, 34, 132, 43, 247, 132, 13, 90, 247, 110, 34, 188, 110, 88, 34, 13, 44, 88, 132, 44, 150, 34, 132, 90, 247, 132, 90, 247, 110, 34, 220, 85, 88, 247, 43, 90, 110, 132, 44, 88, 247, 85, 132, 88, 247, 144, 132, 21, 129, 80};
-// nf is ln 10, so Math.Log(y)/nf is log10(y); ng and nh are log10 2 and log10 5, the thresholds
+// Ln10 is ln 10, so Math.Log(y)/Ln10 is log10(y); Log10Of2 and Log10Of5 are log10 2 and log10 5, the thresholds
 // for the 2 and 5 steps.
-nf = 2.302585092994046;
-ng = 0.3010299956639812;
-nh = 0.6989700043360189;
+Ln10 = 2.302585092994046;
+Log10Of2 = 0.3010299956639812;
+Log10Of5 = 0.6989700043360189;
 ni();
 		}
 		public static void  ni(){}
@@ -49,9 +49,9 @@ I = I - 1;
 } while (I != 0);
 return Result;
 		}
-		internal static double nf;
-internal static double ng;
-internal static double nh;
+		internal static double Ln10;
+internal static double Log10Of2;
+internal static double Log10Of5;
 		/// <summary>
 		/// Picks a "nice" tick spacing of 1, 2 or 5 times a power of ten near
 		/// (HighVal-LowVal)/Ntick, and the first tick at or just past LowVal. Example: 0..100 with
@@ -59,9 +59,9 @@ internal static double nh;
 		/// </summary>
 		internal static void  CalcScalePars(int Ntick, double LowVal, double HighVal, ref double LowTick, ref double Distance, ref ushort Divi)
 		{
-			int I;
-double x;
-double y;
+			int direction;
+double logStep;
+double rawStep;
 // An empty range returns zero spacing; callers must not step by Distance then.
 if (HighVal == LowVal)
 {
@@ -71,53 +71,53 @@ Divi = (ushort)1;
 }
 else
 {
-double a;
+double fraction;
 if (HighVal > LowVal)
 {
-I = 1;
+direction = 1;
 }
 else
 {
-I = -1;
+direction = -1;
 }
-y = (Math.Abs(((double)(HighVal - LowVal))) / (double)Ntick);
-x = Math.Log(y) / (double)nf;
-a = (x - Math.Truncate(x));
+rawStep = (Math.Abs(((double)(HighVal - LowVal))) / (double)Ntick);
+logStep = Math.Log(rawStep) / (double)Ln10;
+fraction = (logStep - Math.Truncate(logStep));
 // Snaps near-integer logarithms so exact powers of ten are not split by rounding noise.
-if ((Math.Abs(a) < (double)1E-10) || (Math.Abs(a) > (double)0.9999999999))
+if ((Math.Abs(fraction) < (double)1E-10) || (Math.Abs(fraction) > (double)0.9999999999))
 {
-a = (double)0;
-x = (double)Math.Round(x);
+fraction = (double)0;
+logStep = (double)Math.Round(logStep);
 }
-// For negative fractional logs, Truncate rounds toward zero; stepping down one and lifting a into
+// For negative fractional logs, Truncate rounds toward zero; stepping down one and lifting fraction into
 // 0..1 makes it a true floor.
-if ((x < (double)0) && (a != (double)0))
+if ((logStep < (double)0) && (fraction != (double)0))
 {
-x = (x - 1);
+logStep = (logStep - 1);
 }
-if (a < (double)0)
+if (fraction < (double)0)
 {
-a = (a + 1);
+fraction = (fraction + 1);
 }
-if (a < ((double)ng+1E-10))
+if (fraction < ((double)Log10Of2+1E-10))
 {
-x = Math.Truncate(x);
+logStep = Math.Truncate(logStep);
 Divi = (ushort)5;
 }
-if (a < ((double)nh+1E-10) && a >= ((double)ng+1E-10))
+if (fraction < ((double)Log10Of5+1E-10) && fraction >= ((double)Log10Of2+1E-10))
 {
-x = (Math.Truncate(x)+ng);
+logStep = (Math.Truncate(logStep)+Log10Of2);
 Divi = (ushort)4;
 }
-if (a >= ((double)nh+1E-10))
+if (fraction >= ((double)Log10Of5+1E-10))
 {
-x = (Math.Truncate(x)+nh);
+logStep = (Math.Truncate(logStep)+Log10Of5);
 Divi = (ushort)5;
 }
-Distance = (I * Math.Exp((double)(x * nf)));
+Distance = (direction * Math.Exp((double)(logStep * Ln10)));
 // Starts one step below LowVal, then advances until within 0.1 % of a step from it.
 LowTick = (Distance*(Math.Truncate(((LowVal / Distance)))-1));
-while (((I * ((double)LowVal-(double)LowTick)) > ((double)0.001*Math.Abs(Distance))))
+while (((direction * ((double)LowVal-(double)LowTick)) > ((double)0.001*Math.Abs(Distance))))
 {
 LowTick = (LowTick + Distance);
 }
