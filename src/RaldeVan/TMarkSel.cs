@@ -39,12 +39,9 @@ namespace RaldeVan
 		/// </summary>
 		internal bool GetVis(int ix)
 		{
-			bool result = false;
-
 			if (ix < 0) ix = 0;
 			if (ix > 47) ix = 0;
-			result = FMarkVis[ix];
-			return result;
+			return FMarkVis[ix];
 		}
 
 
@@ -471,7 +468,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
         [Browsable(false)]
         public bool this[int ix]
 		{
-			get { bool result; result = GetVis(ix); return result; }
+			get { return GetVis(ix); }
 			set { SetVis(ix, value); }
 		}
 
@@ -497,7 +494,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
         [Browsable(true)]
         public new TAlign Align
 		{
-			get { TAlign result; result = base.Align; return result; }
+			get { return base.Align; }
 			set { base.Align = value; }
 		}
 
@@ -505,37 +502,37 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
         [Browsable(true)]
         public new bool ParentShowHint
 		{
-			get { bool result; result = base.ParentShowHint; return result; }
+			get { return base.ParentShowHint; }
 			set { base.ParentShowHint = value; }
 		}
 
 		public new bool ShowHint
 		{
-			get { bool result; result = base.ShowHint; return result; }
+			get { return base.ShowHint; }
 			set { base.ShowHint = value; }
 		}
 
 		public new bool stored_ShowHint()
 		{
-			bool result; result = base.stored_ShowHint(); return result;
+			return base.stored_ShowHint();
 		}
 
 		public new bool Visible
 		{
-			get { bool result; result = base.Visible; return result; }
+			get { return base.Visible; }
 			set { base.Visible = value; }
 		}
 
 		public new bool stored_Visible()
 		{
-			bool result; result = base.stored_Visible(); return result;
+			return base.stored_Visible();
 		}
 
 
 		[Browsable(true)]
         public int NrOfColumns
 		{
-			get { int result; result = FNrCols; return result; }
+			get { return FNrCols; }
 			set { SetNrCols(value); }
 		}
 
@@ -543,7 +540,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public int NrOfRows
 		{
-			get { int result; result = FNrRows; return result; }
+			get { return FNrRows; }
 			set { SetNrRows(value); }
 		}
 
@@ -551,7 +548,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public TColor ColorBackGnd
 		{
-			get { TColor result; result = FColorBG; return result; }
+			get { return FColorBG; }
 			set { SetColorBG(value); }
 		}
 
@@ -559,7 +556,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public TColor ColorMarks
 		{
-			get { TColor result; result = FColorFG; return result; }
+			get { return FColorFG; }
 			set { SetColorFG(value); }
 		}
 
@@ -567,7 +564,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public TColor ColorHiLiteBG
 		{
-			get { TColor result; result = FColorHiLite; return result; }
+			get { return FColorHiLite; }
 			set { SetColorHilite(value); }
 		}
 
@@ -575,7 +572,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public TColor ColorHiLiteSymbol
 		{
-			get { TColor result; result = FColorHiSymb; return result; }
+			get { return FColorHiSymb; }
 			set { SetColorHiSymb(value); }
 		}
 
@@ -583,7 +580,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public TColor ColorSelBG
 		{
-			get { TColor result; result = FColorSelBG; return result; }
+			get { return FColorSelBG; }
 			set { SetColorSelBG(value); }
 		}
 
@@ -591,7 +588,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public TColor ColorSelFG
 		{
-			get { TColor result; result = FColorSelFG; return result; }
+			get { return FColorSelFG; }
 			set { SetColorSelFG(value); }
 		}
 
@@ -599,7 +596,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public TFrameStyle FrameStyle
 		{
-			get { TFrameStyle result; result = FFrameStyle; return result; }
+			get { return FFrameStyle; }
 			set { SetFrameStyle(value); }
 		}
 
@@ -607,14 +604,14 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public int Selected
 		{
-			get { int result; result = FSelected; return result; }
+			get { return FSelected; }
 			set { SetSelected(value); }
 		}
 
 		public new Borland.Vcl.TNotifyEvent OnClick
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			get { Borland.Vcl.TNotifyEvent result; result = base.OnClick; return result; }
+			get { return base.OnClick; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set { base.OnClick = value; }
 		}
@@ -622,13 +619,13 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new bool stored_OnClick()
 		{
-			bool result; result = base.stored_OnClick(); return result;
+			return base.stored_OnClick();
 		}
 
 		public new Borland.Vcl.TNotifyEvent OnDblClick
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			get { Borland.Vcl.TNotifyEvent result; result = base.OnDblClick; return result; }
+			get { return base.OnDblClick; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set { base.OnDblClick = value; }
 		}
@@ -636,7 +633,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		public new Borland.Vcl.TMouseEvent OnMouseDown
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			get { Borland.Vcl.TMouseEvent result; result = base.OnMouseDown; return result; }
+			get { return base.OnMouseDown; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set { base.OnMouseDown = value; }
 		}
@@ -644,7 +641,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		public new Borland.Vcl.TMouseMoveEvent OnMouseMove
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			get { Borland.Vcl.TMouseMoveEvent result; result = base.OnMouseMove; return result; }
+			get { return base.OnMouseMove; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set { base.OnMouseMove = value; }
 		}
@@ -652,7 +649,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		public new Borland.Vcl.TMouseEvent OnMouseUp
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			get { Borland.Vcl.TMouseEvent result; result = base.OnMouseUp; return result; }
+			get { return base.OnMouseUp; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set { base.OnMouseUp = value; }
 		}
@@ -672,7 +669,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMarkClickEvent get_OnMarkClick()
         {
-			TMarkClickEvent result; result = FOnMarkClick; return result; 
+			return FOnMarkClick;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -692,7 +689,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMarkClickEvent get_OnMarkDblClick()
 		{
-			TMarkClickEvent result; result = FOnMarkDblClick; return result; 
+			return FOnMarkDblClick;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -712,7 +709,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TNotifyEvent get_OnPaint()
 		{
-			Borland.Vcl.TNotifyEvent result; result = FOnPaint; return result; 
+			return FOnPaint;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]

@@ -61,8 +61,7 @@ namespace SDL_gradfl.Units
             // Red goes in the low byte, green in the next and blue in the third, so the top byte
             // is always zero. For example, r=255, g=128, b=0 gives 255 + 32768 = 33023 (0x0080FF).
             // The largest result is 0xFFFFFF, which fits in an int.
-            TColor Result = (TColor)(r + 256 * g + 65536 * b);
-            return Result;
+            return (TColor)(r + 256 * g + 65536 * b);
         }
 
         #region Units "fake references"

@@ -141,7 +141,6 @@ namespace NorsaRen.Units
 			
 			int wstart;
 			int wend;
-			string xresult;
 			string stripped = "";
 			if ((Instring?.Length ?? 0) > 0)
 			{
@@ -170,8 +169,7 @@ namespace NorsaRen.Units
 					stripped = _System.Copy(Instring, wstart, wend - wstart + 1);
 				}
 			}
-			xresult = stripped;
-			return xresult;
+			return stripped;
 		}
 		
 		/// <summary>
@@ -187,7 +185,6 @@ namespace NorsaRen.Units
 			int number = 0;
 			char InChar;
 			bool done;
-			int NumIdx;
 			if ((Instring?.Length ?? 0) > 0)
 			{
 				done = false;
@@ -230,8 +227,7 @@ namespace NorsaRen.Units
 					number = -( number);
 				}
 			}
-			NumIdx = number;
-			return NumIdx;
+			return number;
 		}
 		
 		/// <summary>
@@ -242,7 +238,6 @@ namespace NorsaRen.Units
 		{
 			
 			ushort place;
-			string xresult;
 			byte[] digits;
 			if (places > 8)
 			{
@@ -274,8 +269,7 @@ namespace NorsaRen.Units
 				}
 				while (!(place == 0));
 			}
-			xresult = _System.ShortStringToString(digits);
-			return xresult;
+			return _System.ShortStringToString(digits);
 		}
 		
 		/// <summary>
@@ -286,7 +280,6 @@ namespace NorsaRen.Units
 		/// </summary>
 		internal static string Decimal(int InNum, byte Places)
 		{
-			string xresult;
 			ushort place;
 			string digits = default(string);
 			Boolean neg;
@@ -332,8 +325,7 @@ namespace NorsaRen.Units
 			{
 				digits = "-" + digits;
 			}
-			xresult = digits;
-			return xresult;
+			return digits;
 		}
 		
 		/// <summary>

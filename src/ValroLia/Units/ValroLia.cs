@@ -154,7 +154,6 @@ return s.PadLeft(Width);
 		{
 			int I;
 int J;
-string Result;
 string s;
 // DecP -2 formats two columns wider, then drops the two leading exponent digits; if they are not
 // both zero the value cannot fit and the field is filled with asterisks.
@@ -195,8 +194,7 @@ s = s.Remove(I-1, 1).Insert(I-1, "0");
 s = s.Remove(0, 1).Insert(0, "-");
 }
 }
-Result = s;
-return Result;
+return s;
 		}
 		/// <summary>
 		/// Returns an angle in radians within 0..2π; the origin yields 3π/2.
