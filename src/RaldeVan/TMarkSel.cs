@@ -327,8 +327,8 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 			Bmp.Height = Height;
 			DrawMarks(ref Bmp);
 			Canvas.Draw(0, 0, Bmp);
-			((TBitmap)Bmp).Free();
-			if ((object)FOnPaint != null)
+			Bmp.Free();
+			if (FOnPaint != null)
 									FOnPaint(this);
 		}
 
@@ -383,8 +383,8 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 			FMarkDistVert = (Height - 4) / FNrRows;
 			// These margins are also the hit-test reference. FMarkCoords is only valid after a
 			// DrawMarks call.
-			FMarkMarginHorz = (int)(FMarkDistHorz / 2);
-			FMarkMarginVert = (int)(FMarkDistVert / 2);
+			FMarkMarginHorz = FMarkDistHorz / 2;
+			FMarkMarginVert = FMarkDistVert / 2;
 			int mark;
 			int nr = 0;
 			// Visible markers are packed row by row in index order, so hiding one shifts every
@@ -396,8 +396,8 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 				{
 					// nr counts only visible markers, which gives the cell slot. mark is the marker
 					// index that is stored and drawn.
-					int col = (int)(nr % FNrCols);
-					int row = (int)(nr / FNrCols);
+					int col = nr % FNrCols;
+					int row = nr / FNrCols;
 					// Each centre is half a cell in from the origin. With 29 px cells, marker 9
 					// lands at x = 14 + 1*29 = 43 when all are visible.
 					FMarkCoords[mark, 0] = FMarkMarginHorz + col * FMarkDistHorz;
@@ -406,10 +406,10 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 					{
 						bmp.Canvas.Pen.Color = FColorSelFG;
 						bmp.Canvas.Brush.Color = FColorSelBG;
-						int xl = 2 + (int)(FMarkCoords[FSelected, 0]) - FMarkDistHorz / 2;
-						int xr = 2 + (int)(FMarkCoords[FSelected, 0]) + FMarkDistHorz / 2;
-						int yu = 2 + (int)(FMarkCoords[FSelected, 1]) - FMarkDistVert / 2;
-						int yo = 2 + (int)(FMarkCoords[FSelected, 1]) + FMarkDistVert / 2;
+						int xl = 2 + FMarkCoords[FSelected, 0] - FMarkDistHorz / 2;
+						int xr = 2 + FMarkCoords[FSelected, 0] + FMarkDistHorz / 2;
+						int yu = 2 + FMarkCoords[FSelected, 1] - FMarkDistVert / 2;
+						int yo = 2 + FMarkCoords[FSelected, 1] + FMarkDistVert / 2;
 						bmp.Canvas.Rectangle(xl + 1, yu + 1, xr + 1, yo + 1);
 					}
 					else
@@ -442,14 +442,14 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		/// <summary>
 		/// The default 8x6 grid holds exactly all 48 markers. Nothing is selected at start.
 		/// </summary>
-		public TMarkSel(Component AOwner) : base((Component)AOwner)
+		public TMarkSel(Component AOwner) : base(AOwner)
 		{
 			Height = 178;
 			Width = 236;
 			FNrCols = 8;
 			FNrRows = 6;
 			FSelected = -1;
-			FColorSelFG = (TColor)(unchecked((int)0x800000));
+			FColorSelFG = (TColor)0x800000;
 			FColorSelBG = (TColor)(unchecked((int)0xFFFFFF));
 			FColorFG = (TColor)(0);
 			FColorBG = (TColor)(unchecked((int)0xFF00000F));

@@ -308,7 +308,7 @@ namespace NorsaRen.Units
 			}
 			else 
 			{
-				digits = digits.Substring(0, (int) newLength);
+				digits = digits.Substring(0, newLength);
 			}
 			place = Places;
 			if (place >= 1)

@@ -65,9 +65,9 @@ double rawStep;
 // An empty range returns zero spacing; callers must not step by Distance then.
 if (HighVal == LowVal)
 {
-LowTick = (double)LowVal;
-Distance = (double)0;
-Divi = (ushort)1;
+LowTick = LowVal;
+Distance = 0;
+Divi = 1;
 }
 else
 {
@@ -80,44 +80,44 @@ else
 {
 direction = -1;
 }
-rawStep = (Math.Abs(((double)(HighVal - LowVal))) / (double)Ntick);
-logStep = Math.Log(rawStep) / (double)Ln10;
+rawStep = (Math.Abs(HighVal - LowVal) / Ntick);
+logStep = Math.Log(rawStep) / Ln10;
 fraction = (logStep - Math.Truncate(logStep));
 // Snaps near-integer logarithms so exact powers of ten are not split by rounding noise.
-if ((Math.Abs(fraction) < (double)1E-10) || (Math.Abs(fraction) > (double)0.9999999999))
+if ((Math.Abs(fraction) < 1E-10) || (Math.Abs(fraction) > 0.9999999999))
 {
-fraction = (double)0;
-logStep = (double)Math.Round(logStep);
+fraction = 0;
+logStep = Math.Round(logStep);
 }
 // For negative fractional logs, Truncate rounds toward zero; stepping down one and lifting fraction into
 // 0..1 makes it a true floor.
-if ((logStep < (double)0) && (fraction != (double)0))
+if ((logStep < 0) && (fraction != 0))
 {
 logStep = (logStep - 1);
 }
-if (fraction < (double)0)
+if (fraction < 0)
 {
 fraction = (fraction + 1);
 }
-if (fraction < ((double)Log10Of2+1E-10))
+if (fraction < (Log10Of2+1E-10))
 {
 logStep = Math.Truncate(logStep);
-Divi = (ushort)5;
+Divi = 5;
 }
-if (fraction < ((double)Log10Of5+1E-10) && fraction >= ((double)Log10Of2+1E-10))
+if (fraction < (Log10Of5+1E-10) && fraction >= (Log10Of2+1E-10))
 {
 logStep = (Math.Truncate(logStep)+Log10Of2);
-Divi = (ushort)4;
+Divi = 4;
 }
-if (fraction >= ((double)Log10Of5+1E-10))
+if (fraction >= (Log10Of5+1E-10))
 {
 logStep = (Math.Truncate(logStep)+Log10Of5);
-Divi = (ushort)5;
+Divi = 5;
 }
-Distance = (direction * Math.Exp((double)(logStep * Ln10)));
+Distance = (direction * Math.Exp(logStep * Ln10));
 // Starts one step below LowVal, then advances until within 0.1 % of a step from it.
 LowTick = (Distance*(Math.Truncate(((LowVal / Distance)))-1));
-while (((direction * ((double)LowVal-(double)LowTick)) > ((double)0.001*Math.Abs(Distance))))
+while (((direction * (LowVal-LowTick)) > (0.001*Math.Abs(Distance))))
 {
 LowTick = (LowTick + Distance);
 }
@@ -206,26 +206,26 @@ if (x == 0)
 {
 if (y > 0)
 {
-Result = (double)(Math.PI/2);
+Result = Math.PI/2;
 }
 else {
-Result = (double)(3 * Math.PI/2);
+Result = 3 * Math.PI/2;
 }
 }
 else if (x < 0)
 {
-Result = (double)(Math.PI + Math.Atan(y/x));
+Result = Math.PI + Math.Atan(y/x);
 }
 else {
-Result = (double)(Math.Atan(y/x));
+Result = Math.Atan(y/x);
 }
 if (Result < 0)
 {
-Result = (double)(Result + 2 * Math.PI);
+Result = Result + 2 * Math.PI;
 }
 if (Result > (2 * Math.PI))
 {
-Result = (double)(Result - 2 * Math.PI);
+Result = Result - 2 * Math.PI;
 }
 return Result;
 		}
