@@ -436,7 +436,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 			}
 			// The frame is drawn last so that cell fills near the edges cannot cover it.
 			BelsaRel.Units.BelsaRel.DrawFrame(bmp.Canvas, FFrameStyle, 0, 0, Width - 1, Height - 1,
-				(TColor)(0xFFFFFF), (TColor)(0xC0C0C0), (TColor)(0x808080), (TColor)(0), FColorFG);
+				TColor.clWhite, (TColor)(0xC0C0C0), (TColor)(0x808080), TColor.clBlack, FColorFG);
 		}
 
 		/// <summary>
@@ -450,16 +450,16 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 			FNrRows = 6;
 			FSelected = -1;
 			FColorSelFG = (TColor)0x800000;
-			FColorSelBG = (TColor)(unchecked((int)0xFFFFFF));
-			FColorFG = (TColor)(0);
-			FColorBG = (TColor)(unchecked((int)0xFF00000F));
+			FColorSelBG = TColor.clWhite;
+			FColorFG = TColor.clBlack;
+			FColorBG = TColor.clBtnFace;
 			FFrameStyle = TFrameStyle.fsInset;
 			FOnMarkClick = null;
 			// Marker 0 is treated as last highlighted, so the first hover over another marker
 			// restores cell 0.
 			FLastHiLite = 0;
-			FColorHiLite = (TColor)(unchecked((int)0xFF));
-			FColorHiSymb = (TColor)(unchecked((int)0xFFFFFF));
+			FColorHiLite = TColor.clRed;
+			FColorHiSymb = TColor.clWhite;
 			for (int i = 0; i <= 47; i++)
 				FMarkVis[i] = true;
 		}
