@@ -39,12 +39,9 @@ namespace RaldeVan
 		/// </summary>
 		internal bool GetVis(int ix)
 		{
-			bool result = false;
-
 			if (ix < 0) ix = 0;
 			if (ix > 47) ix = 0;
-			result = FMarkVis[ix];
-			return result;
+			return FMarkVis[ix];
 		}
 
 
@@ -250,37 +247,37 @@ public virtual void WMMarkClick(ref TWMMouse Msg)
 			// A position of (-1,-1) is skipped, so a release reported there selects nothing.
 			if ((Msg.XPos != -1) || (Msg.YPos != -1))
 			{
-				int ix, iy;
+				int delta, mark;
 				double d, dmin;
-				int ixmin = 0;
+				int nearest = 0;
 				dmin = 10000000000.0;
 				// Nearest visible centre by squared distance wins, and ties go to the lower index.
-				// If no marker is visible, ixmin stays 0.
-				for (iy = 0;iy <= 47;iy++)
+				// If no marker is visible, nearest stays 0.
+				for (mark = 0;mark <= 47;mark++)
 				{
-					if (FMarkVis[iy])
+					if (FMarkVis[mark])
 					{
-						ix = Msg.XPos-FMarkCoords[iy, 0];
-						int irx = ix*ix;
-						ix = Msg.YPos-FMarkCoords[iy, 1];
-						int iry = ix*ix;
-						d = irx+iry;
+						delta = Msg.XPos-FMarkCoords[mark, 0];
+						int dxSquared = delta*delta;
+						delta = Msg.YPos-FMarkCoords[mark, 1];
+						int dySquared = delta*delta;
+						d = dxSquared+dySquared;
 						if (d < dmin)
 						{
-							ixmin = iy;
+							nearest = mark;
 							dmin = d;
 						}
 					}
 				}
 				// The field is written directly rather than through SetSelected, so the repaint
 				// happens below, after the handler has run.
-				FSelected = ixmin;
+				FSelected = nearest;
 				if (FOnMarkClick != null)
-									FOnMarkClick(this, Msg.XPos, Msg.YPos, ixmin);
+									FOnMarkClick(this, Msg.XPos, Msg.YPos, nearest);
 				// Full repaint first, then the hover highlight is drawn on top of the fresh image.
 				// Reversing the order would erase the highlight.
 				Paint();
-				HiLite(ixmin);
+				HiLite(nearest);
 			}
 		}
 
@@ -291,31 +288,31 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 			if ((Msg.XPos != -1) || (Msg.YPos != -1))
 			{
 				// Same nearest-marker search as the single click, but it fires OnMarkDblClick.
-				int ix, iy;
+				int delta, mark;
 				double d, dmin;
-				int ixmin = 0;
+				int nearest = 0;
 				dmin = 10000000000.0;
-				for (iy = 0;iy <= 47;iy++)
+				for (mark = 0;mark <= 47;mark++)
 				{
-					if (FMarkVis[iy])
+					if (FMarkVis[mark])
 					{
-						ix = Msg.XPos-FMarkCoords[iy, 0];
-						int irx = ix*ix;
-						ix = Msg.YPos-FMarkCoords[iy, 1];
-						int iry = ix*ix;
-						d = irx+iry;
+						delta = Msg.XPos-FMarkCoords[mark, 0];
+						int dxSquared = delta*delta;
+						delta = Msg.YPos-FMarkCoords[mark, 1];
+						int dySquared = delta*delta;
+						d = dxSquared+dySquared;
 						if (d < dmin)
 						{
-							ixmin = iy;
+							nearest = mark;
 							dmin = d;
 						}
 					}
 				}
-				FSelected = ixmin;
+				FSelected = nearest;
 				if (FOnMarkDblClick != null)
-									FOnMarkDblClick(this, Msg.XPos, Msg.YPos, ixmin);
+									FOnMarkDblClick(this, Msg.XPos, Msg.YPos, nearest);
 				Paint();
-				HiLite(ixmin);
+				HiLite(nearest);
 			}
 		}
 
@@ -330,44 +327,44 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 			Bmp.Height = Height;
 			DrawMarks(ref Bmp);
 			Canvas.Draw(0, 0, Bmp);
-			((TBitmap)Bmp).Free();
-			if ((object)FOnPaint != null)
+			Bmp.Free();
+			if (FOnPaint != null)
 									FOnPaint(this);
 		}
 
 		protected internal override void MouseMove(TShiftState Shift, int X, int Y)
 		{
 			base.MouseMove(Shift, X, Y);
-			int ix, iy;
+			int delta, mark;
 			double d, dmin;
-			int ixmin = 0;
+			int nearest = 0;
 			dmin = 10000000000.0;
 			// Hover uses the same nearest-centre rule as the clicks, so the highlighted marker is
 			// the one a click would pick.
-			for (iy = 0;iy <= 47;iy++)
+			for (mark = 0;mark <= 47;mark++)
 			{
-				if (FMarkVis[iy])
+				if (FMarkVis[mark])
 				{
-					ix = X-FMarkCoords[iy, 0];
-					int irx = ix*ix;
-					ix = Y-FMarkCoords[iy, 1];
-					int iry = ix*ix;
-					d = irx+iry;
+					delta = X-FMarkCoords[mark, 0];
+					int dxSquared = delta*delta;
+					delta = Y-FMarkCoords[mark, 1];
+					int dySquared = delta*delta;
+					d = dxSquared+dySquared;
 					if (d < dmin)
 					{
-						ixmin = iy;
+						nearest = mark;
 						dmin = d;
 					}
 				}
 			}
 			// Only redraws when the nearest marker changes, which avoids flicker on every move.
-			if (ixmin != FLastHiLite)
+			if (nearest != FLastHiLite)
 			{
 				// A marker hidden since it was highlighted has no cell to restore.
 				if (FMarkVis[FLastHiLite])
 					ResetLastHiLite();
-				HiLite(ixmin);
-				FLastHiLite = ixmin;
+				HiLite(nearest);
+				FLastHiLite = nearest;
 			}
 		}
 
@@ -386,33 +383,33 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 			FMarkDistVert = (Height - 4) / FNrRows;
 			// These margins are also the hit-test reference. FMarkCoords is only valid after a
 			// DrawMarks call.
-			FMarkMarginHorz = (int)(FMarkDistHorz / 2);
-			FMarkMarginVert = (int)(FMarkDistVert / 2);
-			int iy;
+			FMarkMarginHorz = FMarkDistHorz / 2;
+			FMarkMarginVert = FMarkDistVert / 2;
+			int mark;
 			int nr = 0;
 			// Visible markers are packed row by row in index order, so hiding one shifts every
 			// later marker one cell left. Markers beyond NrOfColumns*NrOfRows are placed below the
 			// visible area.
-			for (iy = 0;iy <= 47;iy++)
+			for (mark = 0;mark <= 47;mark++)
 			{
-				if (FMarkVis[iy])
+				if (FMarkVis[mark])
 				{
-					// nr counts only visible markers, which gives the cell slot. iy is the marker
+					// nr counts only visible markers, which gives the cell slot. mark is the marker
 					// index that is stored and drawn.
-					int itx = (int)(nr % FNrCols);
-					int ity = (int)(nr / FNrCols);
+					int col = nr % FNrCols;
+					int row = nr / FNrCols;
 					// Each centre is half a cell in from the origin. With 29 px cells, marker 9
 					// lands at x = 14 + 1*29 = 43 when all are visible.
-					FMarkCoords[iy, 0] = FMarkMarginHorz + itx * FMarkDistHorz;
-					FMarkCoords[iy, 1] = FMarkMarginVert + ity * FMarkDistVert;
-					if (iy == FSelected)
+					FMarkCoords[mark, 0] = FMarkMarginHorz + col * FMarkDistHorz;
+					FMarkCoords[mark, 1] = FMarkMarginVert + row * FMarkDistVert;
+					if (mark == FSelected)
 					{
 						bmp.Canvas.Pen.Color = FColorSelFG;
 						bmp.Canvas.Brush.Color = FColorSelBG;
-						int xl = 2 + (int)(FMarkCoords[FSelected, 0]) - FMarkDistHorz / 2;
-						int xr = 2 + (int)(FMarkCoords[FSelected, 0]) + FMarkDistHorz / 2;
-						int yu = 2 + (int)(FMarkCoords[FSelected, 1]) - FMarkDistVert / 2;
-						int yo = 2 + (int)(FMarkCoords[FSelected, 1]) + FMarkDistVert / 2;
+						int xl = 2 + FMarkCoords[FSelected, 0] - FMarkDistHorz / 2;
+						int xr = 2 + FMarkCoords[FSelected, 0] + FMarkDistHorz / 2;
+						int yu = 2 + FMarkCoords[FSelected, 1] - FMarkDistVert / 2;
+						int yo = 2 + FMarkCoords[FSelected, 1] + FMarkDistVert / 2;
 						bmp.Canvas.Rectangle(xl + 1, yu + 1, xr + 1, yo + 1);
 					}
 					else
@@ -422,7 +419,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 					}
 					// Marker 0 is not drawn by DrawMarkOnCanvas. It is always drawn as a cross in
 					// the top-left cell, whatever slot it occupies.
-					if (iy == 0)
+					if (mark == 0)
 					{
 						bmp.Canvas.MoveTo(4, 4);
 						bmp.Canvas.LineTo(FMarkDistHorz + 1, FMarkDistVert + 1);
@@ -431,38 +428,38 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 					}
 					else
 					{
-						BelsaRel.Units.BelsaRel.DrawMarkOnCanvas(bmp.Canvas, (byte)iy, 
-							2 + FMarkCoords[iy, 0], 2 + FMarkCoords[iy, 1]);
+						BelsaRel.Units.BelsaRel.DrawMarkOnCanvas(bmp.Canvas, (byte)mark, 
+							2 + FMarkCoords[mark, 0], 2 + FMarkCoords[mark, 1]);
 					}
 					nr++;
 				}
 			}
 			// The frame is drawn last so that cell fills near the edges cannot cover it.
 			BelsaRel.Units.BelsaRel.DrawFrame(bmp.Canvas, FFrameStyle, 0, 0, Width - 1, Height - 1,
-				(TColor)(0xFFFFFF), (TColor)(0xC0C0C0), (TColor)(0x808080), (TColor)(0), FColorFG);
+				TColor.clWhite, (TColor)(0xC0C0C0), (TColor)(0x808080), TColor.clBlack, FColorFG);
 		}
 
 		/// <summary>
 		/// The default 8x6 grid holds exactly all 48 markers. Nothing is selected at start.
 		/// </summary>
-		public TMarkSel(Component AOwner) : base((Component)AOwner)
+		public TMarkSel(Component AOwner) : base(AOwner)
 		{
 			Height = 178;
 			Width = 236;
 			FNrCols = 8;
 			FNrRows = 6;
 			FSelected = -1;
-			FColorSelFG = (TColor)(unchecked((int)0x800000));
-			FColorSelBG = (TColor)(unchecked((int)0xFFFFFF));
-			FColorFG = (TColor)(0);
-			FColorBG = (TColor)(unchecked((int)0xFF00000F));
+			FColorSelFG = (TColor)0x800000;
+			FColorSelBG = TColor.clWhite;
+			FColorFG = TColor.clBlack;
+			FColorBG = TColor.clBtnFace;
 			FFrameStyle = TFrameStyle.fsInset;
 			FOnMarkClick = null;
 			// Marker 0 is treated as last highlighted, so the first hover over another marker
 			// restores cell 0.
 			FLastHiLite = 0;
-			FColorHiLite = (TColor)(unchecked((int)0xFF));
-			FColorHiSymb = (TColor)(unchecked((int)0xFFFFFF));
+			FColorHiLite = TColor.clRed;
+			FColorHiSymb = TColor.clWhite;
 			for (int i = 0; i <= 47; i++)
 				FMarkVis[i] = true;
 		}
@@ -471,7 +468,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
         [Browsable(false)]
         public bool this[int ix]
 		{
-			get { bool result; result = GetVis(ix); return result; }
+			get { return GetVis(ix); }
 			set { SetVis(ix, value); }
 		}
 
@@ -497,7 +494,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
         [Browsable(true)]
         public new TAlign Align
 		{
-			get { TAlign result; result = base.Align; return result; }
+			get { return base.Align; }
 			set { base.Align = value; }
 		}
 
@@ -505,37 +502,37 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
         [Browsable(true)]
         public new bool ParentShowHint
 		{
-			get { bool result; result = base.ParentShowHint; return result; }
+			get { return base.ParentShowHint; }
 			set { base.ParentShowHint = value; }
 		}
 
 		public new bool ShowHint
 		{
-			get { bool result; result = base.ShowHint; return result; }
+			get { return base.ShowHint; }
 			set { base.ShowHint = value; }
 		}
 
 		public new bool stored_ShowHint()
 		{
-			bool result; result = base.stored_ShowHint(); return result;
+			return base.stored_ShowHint();
 		}
 
 		public new bool Visible
 		{
-			get { bool result; result = base.Visible; return result; }
+			get { return base.Visible; }
 			set { base.Visible = value; }
 		}
 
 		public new bool stored_Visible()
 		{
-			bool result; result = base.stored_Visible(); return result;
+			return base.stored_Visible();
 		}
 
 
 		[Browsable(true)]
         public int NrOfColumns
 		{
-			get { int result; result = FNrCols; return result; }
+			get { return FNrCols; }
 			set { SetNrCols(value); }
 		}
 
@@ -543,7 +540,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public int NrOfRows
 		{
-			get { int result; result = FNrRows; return result; }
+			get { return FNrRows; }
 			set { SetNrRows(value); }
 		}
 
@@ -551,7 +548,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public TColor ColorBackGnd
 		{
-			get { TColor result; result = FColorBG; return result; }
+			get { return FColorBG; }
 			set { SetColorBG(value); }
 		}
 
@@ -559,7 +556,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public TColor ColorMarks
 		{
-			get { TColor result; result = FColorFG; return result; }
+			get { return FColorFG; }
 			set { SetColorFG(value); }
 		}
 
@@ -567,7 +564,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public TColor ColorHiLiteBG
 		{
-			get { TColor result; result = FColorHiLite; return result; }
+			get { return FColorHiLite; }
 			set { SetColorHilite(value); }
 		}
 
@@ -575,7 +572,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public TColor ColorHiLiteSymbol
 		{
-			get { TColor result; result = FColorHiSymb; return result; }
+			get { return FColorHiSymb; }
 			set { SetColorHiSymb(value); }
 		}
 
@@ -583,7 +580,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public TColor ColorSelBG
 		{
-			get { TColor result; result = FColorSelBG; return result; }
+			get { return FColorSelBG; }
 			set { SetColorSelBG(value); }
 		}
 
@@ -591,7 +588,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public TColor ColorSelFG
 		{
-			get { TColor result; result = FColorSelFG; return result; }
+			get { return FColorSelFG; }
 			set { SetColorSelFG(value); }
 		}
 
@@ -599,7 +596,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public TFrameStyle FrameStyle
 		{
-			get { TFrameStyle result; result = FFrameStyle; return result; }
+			get { return FFrameStyle; }
 			set { SetFrameStyle(value); }
 		}
 
@@ -607,14 +604,14 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[Browsable(true)]
         public int Selected
 		{
-			get { int result; result = FSelected; return result; }
+			get { return FSelected; }
 			set { SetSelected(value); }
 		}
 
 		public new Borland.Vcl.TNotifyEvent OnClick
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			get { Borland.Vcl.TNotifyEvent result; result = base.OnClick; return result; }
+			get { return base.OnClick; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set { base.OnClick = value; }
 		}
@@ -622,13 +619,13 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public new bool stored_OnClick()
 		{
-			bool result; result = base.stored_OnClick(); return result;
+			return base.stored_OnClick();
 		}
 
 		public new Borland.Vcl.TNotifyEvent OnDblClick
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			get { Borland.Vcl.TNotifyEvent result; result = base.OnDblClick; return result; }
+			get { return base.OnDblClick; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set { base.OnDblClick = value; }
 		}
@@ -636,7 +633,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		public new Borland.Vcl.TMouseEvent OnMouseDown
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			get { Borland.Vcl.TMouseEvent result; result = base.OnMouseDown; return result; }
+			get { return base.OnMouseDown; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set { base.OnMouseDown = value; }
 		}
@@ -644,7 +641,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		public new Borland.Vcl.TMouseMoveEvent OnMouseMove
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			get { Borland.Vcl.TMouseMoveEvent result; result = base.OnMouseMove; return result; }
+			get { return base.OnMouseMove; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set { base.OnMouseMove = value; }
 		}
@@ -652,7 +649,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		public new Borland.Vcl.TMouseEvent OnMouseUp
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]
-			get { Borland.Vcl.TMouseEvent result; result = base.OnMouseUp; return result; }
+			get { return base.OnMouseUp; }
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			set { base.OnMouseUp = value; }
 		}
@@ -672,7 +669,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMarkClickEvent get_OnMarkClick()
         {
-			TMarkClickEvent result; result = FOnMarkClick; return result; 
+			return FOnMarkClick;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -692,7 +689,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public TMarkClickEvent get_OnMarkDblClick()
 		{
-			TMarkClickEvent result; result = FOnMarkDblClick; return result; 
+			return FOnMarkDblClick;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -712,7 +709,7 @@ public virtual void WMMarkDblClick(ref TWMMouse Msg)
 		[MethodImpl(MethodImplOptions.Synchronized)]
 		public Borland.Vcl.TNotifyEvent get_OnPaint()
 		{
-			Borland.Vcl.TNotifyEvent result; result = FOnPaint; return result; 
+			return FOnPaint;
 		}
 
 		[MethodImpl(MethodImplOptions.Synchronized)]
