@@ -1382,61 +1382,61 @@ namespace MideVio.Units {
         /// printed literally rather than read as a locale placeholder.
         /// </summary>
         internal static string FormatDateStr(TDateTime DT, bool MonthName, TYearLength YearLength, TDateOrder DateOrder, char DateSeparator) {
-            /*var*/ string FormatDateStr = String.Empty;
+            /*var*/ string Result = String.Empty;
 
-            /*var*/ string DF;
-            /*var*/ string YF = String.Empty;
+            /*var*/ string MonthPattern;
+            /*var*/ string YearPattern = String.Empty;
             if (MonthName) {
-                DF = "mmm";
+                MonthPattern = "mmm";
             }
             else {
-                DF = "mm";
+                MonthPattern = "mm";
             }
 
-            // If YearLength matches none of the cases, YF stays empty and the label has no year.
+            // If YearLength matches none of the cases, YearPattern stays empty and the label has no year.
             switch (YearLength) {
                 case TYearLength.Null:
-                    YF = String.Empty;
+                    YearPattern = String.Empty;
                     break;
                 case TYearLength.LongYear:
-                    YF = "yyyy";
+                    YearPattern = "yyyy";
                     break;
                 case TYearLength.ShortYear:
-                    YF = "yy";
+                    YearPattern = "yy";
                     break;
             }
             // A DateOrder value outside the three cases leaves the result empty.
             switch (DateOrder) {
                 case TDateOrder.DMY:
-                    if (YF.Length == 0) {
+                    if (YearPattern.Length == 0) {
                         // With DMY and a month name and no year, the pattern is dd"<sep>"mmm, so 5
                         // March shows as day, separator, then the short month name.
-                        FormatDateStr = FormatDateTimeGARLETOR("dd\"" + DateSeparator + "\"" + DF, DT);
+                        Result = FormatDateTimeGARLETOR("dd\"" + DateSeparator + "\"" + MonthPattern, DT);
                     }
                     else {
-                        FormatDateStr = FormatDateTimeGARLETOR("dd\"" + DateSeparator + "\"" + DF + "\"" + DateSeparator + "\"" + YF, DT);
+                        Result = FormatDateTimeGARLETOR("dd\"" + DateSeparator + "\"" + MonthPattern + "\"" + DateSeparator + "\"" + YearPattern, DT);
                     }
                     break;
                 case TDateOrder.MDY:
-                    if (YF.Length == 0) {
-                        FormatDateStr = FormatDateTimeGARLETOR(DF + "\"" + DateSeparator + "\"dd", DT);
+                    if (YearPattern.Length == 0) {
+                        Result = FormatDateTimeGARLETOR(MonthPattern + "\"" + DateSeparator + "\"dd", DT);
                     }
                     else {
-                        FormatDateStr = FormatDateTimeGARLETOR(DF + "\"" + DateSeparator + "\"dd\"" + DateSeparator + "\"" + YF, DT);
+                        Result = FormatDateTimeGARLETOR(MonthPattern + "\"" + DateSeparator + "\"dd\"" + DateSeparator + "\"" + YearPattern, DT);
                     }
                     break;
                 // With no year, YMD falls back to the same month-then-day pattern as MDY. Only a
                 // label that includes the year starts with the year.
                 case TDateOrder.YMD:
-                    if (YF.Length == 0) {
-                        FormatDateStr = FormatDateTimeGARLETOR(DF + "\"" + DateSeparator + "\"dd", DT);
+                    if (YearPattern.Length == 0) {
+                        Result = FormatDateTimeGARLETOR(MonthPattern + "\"" + DateSeparator + "\"dd", DT);
                     }
                     else {
-                        FormatDateStr = FormatDateTimeGARLETOR(YF + "\"" + DateSeparator + "\"" + DF + "\"" + DateSeparator + "\"dd", DT);
+                        Result = FormatDateTimeGARLETOR(YearPattern + "\"" + DateSeparator + "\"" + MonthPattern + "\"" + DateSeparator + "\"dd", DT);
                     }
                     break;
             }
-            return FormatDateStr;
+            return Result;
         }
         
         /// <summary>
@@ -1446,108 +1446,108 @@ namespace MideVio.Units {
         /// empty string.
         /// </summary>
         internal static string MakeTimeStr(ushort hour, ushort minute, ushort second, ushort msec, byte fmt) {
-            /*var*/ string w = String.Empty;
-            char a;
-            /*var*/ string b = String.Empty;
+            /*var*/ string Result = String.Empty;
+            char AmPm;
+            /*var*/ string Field = String.Empty;
             switch (fmt) {
                 // Layout hh:mm:ss.zzz. Milliseconds are zero-padded on the left to at least three
                 // digits, for example 7:05:09 with 42 ms gives "07:05:09.042".
                 case 0:
-                    w = SysUtils.IntToStr((int)hour).PadLeft(2);
-                    if (w[0] == ' ') {
-                        w = "0" + w.Substring(1);
+                    Result = SysUtils.IntToStr((int)hour).PadLeft(2);
+                    if (Result[0] == ' ') {
+                        Result = "0" + Result.Substring(1);
                     }
                     
-                    b = SysUtils.IntToStr((int)minute).PadLeft(2);
-                    if (b[0] == ' ') {
-                        b = "0" + b.Substring(1);
+                    Field = SysUtils.IntToStr((int)minute).PadLeft(2);
+                    if (Field[0] == ' ') {
+                        Field = "0" + Field.Substring(1);
                     }
                     
-                    w = w + ":" + b;
-                    b = SysUtils.IntToStr((int)second).PadLeft(2);
-                    if (b[0] == ' ') {
-                        b = "0" + b.Substring(1);
+                    Result = Result + ":" + Field;
+                    Field = SysUtils.IntToStr((int)second).PadLeft(2);
+                    if (Field[0] == ' ') {
+                        Field = "0" + Field.Substring(1);
                     }
                     
-                    w = w + ":" + b;
-                    b = SysUtils.IntToStr((int)msec);
-                    while ((b?.Length ?? 0) < 3) {
-                        b = "0" + b;
+                    Result = Result + ":" + Field;
+                    Field = SysUtils.IntToStr((int)msec);
+                    while ((Field?.Length ?? 0) < 3) {
+                        Field = "0" + Field;
                     }
                     
-                    w = w + "." + b;
+                    Result = Result + "." + Field;
                     break;
                 // Layout hh:mm:ss with no milliseconds. The msec argument is ignored here.
                 case 1:
-                    w = SysUtils.IntToStr((int)hour).PadLeft(2);
-                    if (w[0] == ' ') {
-                        w = "0" + w.Substring(1);
+                    Result = SysUtils.IntToStr((int)hour).PadLeft(2);
+                    if (Result[0] == ' ') {
+                        Result = "0" + Result.Substring(1);
                     }
                     
-                    b = SysUtils.IntToStr((int)minute).PadLeft(2);
-                    if (b[0] == ' ') {
-                        b = "0" + b.Substring(1);
+                    Field = SysUtils.IntToStr((int)minute).PadLeft(2);
+                    if (Field[0] == ' ') {
+                        Field = "0" + Field.Substring(1);
                     }
                     
-                    w = w + ":" + b;
-                    b = SysUtils.IntToStr((int)second).PadLeft(2);
-                    if (b[0] == ' ') {
-                        b = "0" + b.Substring(1);
+                    Result = Result + ":" + Field;
+                    Field = SysUtils.IntToStr((int)second).PadLeft(2);
+                    if (Field[0] == ' ') {
+                        Field = "0" + Field.Substring(1);
                     }
                     
-                    w = w + ":" + b;
+                    Result = Result + ":" + Field;
                     break;
                 // Layout like " 7h05". The hour keeps its leading space; only the minutes get a
                 // zero.
                 case 2:
-                    w = SysUtils.IntToStr((int)hour).PadLeft(2);
-                    b = SysUtils.IntToStr((int)minute).PadLeft(2);
-                    if (b[0] == ' ') {
-                        b = "0" + b.Substring(1);
+                    Result = SysUtils.IntToStr((int)hour).PadLeft(2);
+                    Field = SysUtils.IntToStr((int)minute).PadLeft(2);
+                    if (Field[0] == ' ') {
+                        Field = "0" + Field.Substring(1);
                     }
                     
-                    w = w + "h" + b;
+                    Result = Result + "h" + Field;
                     break;
                 // Layout with a minute mark and a seconds mark, for example 7:05:09 gives "
                 // 7h05'09" followed by a double quote. The hour again stays space-padded.
                 case 3:
-                    w = SysUtils.IntToStr((int)hour).PadLeft(2);
-                    b = SysUtils.IntToStr((int)minute).PadLeft(2);
-                    if (b[0] == ' ') {
-                        b = "0" + b.Substring(1);
+                    Result = SysUtils.IntToStr((int)hour).PadLeft(2);
+                    Field = SysUtils.IntToStr((int)minute).PadLeft(2);
+                    if (Field[0] == ' ') {
+                        Field = "0" + Field.Substring(1);
                     }
                     
-                    w = w + "h" + b + "'";
-                    b = SysUtils.IntToStr((int)second).PadLeft(2);
-                    if (b[0] == ' ') {
-                        b = "0" + b.Substring(1);
+                    Result = Result + "h" + Field + "'";
+                    Field = SysUtils.IntToStr((int)second).PadLeft(2);
+                    if (Field[0] == ' ') {
+                        Field = "0" + Field.Substring(1);
                     }
                     
-                    w = w + b + "\"";
+                    Result = Result + Field + "\"";
                     break;
                 // Layout hh:mm, both fields zero-padded.
                 case 4:
-                    w = SysUtils.IntToStr((int)hour).PadLeft(2);
-                    if (w[0] == ' ') {
-                        w = "0" + w.Substring(1);
+                    Result = SysUtils.IntToStr((int)hour).PadLeft(2);
+                    if (Result[0] == ' ') {
+                        Result = "0" + Result.Substring(1);
                     }
                     
-                    b = SysUtils.IntToStr((int)minute).PadLeft(2);
-                    if (b[0] == ' ') {
-                        b = "0" + b.Substring(1);
+                    Field = SysUtils.IntToStr((int)minute).PadLeft(2);
+                    if (Field[0] == ' ') {
+                        Field = "0" + Field.Substring(1);
                     }
                     
-                    w = w + ":" + b;
+                    Result = Result + ":" + Field;
                     break;
                 // 12-hour layout with a one-letter suffix. The suffix is chosen from the original
                 // hour before it is changed: hour 0 becomes " 12:00a", 12 stays 12 with 'p', and
                 // 13 becomes " 1:00p".
                 case 5:
                     if (hour < 12) {
-                        a = 'a';
+                        AmPm = 'a';
                     }
                     else {
-                        a = 'p';
+                        AmPm = 'p';
                     }
                     
                     if (hour == 0) {
@@ -1558,16 +1558,16 @@ namespace MideVio.Units {
                         hour -= 12;
                     }
                     
-                    w = SysUtils.IntToStr((int)hour).PadLeft(2);
-                    b = SysUtils.IntToStr((int)minute).PadLeft(2);
-                    if (b[0] == ' ') {
-                        b = "0" + b.Substring(1);
+                    Result = SysUtils.IntToStr((int)hour).PadLeft(2);
+                    Field = SysUtils.IntToStr((int)minute).PadLeft(2);
+                    if (Field[0] == ' ') {
+                        Field = "0" + Field.Substring(1);
                     }
                     
-                    w = w + ":" + b + a;
+                    Result = Result + ":" + Field + AmPm;
                     break;
             }
-            return w;
+            return Result;
         }
         
         /// <summary>
@@ -1575,23 +1575,23 @@ namespace MideVio.Units {
         /// character, '-' or a space, so positive and negative labels line up.
         /// </summary>
         internal static string TimeString(double Time, bool Showmsec) {
-            /*var*/ string TimeString = String.Empty;
+            /*var*/ string Result = String.Empty;
 
             int hr;
             int mn;
-            char ch;
+            char Sign;
             // Only the magnitude is split below, because truncating a negative value would give
             // negative fields that cannot be cast to ushort.
             if (Time < (double)0) {
                 Time = CheckFinite(global::System.Math.Abs(Time));
-                ch = '-';
+                Sign = '-';
             }
             else {
-                ch = ' ';
+                Sign = ' ';
             }
             
             // Worked example: 3725.5 gives hr = 1, mn = (3725.5 - 3600) / 60 truncated = 2, sc =
-            // 125.5 - 120 truncated = 5, and m = round(1000 * 0.5) = 500. With Showmsec that is "
+            // 125.5 - 120 truncated = 5, and ms = round(1000 * 0.5) = 500. With Showmsec that is "
             // 01:02:05.500".
             // With milliseconds shown, Time is first rounded to whole milliseconds, so .9995 s
             // carries into the seconds instead of showing 1000 ms.
@@ -1602,15 +1602,15 @@ namespace MideVio.Units {
             hr = (int)global::System.Math.Truncate(Time / (double)3600);
             mn = (int)global::System.Math.Truncate((Time - ((double)3600 * hr)) / (double)60);
             /*var*/ int sc = (int)global::System.Math.Truncate((Time - ((double)3600 * hr)) - (mn * 60));
-            /*var*/ short m = (short)global::System.Math.Round((double)1000 * global::System.Math.Abs(Borland.Delphi.Units.System.Frac(Time)));
+            /*var*/ short ms = (short)global::System.Math.Round((double)1000 * global::System.Math.Abs(Borland.Delphi.Units.System.Frac(Time)));
             if (Showmsec) {
-                TimeString = ch.ToString() + ((string)MakeTimeStr((ushort)hr, (ushort)mn, (ushort)sc, (ushort)m, (byte)0));
+                Result = Sign.ToString() + ((string)MakeTimeStr((ushort)hr, (ushort)mn, (ushort)sc, (ushort)ms, (byte)0));
             }
             else {
-                TimeString = ch.ToString() + ((string)MakeTimeStr((ushort)hr, (ushort)mn, (ushort)sc, (ushort)m, (byte)1));
+                Result = Sign.ToString() + ((string)MakeTimeStr((ushort)hr, (ushort)mn, (ushort)sc, (ushort)ms, (byte)1));
             }
             
-            return TimeString;
+            return Result;
         }
         
         /// <summary>
@@ -1621,31 +1621,31 @@ namespace MideVio.Units {
             /*var*/ string RCSpecStrf = String.Empty;
 
             /*var*/ string wk = String.Empty;
-            int ix;
+            int ExpDigitPos;
             if (DecP == -1) {
                 wk = SysUtils.FloatToStrF(r, TFloatFormat.ffGeneral, FieldWidth + 2, DecP);
-                // ix is the 1-based position just past the exponent sign: the 0-based IndexOf of
+                // ExpDigitPos is the 1-based position just past the exponent sign: the 0-based IndexOf of
                 // 'E', plus 1 to make it 1-based, plus 2 to step over 'E' and the sign, less 1 when
-                // the exponent has no sign. So wk[ix - 1] is the first exponent digit.
-                ix = 2 + ((int)wk.IndexOf("E") + 1);
-                if (ix > 2 && wk[ix - 2] != '-' && wk[ix - 2] != '+') {
-                    ix--;
+                // the exponent has no sign. So wk[ExpDigitPos - 1] is the first exponent digit.
+                ExpDigitPos = 2 + ((int)wk.IndexOf("E") + 1);
+                if (ExpDigitPos > 2 && wk[ExpDigitPos - 2] != '-' && wk[ExpDigitPos - 2] != '+') {
+                    ExpDigitPos--;
                 }
                 
                 // Only a three-digit exponent is handled here. Shorter exponents, and text with no
                 // exponent, are left as FloatToStrF wrote them.
-                if (ix > 2 && (wk?.Length ?? 0) - ix == 2) {
+                if (ExpDigitPos > 2 && (wk?.Length ?? 0) - ExpDigitPos == 2) {
                     // Two leading zero digits are dropped, so an exponent written as 005 is left
                     // as 5.
-                    if (((char)wk[ix - 1]) == '0' && ((char)wk[ix + 1 - 1]) == '0') {
-                        wk = wk.Remove(ix - 1, 2);
+                    if (((char)wk[ExpDigitPos - 1]) == '0' && ((char)wk[ExpDigitPos + 1 - 1]) == '0') {
+                        wk = wk.Remove(ExpDigitPos - 1, 2);
                     }
                     else {
                         // An exponent that would still need two or more digits after trimming
                         // cannot be shown in short form. The trimmed text is overwritten with '*'
                         // of the same length, so the label keeps its width but shows no misleading
                         // value.
-                        wk = wk.Remove(ix - 1, 2);
+                        wk = wk.Remove(ExpDigitPos - 1, 2);
                         /*var*/ int stop = wk?.Length ?? 0;
                         for (/*var*/ int i = 1; i <= stop; i++) {
                             wk = wk.Substring(0, i - 1) + "*" + wk.Substring(i);
@@ -1669,33 +1669,33 @@ namespace MideVio.Units {
         /// of lo and hi does not matter, since only the absolute span is used.
         /// </summary>
         internal static int CalcM(int DecPlaces, [Borland.Delphi.Extended] double lo, [Borland.Delphi.Extended] double hi) {
-            /*var*/ int CalcM = 0;
+            /*var*/ int Result = 0;
 
-            double avg;
+            double span;
             if (DecPlaces == -2 || DecPlaces == -3) {
-                avg = CheckFinite(global::System.Math.Abs(CheckFinite(hi - lo)));
+                span = CheckFinite(global::System.Math.Abs(CheckFinite(hi - lo)));
 
                 // A span of 1E+06 or more, or of 1E-04 or less, returns -1. Callers treat -1 as a
                 // request for the exponent form, as RCSpecStrf does.
-                if (avg >= (double)1E+06 || avg <= (double)1E-04) {
-                    CalcM = -1;
+                if (span >= (double)1E+06 || span <= (double)1E-04) {
+                    Result = -1;
                 }
-                else if (avg >= (double)100) {
-                    CalcM = 0;
+                else if (span >= (double)100) {
+                    Result = 0;
                 }
                 else {
                     // Decimals grow as the span shrinks, about one step per factor e^2.5 (roughly
                     // 12). Examples: span 50 gives 2 - round(1.56) = 0; span 10 gives 2 -
                     // round(0.92) = 1; span 1 gives 2; span 0.01 gives 2 - round(-1.84) = 4.
-                    CalcM = (int)(2 - global::System.Math.Round(Borland.Delphi.Units.System.Ln(CheckFinite(global::System.Math.Abs(CheckFinite(hi - lo)))) / 2.5));
+                    Result = (int)(2 - global::System.Math.Round(Borland.Delphi.Units.System.Ln(CheckFinite(global::System.Math.Abs(CheckFinite(hi - lo)))) / 2.5));
                 }
                 
             }
             else {
-                CalcM = DecPlaces;
+                Result = DecPlaces;
             }
             
-            return CalcM;
+            return Result;
         }
         
         /// <summary>
@@ -1703,9 +1703,9 @@ namespace MideVio.Units {
         /// is passed through unchanged, unlike in CalcM.
         /// </summary>
         internal static int CalcLogM(int DecPlaces, [Borland.Delphi.Extended] double lo, [Borland.Delphi.Extended] double hi) {
-            /*var*/ int CalcLogM = 0;
+            /*var*/ int Result = 0;
 
-            double avg;
+            double span;
             if (DecPlaces == -2) {
                 // The bounds are put in order first, so that the span is positive and lo really is
                 // the smaller end used below.
@@ -1713,27 +1713,27 @@ namespace MideVio.Units {
                     GARLETOR_math1.ExChange(ref hi, ref lo);
                 }
                 
-                avg = CheckFinite(hi - lo);
+                span = CheckFinite(hi - lo);
 
-                if (avg >= (double)1E+06 || avg <= (double)1E-04) {
-                    CalcLogM = -1;
+                if (span >= (double)1E+06 || span <= (double)1E-04) {
+                    Result = -1;
                 }
                 else if (lo >= 1.0) {
-                    CalcLogM = 0;
+                    Result = 0;
                 }
                 else {
                     // Below 1, the decimal count follows the magnitude of lo: its natural log is
                     // divided by uc_ln10 and rounded, so each step of that ratio adds one more
                     // place.
-                    CalcLogM = (int)(1 - global::System.Math.Round(Borland.Delphi.Units.System.Ln(CheckFinite(global::System.Math.Abs(lo))) / (double)GARLETOR_univconst.uc_ln10));
+                    Result = (int)(1 - global::System.Math.Round(Borland.Delphi.Units.System.Ln(CheckFinite(global::System.Math.Abs(lo))) / (double)GARLETOR_univconst.uc_ln10));
                 }
                 
             }
             else {
-                CalcLogM = DecPlaces;
+                Result = DecPlaces;
             }
             
-            return CalcLogM;
+            return Result;
         }
         
         /// <summary>
