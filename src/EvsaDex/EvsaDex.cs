@@ -679,7 +679,7 @@ namespace EvsaDex
             /// </summary>
             public static string RCSpecStrf(double r, int FieldWidth, int DecP)
             {
-                int i, xfr;
+                int i, stop;
                 string RCSpecStrf;
                 string s;
                 if (DecP == -1)
@@ -700,19 +700,19 @@ namespace EvsaDex
                         else
                         {
                             Borland.Delphi.Units.System.Delete(ref s, i, 2);
-                            xfr = 1;
-                            i = xfr;
+                            stop = 1;
+                            i = stop;
                             // The loop covers positions 1 to Length. The length is read after the
                             // preceding call, so the fill covers the string as it stands at that
                             // point.
-                            xfr = checked(s.Length + 1);
-                            if (i != xfr)
+                            stop = checked(s.Length + 1);
+                            if (i != stop)
                             {
                                 do
                                 {
                                     Borland.Delphi.Units.System.SetCharAt(ref s, checked(i - 1), '*');
                                     i++;
-                                } while (i != xfr);
+                                } while (i != stop);
                             }
                         }
                     }
@@ -796,23 +796,23 @@ namespace EvsaDex
                 string Result;
                 // Nine-byte buffer. Element 0 is set to 0 before any digit is added, and the
                 // finished buffer is converted to the result string.
-                byte[] hh = new byte[9];
+                byte[] DigitBuf = new byte[9];
                 if (places > 8)
                     places = 8;
                 if (places < 1)
                     places = 1;
-                byte[] tmp;
-                hh[(int)0] = 0;
+                byte[] DigitStr;
+                DigitBuf[(int)0] = 0;
                 i = (ushort)places;
                 if (i >= 1)
                 {
                     do
                     {
                         // A fresh 256-byte scratch buffer holds each single digit before it is
-                        // combined into hh.
-                        tmp = new byte[256];
-                        Borland.Delphi.Units.System.SetShortString(ref tmp, 255, HexDigits[innum & 15].ToString());
-                        Borland.Delphi.Units.System.InsertShortString(tmp, ref hh, 9, 1);
+                        // combined into DigitBuf.
+                        DigitStr = new byte[256];
+                        Borland.Delphi.Units.System.SetShortString(ref DigitStr, 255, HexDigits[innum & 15].ToString());
+                        Borland.Delphi.Units.System.InsertShortString(DigitStr, ref DigitBuf, 9, 1);
                         // The logical (unsigned) shift brings in zero bits from the top. A
                         // negative innum therefore reads as its two's-complement pattern: -1 with
                         // places 8 yields eight F digits.
@@ -820,7 +820,7 @@ namespace EvsaDex
                         i = (ushort)(i - 1);
                     } while (i != 0);
                 }
-                Result = Borland.Delphi.Units.System.ShortStringToString(hh);
+                Result = Borland.Delphi.Units.System.ShortStringToString(DigitBuf);
                 return Result;
             }
 
