@@ -760,7 +760,7 @@ namespace EvsaDex
             /// was changed, and false if both were already inside the range. The two values are
             /// clamped independently, so their order is not kept or checked.
             /// </summary>
-            internal static bool LimitToINteger(ref int x1, ref int x2)
+            internal static bool LimitToInteger(ref int x1, ref int x2)
             {
                 bool result = false;
                 if (x1 < -30000)
