@@ -695,7 +695,7 @@ namespace EvsaDex
                         // When both characters at i are '0', only the two-character call at i is
                         // made. In any other case that same call is made and then every character
                         // of s is overwritten with '*'.
-                        if (s[(int)i - 1] == '0' && s[(int)checked(i + 1 - 1)] == '0')
+                        if (s[i - 1] == '0' && s[checked(i + 1 - 1)] == '0')
                             Borland.Delphi.Units.System.Delete(ref s, i, 2);
                         else
                         {
@@ -737,7 +737,7 @@ namespace EvsaDex
                 // long range throw OverflowException. The narrowing to int sits outside the
                 // checked block.
                 int result = (int)checked((long)System.Math.Round(InNum));
-                if ((double)result < InNum)
+                if (result < InNum)
                     result++;
                 return result;
             }
@@ -750,7 +750,7 @@ namespace EvsaDex
             internal static int IntNeg(double InNum)
             {
                 int result = (int)checked((long)System.Math.Round(InNum));
-                if ((double)result > InNum)
+                if (result > InNum)
                     result--;
                 return result;
             }
@@ -802,8 +802,8 @@ namespace EvsaDex
                 if (places < 1)
                     places = 1;
                 byte[] DigitStr;
-                DigitBuf[(int)0] = 0;
-                i = (ushort)places;
+                DigitBuf[0] = 0;
+                i = places;
                 if (i >= 1)
                 {
                     do

@@ -1245,7 +1245,7 @@ namespace MideVio.Units {
                     143};
         }
         internal const double SmallPosNum = 1E-100;
-        internal const double QSave = (double).999999999;
+        internal const double QSave = .999999999;
 
         internal static byte[] LEMsg1;
 
@@ -1350,7 +1350,7 @@ namespace MideVio.Units {
             // the zero date does not land just below it and take the negative-date branch below.
             // The Abs is checked first, so a NaN or infinite date throws here instead of being
             // formatted.
-            if (CheckFinite(global::System.Math.Abs((double)DT)) < (double)1E-08) {
+            if (CheckFinite(global::System.Math.Abs((double)DT)) < 1E-08) {
                 DT = (TDateTime)0;
             }
 
@@ -1361,7 +1361,7 @@ namespace MideVio.Units {
                 // A fraction above -1E-08 counts as no time of day, so a whole negative day is not
                 // shifted by one more day. Any larger fraction takes the other branch, which also
                 // subtracts 1.
-                if (Borland.Delphi.Units.System.Frac((double)DT) > (double)-1E-08) {
+                if (Borland.Delphi.Units.System.Frac((double)DT) > -1E-08) {
                     DT = (TDateTime)CheckFinite(IntNeg((double)DT) - Borland.Delphi.Units.System.Frac((double)DT));
                 }
                 else {
@@ -1453,24 +1453,24 @@ namespace MideVio.Units {
                 // Layout hh:mm:ss.zzz. Milliseconds are zero-padded on the left to at least three
                 // digits, for example 7:05:09 with 42 ms gives "07:05:09.042".
                 case 0:
-                    Result = SysUtils.IntToStr((int)hour).PadLeft(2);
+                    Result = SysUtils.IntToStr(hour).PadLeft(2);
                     if (Result[0] == ' ') {
                         Result = "0" + Result.Substring(1);
                     }
                     
-                    Field = SysUtils.IntToStr((int)minute).PadLeft(2);
+                    Field = SysUtils.IntToStr(minute).PadLeft(2);
                     if (Field[0] == ' ') {
                         Field = "0" + Field.Substring(1);
                     }
                     
                     Result = Result + ":" + Field;
-                    Field = SysUtils.IntToStr((int)second).PadLeft(2);
+                    Field = SysUtils.IntToStr(second).PadLeft(2);
                     if (Field[0] == ' ') {
                         Field = "0" + Field.Substring(1);
                     }
                     
                     Result = Result + ":" + Field;
-                    Field = SysUtils.IntToStr((int)msec);
+                    Field = SysUtils.IntToStr(msec);
                     while ((Field?.Length ?? 0) < 3) {
                         Field = "0" + Field;
                     }
@@ -1479,18 +1479,18 @@ namespace MideVio.Units {
                     break;
                 // Layout hh:mm:ss with no milliseconds. The msec argument is ignored here.
                 case 1:
-                    Result = SysUtils.IntToStr((int)hour).PadLeft(2);
+                    Result = SysUtils.IntToStr(hour).PadLeft(2);
                     if (Result[0] == ' ') {
                         Result = "0" + Result.Substring(1);
                     }
                     
-                    Field = SysUtils.IntToStr((int)minute).PadLeft(2);
+                    Field = SysUtils.IntToStr(minute).PadLeft(2);
                     if (Field[0] == ' ') {
                         Field = "0" + Field.Substring(1);
                     }
                     
                     Result = Result + ":" + Field;
-                    Field = SysUtils.IntToStr((int)second).PadLeft(2);
+                    Field = SysUtils.IntToStr(second).PadLeft(2);
                     if (Field[0] == ' ') {
                         Field = "0" + Field.Substring(1);
                     }
@@ -1500,8 +1500,8 @@ namespace MideVio.Units {
                 // Layout like " 7h05". The hour keeps its leading space; only the minutes get a
                 // zero.
                 case 2:
-                    Result = SysUtils.IntToStr((int)hour).PadLeft(2);
-                    Field = SysUtils.IntToStr((int)minute).PadLeft(2);
+                    Result = SysUtils.IntToStr(hour).PadLeft(2);
+                    Field = SysUtils.IntToStr(minute).PadLeft(2);
                     if (Field[0] == ' ') {
                         Field = "0" + Field.Substring(1);
                     }
@@ -1511,14 +1511,14 @@ namespace MideVio.Units {
                 // Layout with a minute mark and a seconds mark, for example 7:05:09 gives "
                 // 7h05'09" followed by a double quote. The hour again stays space-padded.
                 case 3:
-                    Result = SysUtils.IntToStr((int)hour).PadLeft(2);
-                    Field = SysUtils.IntToStr((int)minute).PadLeft(2);
+                    Result = SysUtils.IntToStr(hour).PadLeft(2);
+                    Field = SysUtils.IntToStr(minute).PadLeft(2);
                     if (Field[0] == ' ') {
                         Field = "0" + Field.Substring(1);
                     }
                     
                     Result = Result + "h" + Field + "'";
-                    Field = SysUtils.IntToStr((int)second).PadLeft(2);
+                    Field = SysUtils.IntToStr(second).PadLeft(2);
                     if (Field[0] == ' ') {
                         Field = "0" + Field.Substring(1);
                     }
@@ -1527,12 +1527,12 @@ namespace MideVio.Units {
                     break;
                 // Layout hh:mm, both fields zero-padded.
                 case 4:
-                    Result = SysUtils.IntToStr((int)hour).PadLeft(2);
+                    Result = SysUtils.IntToStr(hour).PadLeft(2);
                     if (Result[0] == ' ') {
                         Result = "0" + Result.Substring(1);
                     }
                     
-                    Field = SysUtils.IntToStr((int)minute).PadLeft(2);
+                    Field = SysUtils.IntToStr(minute).PadLeft(2);
                     if (Field[0] == ' ') {
                         Field = "0" + Field.Substring(1);
                     }
@@ -1558,8 +1558,8 @@ namespace MideVio.Units {
                         hour -= 12;
                     }
                     
-                    Result = SysUtils.IntToStr((int)hour).PadLeft(2);
-                    Field = SysUtils.IntToStr((int)minute).PadLeft(2);
+                    Result = SysUtils.IntToStr(hour).PadLeft(2);
+                    Field = SysUtils.IntToStr(minute).PadLeft(2);
                     if (Field[0] == ' ') {
                         Field = "0" + Field.Substring(1);
                     }
@@ -1582,7 +1582,7 @@ namespace MideVio.Units {
             char Sign;
             // Only the magnitude is split below, because truncating a negative value would give
             // negative fields that cannot be cast to ushort.
-            if (Time < (double)0) {
+            if (Time < 0) {
                 Time = CheckFinite(global::System.Math.Abs(Time));
                 Sign = '-';
             }
@@ -1596,18 +1596,18 @@ namespace MideVio.Units {
             // With milliseconds shown, Time is first rounded to whole milliseconds, so .9995 s
             // carries into the seconds instead of showing 1000 ms.
             if (Showmsec) {
-                Time = global::System.Math.Round((double)1000 * Time) / (double)1000;
+                Time = global::System.Math.Round(1000 * Time) / 1000;
             }
             
-            hr = (int)global::System.Math.Truncate(Time / (double)3600);
-            mn = (int)global::System.Math.Truncate((Time - ((double)3600 * hr)) / (double)60);
+            hr = (int)global::System.Math.Truncate(Time / 3600);
+            mn = (int)global::System.Math.Truncate((Time - ((double)3600 * hr)) / 60);
             /*var*/ int sc = (int)global::System.Math.Truncate((Time - ((double)3600 * hr)) - (mn * 60));
-            /*var*/ short ms = (short)global::System.Math.Round((double)1000 * global::System.Math.Abs(Borland.Delphi.Units.System.Frac(Time)));
+            /*var*/ short ms = (short)global::System.Math.Round(1000 * global::System.Math.Abs(Borland.Delphi.Units.System.Frac(Time)));
             if (Showmsec) {
-                Result = Sign.ToString() + ((string)MakeTimeStr((ushort)hr, (ushort)mn, (ushort)sc, (ushort)ms, (byte)0));
+                Result = Sign.ToString() + MakeTimeStr((ushort)hr, (ushort)mn, (ushort)sc, (ushort)ms, 0);
             }
             else {
-                Result = Sign.ToString() + ((string)MakeTimeStr((ushort)hr, (ushort)mn, (ushort)sc, (ushort)ms, (byte)1));
+                Result = Sign.ToString() + MakeTimeStr((ushort)hr, (ushort)mn, (ushort)sc, (ushort)ms, 1);
             }
             
             return Result;
@@ -1627,7 +1627,7 @@ namespace MideVio.Units {
                 // ExpDigitPos is the 1-based position just past the exponent sign: the 0-based IndexOf of
                 // 'E', plus 1 to make it 1-based, plus 2 to step over 'E' and the sign, less 1 when
                 // the exponent has no sign. So wk[ExpDigitPos - 1] is the first exponent digit.
-                ExpDigitPos = 2 + ((int)wk.IndexOf("E") + 1);
+                ExpDigitPos = 2 + (wk.IndexOf("E") + 1);
                 if (ExpDigitPos > 2 && wk[ExpDigitPos - 2] != '-' && wk[ExpDigitPos - 2] != '+') {
                     ExpDigitPos--;
                 }
@@ -1637,7 +1637,7 @@ namespace MideVio.Units {
                 if (ExpDigitPos > 2 && (wk?.Length ?? 0) - ExpDigitPos == 2) {
                     // Two leading zero digits are dropped, so an exponent written as 005 is left
                     // as 5.
-                    if (((char)wk[ExpDigitPos - 1]) == '0' && ((char)wk[ExpDigitPos + 1 - 1]) == '0') {
+                    if (wk[ExpDigitPos - 1] == '0' && wk[ExpDigitPos + 1 - 1] == '0') {
                         wk = wk.Remove(ExpDigitPos - 1, 2);
                     }
                     else {
@@ -1677,10 +1677,10 @@ namespace MideVio.Units {
 
                 // A span of 1E+06 or more, or of 1E-04 or less, returns -1. Callers treat -1 as a
                 // request for the exponent form, as RCSpecStrf does.
-                if (span >= (double)1E+06 || span <= (double)1E-04) {
+                if (span >= 1E+06 || span <= 1E-04) {
                     Result = -1;
                 }
-                else if (span >= (double)100) {
+                else if (span >= 100) {
                     Result = 0;
                 }
                 else {
@@ -1715,7 +1715,7 @@ namespace MideVio.Units {
                 
                 span = CheckFinite(hi - lo);
 
-                if (span >= (double)1E+06 || span <= (double)1E-04) {
+                if (span >= 1E+06 || span <= 1E-04) {
                     Result = -1;
                 }
                 else if (lo >= 1.0) {
@@ -1725,7 +1725,7 @@ namespace MideVio.Units {
                     // Below 1, the decimal count follows the magnitude of lo: its natural log is
                     // divided by uc_ln10 and rounded, so each step of that ratio adds one more
                     // place.
-                    Result = (int)(1 - global::System.Math.Round(Borland.Delphi.Units.System.Ln(CheckFinite(global::System.Math.Abs(lo))) / (double)GARLETOR_univconst.uc_ln10));
+                    Result = (int)(1 - global::System.Math.Round(Borland.Delphi.Units.System.Ln(CheckFinite(global::System.Math.Abs(lo))) / GARLETOR_univconst.uc_ln10));
                 }
                 
             }
