@@ -680,7 +680,6 @@ namespace EvsaDex
             public static string RCSpecStrf(double r, int FieldWidth, int DecP)
             {
                 int i, stop;
-                string RCSpecStrf;
                 string s;
                 if (DecP == -1)
                 {
@@ -700,8 +699,7 @@ namespace EvsaDex
                         else
                         {
                             Borland.Delphi.Units.System.Delete(ref s, i, 2);
-                            stop = 1;
-                            i = stop;
+                            i = 1;
                             // The loop covers positions 1 to Length. The length is read after the
                             // preceding call, so the fill covers the string as it stands at that
                             // point.
@@ -721,8 +719,7 @@ namespace EvsaDex
                 {
                     s = Borland.Delphi.Units.System.FloatToStr(r, FieldWidth, DecP);
                 }
-                RCSpecStrf = s;
-                return RCSpecStrf;
+                return s;
             }
 
             /// <summary>
@@ -793,7 +790,6 @@ namespace EvsaDex
             internal static string Hex(int innum, byte places)
             {
                 ushort i;
-                string Result;
                 // Nine-byte buffer. Element 0 is set to 0 before any digit is added, and the
                 // finished buffer is converted to the result string.
                 byte[] DigitBuf = new byte[9];
@@ -820,8 +816,7 @@ namespace EvsaDex
                         i = (ushort)(i - 1);
                     } while (i != 0);
                 }
-                Result = Borland.Delphi.Units.System.ShortStringToString(DigitBuf);
-                return Result;
+                return Borland.Delphi.Units.System.ShortStringToString(DigitBuf);
             }
 
             /// <summary>

@@ -1618,8 +1618,6 @@ namespace MideVio.Units {
         /// and the exponent is then trimmed; any other DecP is passed straight to FloatToStrF.
         /// </summary>
         internal static string RCSpecStrf(double r, int FieldWidth, int DecP) {
-            /*var*/ string RCSpecStrf = String.Empty;
-
             /*var*/ string wk = String.Empty;
             int ExpDigitPos;
             if (DecP == -1) {
@@ -1659,8 +1657,7 @@ namespace MideVio.Units {
                 wk = SysUtils.FloatToStrF(r, TFloatFormat.ffGeneral, FieldWidth, DecP);
             }
             
-            RCSpecStrf = wk;
-            return RCSpecStrf;
+            return wk;
         }
         
         /// <summary>
