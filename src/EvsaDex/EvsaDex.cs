@@ -604,7 +604,7 @@ namespace EvsaDex
                 LEMsg1 = new byte[] { 83, 195, 132, 139, 143, 146, 98, 49, 73, 121, 195, 53, 83, 230, 231, 62, 206, 134, 231, 83, 195, 132, 37, 28, 84, 107, 254, 195, 143, 37, 28, 107, 222, 195, 37, 84, 143, 84, 49, 121, 139, 49, 134, 195, 76, 31, 222, 195, 143, 17, 37, 195, 124, 49, 195, 84, 49, 28, 42, 73, 143, 199, 195, 146, 110, 28, 252, 73, 143, 139, 139, 49, 252, 195, 143, 17, 37, 195, 84, 28, 195, 143, 146, 98, 110, 146, 28, 110, 199, 110, 195, 80, 146, 84, 49, 195, 42, 28, 195, 17, 252, 28, 17, 55, 195, 84, 49, 28, 37, 252, 84, 107, 124, 195, 110, 195, 143, 42, 107, 195, 49, 37, 195, 42, 143, 28, 73, 37, 195, 73, 49, 195, 84, 49, 28, 37, 28, 1, 88, 195, 37, 17, 14, 28, 76, 195, 143, 143, 73, 124, 195, 143, 17, 37, 195, 124, 49, 195, 42, 37, 28, 139, 28, 146, 195, 143, 17, 37, 195, 124, 49, 195, 143, 84, 49, 195, 42, 1, 143, 143, 252, 104, 143, 195, 139, 110, 73, 14, 49, 73, 121, 195, 73, 107, 49, 36 };
                 LEMsg2 = new byte[] { 106, 125, 84, 49, 28, 37, 110, 139, 73, 49, 124, 84, 28, 195, 143, 73, 49, 139, 195, 73, 49, 124, 195, 83, 139, 49, 252, 106, 73, 143, 14, 84, 28, 84, 17, 49, 146, 106, 55, 55, 55, 83, 143, 143, 42, 135, 195, 84, 49, 28, 37, 28, 1, 143, 195, 146, 110, 28, 252, 73, 143, 139, 139, 49, 252, 195, 143, 17, 37, 195, 143, 42, 110, 17, 252, 73, 107, 121, 195, 49, 37, 195, 143, 1, 28, 252, 143, 1, 195, 107, 49, 80, 195, 124, 28, 195, 80, 121, 121, 110, 17, 195, 143, 98, 195, 1, 146, 107, 49, 55, 195, 143, 55, 195, 53, 143, 42, 110, 252, 195, 80, 84, 110, 195, 84, 5, 195, 106, 125, 83, 42, 143, 73, 107, 37, 110, 143, 133, 195, 124, 49, 195, 84, 49, 42, 28, 73, 110, 121, 139, 49, 134, 83, 195, 252, 28, 121, 49, 37, 135, 195, 143, 146, 28, 124, 195, 121, 146, 143, 17, 195, 143, 17, 37, 195, 143, 143, 42, 195, 143, 42, 110, 143, 146, 121, 195, 84, 49, 28, 37, 28, 1, 88, 195, 37, 17, 14, 28, 76, 195, 143, 17, 37, 195, 124, 49, 195, 42, 84, 49, 28, 37, 252, 28, 73, 37, 42, 143, 73, 195, 143, 17, 37, 195, 84, 49, 195, 84, 49, 28, 37, 110, 139, 73, 49, 124, 84, 28, 195, 143, 73, 49, 139, 195, 73, 49, 133, 195, 106, 227, 83 };
                 SmallPosNum = 1e-100d;
-                ln10 = 2.302585092994046d;
+                ln10 = GARLETOR_univconst.Units.GARLETOR_univconst.uc_ln10;
                 ROUND_TOL = 1e-14d;
                 HexDigits = new char[] { '0', '1', '2', '3', '4', '5', '6', '7', '8', '9', 'A', 'B', 'C', 'D', 'E', 'F' };
                 OctalDigits = new char[] { '0', '1', '2', '3', '4', '5', '6', '7' };
@@ -679,8 +679,7 @@ namespace EvsaDex
             /// </summary>
             public static string RCSpecStrf(double r, int FieldWidth, int DecP)
             {
-                int i, xfr;
-                string RCSpecStrf;
+                int i, stop;
                 string s;
                 if (DecP == -1)
                 {
@@ -695,24 +694,23 @@ namespace EvsaDex
                         // When both characters at i are '0', only the two-character call at i is
                         // made. In any other case that same call is made and then every character
                         // of s is overwritten with '*'.
-                        if (s[(int)i - 1] == '0' && s[(int)checked(i + 1 - 1)] == '0')
+                        if (s[i - 1] == '0' && s[checked(i + 1 - 1)] == '0')
                             Borland.Delphi.Units.System.Delete(ref s, i, 2);
                         else
                         {
                             Borland.Delphi.Units.System.Delete(ref s, i, 2);
-                            xfr = 1;
-                            i = xfr;
+                            i = 1;
                             // The loop covers positions 1 to Length. The length is read after the
                             // preceding call, so the fill covers the string as it stands at that
                             // point.
-                            xfr = checked(s.Length + 1);
-                            if (i != xfr)
+                            stop = checked(s.Length + 1);
+                            if (i != stop)
                             {
                                 do
                                 {
                                     Borland.Delphi.Units.System.SetCharAt(ref s, checked(i - 1), '*');
                                     i++;
-                                } while (i != xfr);
+                                } while (i != stop);
                             }
                         }
                     }
@@ -721,8 +719,7 @@ namespace EvsaDex
                 {
                     s = Borland.Delphi.Units.System.FloatToStr(r, FieldWidth, DecP);
                 }
-                RCSpecStrf = s;
-                return RCSpecStrf;
+                return s;
             }
 
             /// <summary>
@@ -737,7 +734,7 @@ namespace EvsaDex
                 // long range throw OverflowException. The narrowing to int sits outside the
                 // checked block.
                 int result = (int)checked((long)System.Math.Round(InNum));
-                if ((double)result < InNum)
+                if (result < InNum)
                     result++;
                 return result;
             }
@@ -750,7 +747,7 @@ namespace EvsaDex
             internal static int IntNeg(double InNum)
             {
                 int result = (int)checked((long)System.Math.Round(InNum));
-                if ((double)result > InNum)
+                if (result > InNum)
                     result--;
                 return result;
             }
@@ -760,7 +757,7 @@ namespace EvsaDex
             /// was changed, and false if both were already inside the range. The two values are
             /// clamped independently, so their order is not kept or checked.
             /// </summary>
-            internal static bool LimitToINteger(ref int x1, ref int x2)
+            internal static bool LimitToInteger(ref int x1, ref int x2)
             {
                 bool result = false;
                 if (x1 < -30000)
@@ -793,26 +790,25 @@ namespace EvsaDex
             internal static string Hex(int innum, byte places)
             {
                 ushort i;
-                string Result;
                 // Nine-byte buffer. Element 0 is set to 0 before any digit is added, and the
                 // finished buffer is converted to the result string.
-                byte[] hh = new byte[9];
+                byte[] DigitBuf = new byte[9];
                 if (places > 8)
                     places = 8;
                 if (places < 1)
                     places = 1;
-                byte[] tmp;
-                hh[(int)0] = 0;
-                i = (ushort)places;
+                byte[] DigitStr;
+                DigitBuf[0] = 0;
+                i = places;
                 if (i >= 1)
                 {
                     do
                     {
                         // A fresh 256-byte scratch buffer holds each single digit before it is
-                        // combined into hh.
-                        tmp = new byte[256];
-                        Borland.Delphi.Units.System.SetShortString(ref tmp, 255, HexDigits[innum & 15].ToString());
-                        Borland.Delphi.Units.System.InsertShortString(tmp, ref hh, 9, 1);
+                        // combined into DigitBuf.
+                        DigitStr = new byte[256];
+                        Borland.Delphi.Units.System.SetShortString(ref DigitStr, 255, HexDigits[innum & 15].ToString());
+                        Borland.Delphi.Units.System.InsertShortString(DigitStr, ref DigitBuf, 9, 1);
                         // The logical (unsigned) shift brings in zero bits from the top. A
                         // negative innum therefore reads as its two's-complement pattern: -1 with
                         // places 8 yields eight F digits.
@@ -820,8 +816,7 @@ namespace EvsaDex
                         i = (ushort)(i - 1);
                     } while (i != 0);
                 }
-                Result = Borland.Delphi.Units.System.ShortStringToString(hh);
-                return Result;
+                return Borland.Delphi.Units.System.ShortStringToString(DigitBuf);
             }
 
             /// <summary>
