@@ -58,69 +58,69 @@ namespace GarreTia.Units
         [return: Extended]
         public static double CpxAbs([In] TComplex z)
         {
-            double __temp_0;
+            double SqrSum;
             double Result;
             // The squared sum must stay finite. A component above about 1.34e154 in size makes it
             // infinite and throws OverflowException, even when the magnitude itself would fit.
             // Example: (3, 4) gives sqrt(25) = 5.
-            Result = Borland.Delphi.Units.System.Sqrt(double.IsFinite(__temp_0 = z.re * z.re + z.im * z.im) ? __temp_0 : throw new OverflowException());
+            Result = Borland.Delphi.Units.System.Sqrt(double.IsFinite(SqrSum = z.re * z.re + z.im * z.im) ? SqrSum : throw new OverflowException());
             return Result;
         }
 
         [return: Extended]
         public static double CpxAbsSqr([In] TComplex z)
         {
-            double __temp_0;
+            double SqrSum;
             double Result;
-            Result = double.IsFinite(__temp_0 = z.re * z.re + z.im * z.im) ? __temp_0 : throw new OverflowException();
+            Result = double.IsFinite(SqrSum = z.re * z.re + z.im * z.im) ? SqrSum : throw new OverflowException();
             return Result;
         }
 
         public static TComplex CpxAdd([In] TComplex z1, [In] TComplex z2)
         {
-            double __temp_0;
-            double __temp_1;
+            double re;
+            double im;
             TComplex Result = new TComplex();
 
-            Result.re = double.IsFinite(__temp_0 = z1.re + z2.re) ? __temp_0 : throw new OverflowException();
-            Result.im = double.IsFinite(__temp_1 = z1.im + z2.im) ? __temp_1 : throw new OverflowException();
+            Result.re = double.IsFinite(re = z1.re + z2.re) ? re : throw new OverflowException();
+            Result.im = double.IsFinite(im = z1.im + z2.im) ? im : throw new OverflowException();
 
             return Result;
         }
 
         public static TComplex CpxConj([In] TComplex z)
         {
-            double __temp_0;
+            double im;
             TComplex Result = new TComplex();
 
             Result.re = z.re;
             // Only the imaginary part passes the finiteness check; the real part is assigned as it
             // stands.
-            Result.im = double.IsFinite(__temp_0 = -z.im) ? __temp_0 : throw new OverflowException();
+            Result.im = double.IsFinite(im = -z.im) ? im : throw new OverflowException();
 
             return Result;
         }
 
         public static TComplex CpxNeg([In] TComplex z)
         {
-            double __temp_0;
-            double __temp_1;
+            double re;
+            double im;
             TComplex Result = new TComplex();
 
-            Result.re = double.IsFinite(__temp_0 = -z.re) ? __temp_0 : throw new OverflowException();
-            Result.im = double.IsFinite(__temp_1 = -z.im) ? __temp_1 : throw new OverflowException();
+            Result.re = double.IsFinite(re = -z.re) ? re : throw new OverflowException();
+            Result.im = double.IsFinite(im = -z.im) ? im : throw new OverflowException();
 
             return Result;
         }
 
         public static TComplex CpxSub([In] TComplex z1, [In] TComplex z2)
         {
-            double __temp_0;
-            double __temp_1;
+            double re;
+            double im;
             TComplex Result = new TComplex();
 
-            Result.re = double.IsFinite(__temp_0 = z1.re - z2.re) ? __temp_0 : throw new OverflowException();
-            Result.im = double.IsFinite(__temp_1 = z1.im - z2.im) ? __temp_1 : throw new OverflowException();
+            Result.re = double.IsFinite(re = z1.re - z2.re) ? re : throw new OverflowException();
+            Result.im = double.IsFinite(im = z1.im - z2.im) ? im : throw new OverflowException();
 
             return Result;
         }
@@ -140,16 +140,16 @@ namespace GarreTia.Units
 
         public static bool CpxIsZero(TComplex z)
         {
-            double __temp_0;
-            double __temp_1;
+            double AbsRe;
+            double AbsIm;
             bool Result;
 
             // The test is strict less-than. With the threshold at 1e-15, (1e-16, -5e-16) counts as
             // zero, while (1e-15, 0) does not.
-            if ((double.IsFinite(__temp_0 = System.Math.Abs(z.re)) ? __temp_0 : throw new OverflowException()) < CpxNearZero)
+            if ((double.IsFinite(AbsRe = System.Math.Abs(z.re)) ? AbsRe : throw new OverflowException()) < CpxNearZero)
                 z.re = 0;
 
-            if ((double.IsFinite(__temp_1 = System.Math.Abs(z.im)) ? __temp_1 : throw new OverflowException()) < CpxNearZero)
+            if ((double.IsFinite(AbsIm = System.Math.Abs(z.im)) ? AbsIm : throw new OverflowException()) < CpxNearZero)
                 z.im = 0;
 
             if (z.re != 0 || z.im != 0)
@@ -162,13 +162,13 @@ namespace GarreTia.Units
 
         public static TComplex CpxMult([In] TComplex z1, [In] TComplex z2)
         {
-            double __temp_0;
-            double __temp_1;
+            double re;
+            double im;
             TComplex Result = new TComplex();
 
             // Example: (1, 2) * (3, 4) gives (3 - 8, 4 + 6) = (-5, 10).
-            Result.re = double.IsFinite(__temp_0 = z1.re * z2.re - z1.im * z2.im) ? __temp_0 : throw new OverflowException();
-            Result.im = double.IsFinite(__temp_1 = z1.re * z2.im + z1.im * z2.re) ? __temp_1 : throw new OverflowException();
+            Result.re = double.IsFinite(re = z1.re * z2.re - z1.im * z2.im) ? re : throw new OverflowException();
+            Result.im = double.IsFinite(im = z1.re * z2.im + z1.im * z2.re) ? im : throw new OverflowException();
 
             return Result;
         }
@@ -180,17 +180,17 @@ namespace GarreTia.Units
 
             try
             {
-                double __temp_0;
-                double __temp_1;
-                double __temp_2;
+                double SqrSum;
+                double re;
+                double im;
 
                 // Double division by zero does not throw by itself. A zero h gives an infinite or
                 // NaN quotient, and the finiteness check turns that into an exception caught
                 // below.
-                h = double.IsFinite(__temp_0 = z2.re * z2.re + z2.im * z2.im) ? __temp_0 : throw new OverflowException();
+                h = double.IsFinite(SqrSum = z2.re * z2.re + z2.im * z2.im) ? SqrSum : throw new OverflowException();
                 // Example: (1, 2) / (3, 4) has h = 25, giving (11/25, 2/25) = (0.44, 0.08).
-                Result.re = double.IsFinite(__temp_1 = (z1.re * z2.re + z1.im * z2.im) / h) ? __temp_1 : throw new OverflowException();
-                Result.im = double.IsFinite(__temp_2 = (z1.im * z2.re - z1.re * z2.im) / h) ? __temp_2 : throw new OverflowException();
+                Result.re = double.IsFinite(re = (z1.re * z2.re + z1.im * z2.im) / h) ? re : throw new OverflowException();
+                Result.im = double.IsFinite(im = (z1.im * z2.re - z1.re * z2.im) / h) ? im : throw new OverflowException();
             }
             catch (Exception ex)
             {
@@ -221,13 +221,13 @@ namespace GarreTia.Units
 
         public static TComplex ConvertPolarToRect([In] TComplexPolar z)
         {
-            double __temp_0;
-            double __temp_1;
+            double re;
+            double im;
             TComplex Result = new TComplex();
 
             // Example: r = 2, phi = 0 gives (2, 0).
-            Result.re = double.IsFinite(__temp_0 = z.r * Borland.Delphi.Units.System.Cos(z.phi)) ? __temp_0 : throw new OverflowException();
-            Result.im = double.IsFinite(__temp_1 = z.r * Borland.Delphi.Units.System.Sin(z.phi)) ? __temp_1 : throw new OverflowException();
+            Result.re = double.IsFinite(re = z.r * Borland.Delphi.Units.System.Cos(z.phi)) ? re : throw new OverflowException();
+            Result.im = double.IsFinite(im = z.r * Borland.Delphi.Units.System.Sin(z.phi)) ? im : throw new OverflowException();
 
             return Result;
         }
