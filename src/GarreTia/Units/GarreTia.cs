@@ -29,14 +29,12 @@ namespace GarreTia.Units
         static GarreTia()
         {
             // Initialize class constants.
-            TComplex cplx00 = new TComplex();
-            cplx00.re = 0;
-            cplx00.im = 0;
-            ComplexZero = cplx00;
-            TComplex cplx11 = new TComplex();
-            cplx11.re = 1;
-            cplx11.im = 0;
-            ComplexOne = cplx11;
+            ComplexZero = new TComplex();
+            ComplexZero.re = 0;
+            ComplexZero.im = 0;
+            ComplexOne = new TComplex();
+            ComplexOne.re = 1;
+            ComplexOne.im = 0;
             // Ensure referenced units are initialized.
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(BelsaRel.Units.BelsaRel).TypeHandle);
