@@ -157,7 +157,7 @@ namespace TorvaTia.Units
             int result;
             int NData;
             ZenlaVex.TVector Sorted;
-            double StatVal, RefVal;
+            double LowEndRatio, HighEndRatio;
             DataHolder V;
             V.Data = Data;
             result = 0;
@@ -182,26 +182,26 @@ namespace TorvaTia.Units
                 // exceed a positive critical value, and no outlier is reported.
                 if ((Sorted[NData] - Sorted[1]) == 0.0)
                 {
-                    StatVal = 0.0; RefVal = 0.0;
+                    LowEndRatio = 0.0; HighEndRatio = 0.0;
                 }
                 else
                 {
                     // Each ratio is the gap at one end over the full range. Example: data 1, 2, 3,
                     // 4, 10 give 1/9 = 0.111 for the low end and 6/9 = 0.667 for the high end.
-                    StatVal = (Sorted[2] - Sorted[1]) / (Sorted[NData] - Sorted[1]);
-                    RefVal = (Sorted[NData] - Sorted[NData - 1]) / (Sorted[NData] - Sorted[1]);
+                    LowEndRatio = (Sorted[2] - Sorted[1]) / (Sorted[NData] - Sorted[1]);
+                    HighEndRatio = (Sorted[NData] - Sorted[NData - 1]) / (Sorted[NData] - Sorted[1]);
                 }
                 // The low end is tested first, so if both ends exceed the critical value only the
                 // smallest value is reported.
-                if (StatVal > DeanDixonTable10[NData - 3, (int) SigLevel])
+                if (LowEndRatio > DeanDixonTable10[NData - 3, (int) SigLevel])
                 {
                     result = FindIndexOfValue(ref V, Sorted[1]);
-                    Statistic = StatVal;
+                    Statistic = LowEndRatio;
                 }
-                else if (RefVal > DeanDixonTable10[NData - 3, (int) SigLevel])
+                else if (HighEndRatio > DeanDixonTable10[NData - 3, (int) SigLevel])
                 {
                     result = FindIndexOfValue(ref V, Sorted[NData]);
-                    Statistic = RefVal;
+                    Statistic = HighEndRatio;
                 }
                 else
                     result = 0;
@@ -211,23 +211,23 @@ namespace TorvaTia.Units
                 // For 8 to 10 points each ratio leaves the opposite extreme out of its
                 // denominator, so an extreme value at the other end does not enlarge it.
                 if ((Sorted[NData - 1] - Sorted[1]) == 0.0)
-                    StatVal = 0.0;
+                    LowEndRatio = 0.0;
                 else
-                    StatVal = (Sorted[2] - Sorted[1]) / (Sorted[NData - 1] - Sorted[1]);
+                    LowEndRatio = (Sorted[2] - Sorted[1]) / (Sorted[NData - 1] - Sorted[1]);
                 // Guarded on its own because the two denominators span different ranges.
                 if ((Sorted[NData] - Sorted[2]) == 0.0)
-                    RefVal = 0.0;
+                    HighEndRatio = 0.0;
                 else
-                    RefVal = (Sorted[NData] - Sorted[NData - 1]) / (Sorted[NData] - Sorted[2]);
-                if (StatVal > DeanDixonTable11[NData - 8, (int) SigLevel])
+                    HighEndRatio = (Sorted[NData] - Sorted[NData - 1]) / (Sorted[NData] - Sorted[2]);
+                if (LowEndRatio > DeanDixonTable11[NData - 8, (int) SigLevel])
                 {
                     result = FindIndexOfValue(ref V, Sorted[1]);
-                    Statistic = StatVal;
+                    Statistic = LowEndRatio;
                 }
-                else if (RefVal > DeanDixonTable11[NData - 8, (int) SigLevel])
+                else if (HighEndRatio > DeanDixonTable11[NData - 8, (int) SigLevel])
                 {
                     result = FindIndexOfValue(ref V, Sorted[NData]);
-                    Statistic = RefVal;
+                    Statistic = HighEndRatio;
                 }
                 else
                     result = 0;
@@ -237,22 +237,22 @@ namespace TorvaTia.Units
                 // For 11 to 13 points each numerator spans two gaps, measuring the extreme value
                 // against the second value beyond it.
                 if ((Sorted[NData - 1] - Sorted[1]) == 0.0)
-                    StatVal = 0.0;
+                    LowEndRatio = 0.0;
                 else
-                    StatVal = (Sorted[3] - Sorted[1]) / (Sorted[NData - 1] - Sorted[1]);
+                    LowEndRatio = (Sorted[3] - Sorted[1]) / (Sorted[NData - 1] - Sorted[1]);
                 if ((Sorted[NData] - Sorted[2]) == 0.0)
-                    RefVal = 0.0;
+                    HighEndRatio = 0.0;
                 else
-                    RefVal = (Sorted[NData] - Sorted[NData - 2]) / (Sorted[NData] - Sorted[2]);
-                if (StatVal > DeanDixonTable21[NData - 11, (int) SigLevel])
+                    HighEndRatio = (Sorted[NData] - Sorted[NData - 2]) / (Sorted[NData] - Sorted[2]);
+                if (LowEndRatio > DeanDixonTable21[NData - 11, (int) SigLevel])
                 {
                     result = FindIndexOfValue(ref V, Sorted[1]);
-                    Statistic = StatVal;
+                    Statistic = LowEndRatio;
                 }
-                else if (RefVal > DeanDixonTable21[NData - 11, (int) SigLevel])
+                else if (HighEndRatio > DeanDixonTable21[NData - 11, (int) SigLevel])
                 {
                     result = FindIndexOfValue(ref V, Sorted[NData]);
-                    Statistic = RefVal;
+                    Statistic = HighEndRatio;
                 }
                 else
                     result = 0;
@@ -262,22 +262,22 @@ namespace TorvaTia.Units
                 // For 14 to 100 points each numerator spans two gaps and each denominator excludes
                 // the two values at the opposite end.
                 if ((Sorted[NData - 2] - Sorted[1]) == 0.0)
-                    StatVal = 0.0;
+                    LowEndRatio = 0.0;
                 else
-                    StatVal = (Sorted[3] - Sorted[1]) / (Sorted[NData - 2] - Sorted[1]);
+                    LowEndRatio = (Sorted[3] - Sorted[1]) / (Sorted[NData - 2] - Sorted[1]);
                 if ((Sorted[NData] - Sorted[3]) == 0.0)
-                    RefVal = 0.0;
+                    HighEndRatio = 0.0;
                 else
-                    RefVal = (Sorted[NData] - Sorted[NData - 2]) / (Sorted[NData] - Sorted[3]);
-                if (StatVal > DeanDixonTable22[NData - 14, (int) SigLevel])
+                    HighEndRatio = (Sorted[NData] - Sorted[NData - 2]) / (Sorted[NData] - Sorted[3]);
+                if (LowEndRatio > DeanDixonTable22[NData - 14, (int) SigLevel])
                 {
                     result = FindIndexOfValue(ref V, Sorted[1]);
-                    Statistic = StatVal;
+                    Statistic = LowEndRatio;
                 }
-                else if (RefVal > DeanDixonTable22[NData - 14, (int) SigLevel])
+                else if (HighEndRatio > DeanDixonTable22[NData - 14, (int) SigLevel])
                 {
                     result = FindIndexOfValue(ref V, Sorted[NData]);
-                    Statistic = RefVal;
+                    Statistic = HighEndRatio;
                 }
                 else
                     result = 0;
@@ -415,7 +415,7 @@ namespace TorvaTia.Units
             double a0, a1, b0, b1, fn, fnold;
             double g;
             int n;
-            bool rep;
+            bool converged;
             g = 1.0;
             b0 = 1.0;
             b1 = 0.0;
@@ -424,8 +424,8 @@ namespace TorvaTia.Units
             fnold = 0.0;
             fn = 0.0;
             n = 1;
-            rep = false;
-            while (n < 100 && !rep)
+            converged = false;
+            while (n < 100 && !converged)
             {
                 // Recurrences for the numerator and denominator of the continued fraction. Each
                 // step is rescaled by g = 1/a0 from the previous step, which keeps the terms from
@@ -443,7 +443,7 @@ namespace TorvaTia.Units
                     // Stops once two successive values agree to a relative 1e-8. Otherwise the
                     // value after 99 steps is returned.
                     if (System.Math.Abs((fn - fnold) / fn) < 0.00000001)
-                        rep = true;
+                        converged = true;
                     fnold = fn;
                 }
                 n++;
@@ -460,19 +460,19 @@ namespace TorvaTia.Units
         {
             double result;
             double g, e;
-            int rep;
+            int converged;
             int n;
             g = 1.0 / a;
             e = g;
             n = 1;
-            rep = 0;
-            while (n < 100 && rep == 0)
+            converged = 0;
+            while (n < 100 && converged == 0)
             {
                 a = a + 1.0;
                 g = x * g / a;
                 e = e + g;
                 if (System.Math.Abs(g) < System.Math.Abs(e) * 0.00000001)
-                    rep = 1;
+                    converged = 1;
                 n++;
             }
             result = e;
@@ -567,7 +567,7 @@ namespace TorvaTia.Units
         public static double LnGamma(double x)
         {
             double result;
-            double as_, tmp;
+            double LanczosSum, tmp;
             int i;
             // x at or below 0 returns 0, the same value as for x = 1 and x = 2, so 0 does not
             // signal bad input.
@@ -575,17 +575,17 @@ namespace TorvaTia.Units
                 result = 0.0;
             else
             {
-                as_ = 1.0;
+                LanczosSum = 1.0;
                 i = 1;
                 do
                 {
                     // Six-term series over x, x+1, ..., x+5, one term per entry of
                     // LanczosCoefficients. The loop ends when i reaches 7.
-                    as_ = as_ + LanczosCoefficients[i - 1] / (i + x - 1.0);
+                    LanczosSum = LanczosSum + LanczosCoefficients[i - 1] / (i + x - 1.0);
                     i = i + 1;
                 } while (i != 7);
                 // 2.5066282746310007 is sqrt(2 pi). Example: x = 5 gives about ln 24 = 3.178.
-                tmp = (x - 0.5) * System.Math.Log(x + 4.5) - x - 4.5 + System.Math.Log(as_ * 2.5066282746310007);
+                tmp = (x - 0.5) * System.Math.Log(x + 4.5) - x - 4.5 + System.Math.Log(LanczosSum * 2.5066282746310007);
                 result = tmp;
             }
             return result;
@@ -653,12 +653,12 @@ namespace TorvaTia.Units
             double result;
             double d, am, bm, az, bz, ap, bp, aold;
             int cnt;
-            bool rep;
+            bool converged;
             am = 1.0; bm = 1.0; az = 1.0;
             bz = 1.0 - (a + b) * x / (a + 1.0);
-            rep = false;
+            converged = false;
             cnt = 0;
-            while (!(rep == true || cnt >= 100))
+            while (!(converged == true || cnt >= 100))
             {
                 // Each pass evaluates two partial terms of the continued fraction for the
                 // incomplete beta. bz is reset to 1 as the renormalisation for the next pass.
@@ -674,7 +674,7 @@ namespace TorvaTia.Units
                 bz = 1.0;
                 // Relative tolerance 1e-8. After 100 passes the last value is returned.
                 if (System.Math.Abs(az - aold) < 0.00000001 * System.Math.Abs(az))
-                    rep = true;
+                    converged = true;
             }
             result = az;
             return result;
@@ -781,10 +781,10 @@ namespace TorvaTia.Units
                 // Log of C(m,k) C(npop-m, nsample-k) / C(npop, nsample), written as a sum of
                 // log-gammas so large factorials never form. Example: npop 10, p 0.5, nsample 3, k
                 // 1 give 5 * 10 / 120 = 0.417.
-                double lp2 = LnGamma(m + 1) - LnGamma(k + 1) - LnGamma(m - k + 1) + LnGamma(npop - m + 1) -
+                double LnDensity = LnGamma(m + 1) - LnGamma(k + 1) - LnGamma(m - k + 1) + LnGamma(npop - m + 1) -
                              LnGamma(nsample - k + 1) - LnGamma(npop - m - nsample + k + 1) - LnGamma(npop + 1) +
                              LnGamma(nsample + 1) + LnGamma(npop - nsample + 1);
-                result = System.Math.Exp(lp2);
+                result = System.Math.Exp(LnDensity);
             }
             return result;
         }
