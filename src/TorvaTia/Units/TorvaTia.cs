@@ -486,7 +486,6 @@ namespace TorvaTia.Units
         public static double IncompleteGamma(double x, double a)
         {
             double result;
-            double y;
             if (x <= 0.0 || a <= 0.0)
                 result = 0.0;
             else if (x < (a + 1.0))
@@ -494,13 +493,11 @@ namespace TorvaTia.Units
                 // Below a + 1 the series converges quickly. Above it the continued fraction gives
                 // the upper part, which is subtracted from 1. Both branches share the prefactor
                 // exp(-x) x^a / Gamma(a).
-                y = System.Math.Exp(-x + a * System.Math.Log(x) - LnGamma(a)) * IncompleteGammaLowerSeries(x, a);
-                result = y;
+                result = System.Math.Exp(-x + a * System.Math.Log(x) - LnGamma(a)) * IncompleteGammaLowerSeries(x, a);
             }
             else
             {
-                y = 1.0 - System.Math.Exp(-x + a * System.Math.Log(x) - LnGamma(a)) * IncompleteGammaUpperFraction(x, a);
-                result = y;
+                result = 1.0 - System.Math.Exp(-x + a * System.Math.Log(x) - LnGamma(a)) * IncompleteGammaUpperFraction(x, a);
             }
             return result;
         }
@@ -567,7 +564,7 @@ namespace TorvaTia.Units
         public static double LnGamma(double x)
         {
             double result;
-            double LanczosSum, tmp;
+            double LanczosSum;
             int i;
             // x at or below 0 returns 0, the same value as for x = 1 and x = 2, so 0 does not
             // signal bad input.
@@ -585,8 +582,7 @@ namespace TorvaTia.Units
                     i = i + 1;
                 } while (i != 7);
                 // 2.5066282746310007 is sqrt(2 pi). Example: x = 5 gives about ln 24 = 3.178.
-                tmp = (x - 0.5) * System.Math.Log(x + 4.5) - x - 4.5 + System.Math.Log(LanczosSum * 2.5066282746310007);
-                result = tmp;
+                result = (x - 0.5) * System.Math.Log(x + 4.5) - x - 4.5 + System.Math.Log(LanczosSum * 2.5066282746310007);
             }
             return result;
         }
@@ -595,14 +591,12 @@ namespace TorvaTia.Units
         {
             double result;
             double s;
-            double Q;
             s = s1 * s1 + s2 * s2;
             // The floor on the summed variance keeps two zero deviations from dividing by zero.
             // Example: means 3 and 1 with deviations 1 and 1 give 4 / 2 = 2.
             if (s < 0.000001)
                 s = 0.000001;
-            Q = (m1 - m2) * (m1 - m2) / s;
-            result = Q;
+            result = (m1 - m2) * (m1 - m2) / s;
             return result;
         }
 
@@ -729,11 +723,8 @@ namespace TorvaTia.Units
         public static double FisherTransformInv(double x)
         {
             double result;
-            double hlp1, hlp2;
-            hlp1 = 2.0 * x;
-            hlp2 = 2.0 * x;
             // Equals tanh(x). For example, 0.549 maps back to about 0.5, undoing FisherTransform.
-            result = (System.Math.Exp(hlp1) - 1.0) / (System.Math.Exp(hlp2) + 1.0);
+            result = (System.Math.Exp(2.0 * x) - 1.0) / (System.Math.Exp(2.0 * x) + 1.0);
             return result;
         }
 
@@ -742,12 +733,10 @@ namespace TorvaTia.Units
         public static double ConfidenceInterval(double alpha, double StdDev, int NumData)
         {
             double result;
-            double hlp;
             // Two-sided, so alpha is split across both tails. Example: alpha 0.05, StdDev 2 and
             // NumData 16 give 1.960 * 2 / 4 = 0.98. NumData must be at least 1 for a finite
             // result.
-            hlp = 1.0 - 0.5 * alpha;
-            result = nDistriQuantile(hlp) * StdDev / System.Math.Sqrt((double) NumData);
+            result = nDistriQuantile(1.0 - 0.5 * alpha) * StdDev / System.Math.Sqrt((double) NumData);
             return result;
         }
 
