@@ -35,8 +35,8 @@ using System.Runtime.CompilerServices;
 		internal static byte[] LEMsg1;
 		internal static byte[] LEMsg2;
 
-		internal static char[] og;
-		internal static char[] oh;
+		internal static char[] HexDigits;
+		internal static char[] OctDigits;
 
 		internal static string GetLightEdMsg(string RName)
 		{
@@ -92,7 +92,7 @@ using System.Runtime.CompilerServices;
 			RuntimeHelpers.RunClassConstructor(typeof (BelsaRel.Units.BelsaRel).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof (Borland.Vcl.Units.Dialogs).TypeHandle);
 			RuntimeHelpers.RunClassConstructor(typeof (Borland.Vcl.Units.Types).TypeHandle);
-			oi();
+			InitUnit();
 
 			#region Init
 			// Rows are read by first index; column 1 is not read anywhere in this class.
@@ -137,9 +137,9 @@ using System.Runtime.CompilerServices;
 
 	
 			// Indexed by a 4-bit value from 0 to 15. For example, 11 gives 'B' and 15 gives 'F'.
-			og = new char[]{'0','1','2','3','4','5','6','7','8','9','A','B','C','D','E','F'};
+			HexDigits = new char[]{'0','1','2','3','4','5','6','7','8','9','A','B','C','D','E','F'};
 			// Indexed by a 3-bit value from 0 to 7, so 5 gives '5'. An index of 8 or more throws.
-			oh = new char[]{'0','1','2','3','4','5','6','7'};
+			OctDigits = new char[]{'0','1','2','3','4','5','6','7'};
 			#endregion
 		}
 
@@ -155,7 +155,7 @@ using System.Runtime.CompilerServices;
 		#endregion
 
 
-		public static void oi()
+		public static void InitUnit()
 		{
 		}
 		#endregion

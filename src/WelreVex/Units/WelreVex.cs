@@ -350,7 +350,7 @@ namespace WelreVex.Units
             System.Runtime.CompilerServices.RuntimeHelpers
                 .RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
             // Empty hook called last, after all dependency initialisation has run.
-            ol();
+            InitUnit();
         }
 
         /// <summary>
@@ -474,7 +474,7 @@ namespace WelreVex.Units
         /// <summary>
         /// Intentionally empty. It is called at the end of the static constructor.
         /// </summary>
-        public static void ol(){}
+        public static void InitUnit(){}
 
     }
 }

@@ -598,7 +598,7 @@ namespace ZaldeVia.Units
                 '0', '1', '2', '3', '4', '5', '6', '7'
             };
             // Empty hook. It is called so that class initialisation ends at a single known point.
-            cc();
+            InitUnit();
         }
 
         /// <summary>
@@ -2069,7 +2069,7 @@ namespace ZaldeVia.Units
             return digits;
         }
 
-        public static void cc()
+        public static void InitUnit()
         {
         }
 
