@@ -806,7 +806,7 @@ public class TNTabEd : TCustomGrid
         int OldCols = default(int);
         int i = default(int);
         int OldDec = default(int);
-        int K = default(int);
+        int keepCount = default(int);
 
         // The width of the current last column is used for all added columns.
         w = base.get_ColWidths(this.ColCount - 1);
@@ -856,10 +856,10 @@ public class TNTabEd : TCustomGrid
             }
             this.FDecP = newDecP;
             if (OldCols < Data.NrOfColumns)
-                K = OldCols;
+                keepCount = OldCols;
             else
-                K = Data.NrOfColumns;
-            for (i = K + 1; i <= Data.NrOfColumns; i++)
+                keepCount = Data.NrOfColumns;
+            for (i = keepCount + 1; i <= Data.NrOfColumns; i++)
                 this.FDecP[i - 1] = (sbyte)OldDec;
             this.ChangedSetup();
         }
@@ -1260,8 +1260,8 @@ public class TNTabEd : TCustomGrid
             Units.BelvoRo.GridCell = this.MouseCoord(X, Y);
             if ((Units.BelvoRo.GridCell.X == 0) && (Units.BelvoRo.GridCell.Y == 0))
             {
-                char CR = '\x1B';
-                this.CommentMemoKeyPress(this, ref CR);
+                char Esc = '\x1B';
+                this.CommentMemoKeyPress(this, ref Esc);
             }
         }
         else
@@ -1424,7 +1424,7 @@ public class TNTabEd : TCustomGrid
         int j = default(int);
         
         
-        bool FSetupOk = false;
+        bool setupOk = false;
 
         this.FDataCopy = new QuameRa.TMatrix((Component)null);
         this.FDataCopyAvail = false;
@@ -1438,7 +1438,7 @@ public class TNTabEd : TCustomGrid
         // New data columns get 3 decimals.
         if (this.Data != null)
         {
-            FSetupOk = true;
+            setupOk = true;
             this.Data.NumericData.Fill(0.0);
             try
             {
@@ -1467,11 +1467,11 @@ public class TNTabEd : TCustomGrid
             }
             catch (Exception)
             {
-                FSetupOk = false;
+                setupOk = false;
 
             }
         }
-        if (!FSetupOk)
+        if (!setupOk)
         {
             if (this.FExtMatAssigned == false)
                 this.Data.Free();
@@ -1609,7 +1609,7 @@ public class TNTabEd : TCustomGrid
     public void AutoColWidth(int ColNr, bool IncludeHeader, int Addon)
     {
         int w = default(int);
-        int h = default(int);
+        int textWidth = default(int);
         int i = default(int);
 
         if (ColNr != -1)
@@ -1619,8 +1619,8 @@ public class TNTabEd : TCustomGrid
                 w = base.Canvas.TextWidth("999:9999");
                 for (i = 1; i <= Data.NrOfRows; i++)
                 {
-                    h = base.Canvas.TextWidth(ShortStrToString(Data.get_RowName(i).Data));
-                    if (h > w) w = h;
+                    textWidth = base.Canvas.TextWidth(ShortStrToString(Data.get_RowName(i).Data));
+                    if (textWidth > w) w = textWidth;
                 }
             }
             else if ((ColNr > 0) && (ColNr <= (Data.NrOfColumns)))
@@ -1629,16 +1629,16 @@ public class TNTabEd : TCustomGrid
                     w = base.Canvas.TextWidth(ShortStrToString(Data.get_ColName(ColNr).Data));
                 else
                     w = 0;
-                h = base.Canvas.TextWidth(ZaldeVia.Units.ZaldeVia.strff((uint)GetColAttrib(ColNr), 1, 0));
-                if (h > w) w = h; string s = null;
+                textWidth = base.Canvas.TextWidth(ZaldeVia.Units.ZaldeVia.strff((uint)GetColAttrib(ColNr), 1, 0));
+                if (textWidth > w) w = textWidth; string s = null;
                 for (i = 1; i <= Data.NrOfRows; i++)
                 {
 
                     s = Units.BelvoRo.FormatData(Data[ColNr, i],
                                                     this.FNumWidth,
                                                     this.FDecP[ColNr - 1]);
-                    h = base.Canvas.TextWidth(s);
-                    if (h > w) w = h;
+                    textWidth = base.Canvas.TextWidth(s);
+                    if (textWidth > w) w = textWidth;
                 }
             }
         }
@@ -1742,15 +1742,15 @@ public class TNTabEd : TCustomGrid
     {
         this.FInternSuppPaint = true;
 
-        int wc = default(int);
-        int wr = default(int);
+        int w = default(int);
+        int h = default(int);
         int i = default(int);
         int OldCols = default(int);
         int OldRows = default(int);
         sbyte OldDec = default(sbyte);
-        int K = default(int);
+        int keepCount = default(int);
 
-        wc = base.get_ColWidths(this.ColCount - 1);
+        w = base.get_ColWidths(this.ColCount - 1);
         OldCols = Data.NrOfColumns;
         OldRows = Data.NrOfRows;
         OldDec = OldCols > 0 ? this.FDecP[OldCols - 1] : (sbyte)3;
@@ -1764,11 +1764,11 @@ public class TNTabEd : TCustomGrid
         }
         this.ColCount = NrCols + this.FColOffset + 1;
         for (i = OldCols; i <= NrCols; i++)
-            base.set_ColWidths(i + this.FColOffset, wc);
-        wr = this.get_RowHeights(this.RowCount - 1);
+            base.set_ColWidths(i + this.FColOffset, w);
+        h = this.get_RowHeights(this.RowCount - 1);
         this.RowCount = NrRows + this.FRowOffset + 1;
         for (i = OldRows; i <= NrRows; i++)
-            this.set_RowHeights(i + this.FRowOffset, wr);
+            this.set_RowHeights(i + this.FRowOffset, h);
 
         try
         {
@@ -1793,10 +1793,10 @@ public class TNTabEd : TCustomGrid
             }
             this.FDecP = newDecP;
             if (OldCols < Data.NrOfColumns)
-                K = OldCols;
+                keepCount = OldCols;
             else
-                K = Data.NrOfColumns;
-            for (i = K + 1; i <= Data.NrOfColumns; i++)
+                keepCount = Data.NrOfColumns;
+            for (i = keepCount + 1; i <= Data.NrOfColumns; i++)
                 this.FDecP[i - 1] = OldDec;
             this.ChangedSetup();
             this.FInternSuppPaint = false;
@@ -1869,13 +1869,13 @@ public class TNTabEd : TCustomGrid
 
     public bool IfAnyMarked()
     {
-        int k = default(int);
-        bool b = false;
+        int row = default(int);
+        bool marked = false;
 
-        // k is incremented before IfRowMarked(k), so rows 1..NrOfRows are tested and the loop
+        // row is incremented before IfRowMarked(row), so rows 1..NrOfRows are tested and the loop
         // stops at the first marked one.
-        for (k = 0; ((b == false) && (k < (NrOfRows))); k++, b = IfRowMarked(k)) ;
-        return b;
+        for (row = 0; ((marked == false) && (row < (NrOfRows))); row++, marked = IfRowMarked(row)) ;
+        return marked;
     }
 
     /// <summary>
@@ -2271,20 +2271,20 @@ public class TNTabEd : TCustomGrid
         FDataCopy.Resize(
                             Selection.Right - Selection.Left + 1,
                             Selection.Bottom - Selection.Top + 1);
-        string temp = "";
+        string clipText = "";
         for (k = Selection.Top - this.FRowOffset; k <= (Selection.Bottom - this.FRowOffset); k++)
         {
             for (j = Selection.Left - this.FColOffset; j <= (Selection.Right - this.FColOffset); j++)
             {
                 this.FDataCopy[(j - Selection.Left) + this.FColOffset + 1, (k - Selection.Top) + this.FRowOffset + 1] = Data[j, k];
                 if (this.FClipUseFullPrec)
-                    temp = temp + " " + ZaldeVia.Units.ZaldeVia.strff(Data[j, k], 22, -1);
+                    clipText = clipText + " " + ZaldeVia.Units.ZaldeVia.strff(Data[j, k], 22, -1);
                 else
-                    temp = temp + " " + ZaldeVia.Units.ZaldeVia.strff(Data[j, k], 1, this.FDecP[j - 1]);
+                    clipText = clipText + " " + ZaldeVia.Units.ZaldeVia.strff(Data[j, k], 1, this.FDecP[j - 1]);
             }
-            temp += "\x0D\x0A";
+            clipText += "\x0D\x0A";
         }
-        Borland.Vcl.Units.Clipbrd.Clipboard().AsText = temp;
+        Borland.Vcl.Units.Clipbrd.Clipboard().AsText = clipText;
         this.FDataCopyAvail = true;
     }
 
@@ -2340,9 +2340,9 @@ public class TNTabEd : TCustomGrid
             this.FInternSuppPaint = true;
             Data.set_OnChange(null);
 
-            int j = default(int);
-            int i = default(int);
-            int r = default(int);
+            int pos = default(int);
+            int col = default(int);
+            int row = default(int);
             int nc = 0;
             int nr = 0;
             double ScanVal = default(double);
@@ -2351,44 +2351,44 @@ public class TNTabEd : TCustomGrid
             string ClipText = Units.BelvoRo.ReplaceCharInString(Borland.Vcl.Units.Clipbrd.Clipboard().AsText, '\x09', ' ');
             ClipText = Units.BelvoRo.ReplaceCharInString(ClipText, '\x0D', ' ');
             ClipText += " ";
-            i = 0; r = 0;
-            j = 1;
+            col = 0; row = 0;
+            pos = 1;
             // Leading text is skipped up to the first character that can start a number.
-            while ((j <= (ClipText == null ? 0 : ClipText.Length)) && !IsNumChar(ClipText[j - 1]))
-                j++;
+            while ((pos <= (ClipText == null ? 0 : ClipText.Length)) && !IsNumChar(ClipText[pos - 1]))
+                pos++;
 
-            while (j <= (ClipText == null ? 0 : ClipText.Length))
+            while (pos <= (ClipText == null ? 0 : ClipText.Length))
             {
-                if ((j >= (ClipText == null ? 0 : ClipText.Length)) &&
-                    ((ClipText[j - 1] < '0') || (ClipText[j - 1] > '9')))
+                if ((pos >= (ClipText == null ? 0 : ClipText.Length)) &&
+                    ((ClipText[pos - 1] < '0') || (ClipText[pos - 1] > '9')))
                 {
-                    j++;
+                    pos++;
                 }
                 else
                 {
-                    // ScanFPNum advances j past the parsed number. Each value fills the next
+                    // ScanFPNum advances pos past the parsed number. Each value fills the next
                     // column in the current row, and an LF moves to the start of the next row.
-                    ScanVal = ZaldeVia.Units.ZaldeVia.ScanFPNum(ClipText, true, 3, ref j);
-                    Data[Selection.Left - this.FColOffset + i,
-                         Selection.Top - this.FRowOffset + r] =
+                    ScanVal = ZaldeVia.Units.ZaldeVia.ScanFPNum(ClipText, true, 3, ref pos);
+                    Data[Selection.Left - this.FColOffset + col,
+                         Selection.Top - this.FRowOffset + row] =
                          ScanVal;
-                    i++;
-                    nc = System.Math.Max(nc, i);
-                    nr = r + 1;
+                    col++;
+                    nc = System.Math.Max(nc, col);
+                    nr = row + 1;
                     while (true)
                     {
-                        if (j < (ClipText == null ? 0 : ClipText.Length))
-                            j++;
-                        if (ClipText[j - 1] == '\x0A')
+                        if (pos < (ClipText == null ? 0 : ClipText.Length))
+                            pos++;
+                        if (ClipText[pos - 1] == '\x0A')
                         {
-                            if (j < (ClipText == null ? 0 : ClipText.Length))
-                                j++;
-                            i = 0;
-                            r++;
+                            if (pos < (ClipText == null ? 0 : ClipText.Length))
+                                pos++;
+                            col = 0;
+                            row++;
                         }
-                        if (j >= (ClipText == null ? 0 : ClipText.Length))
+                        if (pos >= (ClipText == null ? 0 : ClipText.Length))
                             break;
-                        if (IsNumChar(ClipText[j - 1]))
+                        if (IsNumChar(ClipText[pos - 1]))
                             break;
                     }
                 }
@@ -2587,35 +2587,35 @@ public class TNTabEd : TCustomGrid
     {
         int j = default(int);
         int i = default(int);
-        int k = 0;
+        int count = 0;
 
         for (i = 1; i <= (NrOfColumns); i++)
         {
             for (j = 1; j <= (NrOfRows); j++)
             {
                 if ((Data.get_CellState(i, j) & 0x40) != 0)
-                    k++;
+                    count++;
             }
         }
-        return k;
+        return count;
     }
 
     public int NrOfMarkedDataB()
     {
         int j = default(int);
         int i = default(int);
-        int k = default(int);
+        int count = default(int);
 
-        k = 0;
+        count = 0;
         for (i = 1; i <= (NrOfColumns); i++)
         {
             for (j = 1; j <= (NrOfRows); j++)
             {
                 if ((Data.get_CellState(i, j) & 0x80) != 0)
-                    k++;
+                    count++;
             }
         }
-        return k;
+        return count;
     }
 
 
