@@ -315,12 +315,12 @@ public class TNTabEd : TCustomGrid
     /// </summary>
     private bool GetElemMarkedA(int ACol, int ARow)
     {
-        return (Data.get_CellState(ACol, ARow) & 0x40) == 0x40;
+        return (Data.get_CellState(ACol, ARow) & GalroLix.Units.GalroLix.csMarkedA) == GalroLix.Units.GalroLix.csMarkedA;
     }
 
     private bool GetElemMarkedB(int ACol, int ARow)
     {
-        return (Data.get_CellState(ACol, ARow) & 0x80) == 0x80;
+        return (Data.get_CellState(ACol, ARow) & GalroLix.Units.GalroLix.csMarkedB) == GalroLix.Units.GalroLix.csMarkedB;
     }
 
     private TDTNameStr GetRowName(int RowNr)
@@ -751,9 +751,9 @@ public class TNTabEd : TCustomGrid
         if ((ACol >= 1) && (ACol <= Data.NrOfColumns) && (ARow >= 1) && (ARow <= Data.NrOfRows))
         {
             if (Value)
-                Data.set_CellState(ACol, ARow, (byte)(Data.get_CellState(ACol, ARow) | 0x40));
+                Data.set_CellState(ACol, ARow, (byte)(Data.get_CellState(ACol, ARow) | GalroLix.Units.GalroLix.csMarkedA));
             else
-                Data.set_CellState(ACol, ARow, (byte)(Data.get_CellState(ACol, ARow) & ~ 0x40));
+                Data.set_CellState(ACol, ARow, (byte)(Data.get_CellState(ACol, ARow) & ~ GalroLix.Units.GalroLix.csMarkedA));
         }
         this.Paint();
         this.ChangedSetup();
@@ -764,9 +764,9 @@ public class TNTabEd : TCustomGrid
         if ((ACol >= 1) && (ACol <= Data.NrOfColumns) && (ARow >= 1) && (ARow <= Data.NrOfRows))
         {
             if (Value == true)
-                Data.set_CellState(ACol, ARow, (byte)(Data.get_CellState(ACol, ARow) | 0x80));
+                Data.set_CellState(ACol, ARow, (byte)(Data.get_CellState(ACol, ARow) | GalroLix.Units.GalroLix.csMarkedB));
             else
-                Data.set_CellState(ACol, ARow, (byte)(Data.get_CellState(ACol, ARow) & ~0x80));
+                Data.set_CellState(ACol, ARow, (byte)(Data.get_CellState(ACol, ARow) & ~GalroLix.Units.GalroLix.csMarkedB));
         }
         this.Paint();
         this.ChangedSetup();
@@ -1093,7 +1093,7 @@ public class TNTabEd : TCustomGrid
             // shows "NAN", and any other state bit shows an empty cell.
             if ((code & ~ 0xC0) == 0)
                 s = Units.BelvoRo.FormatData(Data[ACol - this.FColOffset, ARow - this.FRowOffset], this.FNumWidth, this.FDecP[ACol - this.FColOffset - 1]);
-            else if ((code & 1) == 1)
+            else if ((code & GalroLix.Units.GalroLix.csNAN) == GalroLix.Units.GalroLix.csNAN)
                 s = "NAN";
             else
                 s = "";
@@ -1102,13 +1102,13 @@ public class TNTabEd : TCustomGrid
             // own colour is kept.
             switch ((code & 0xC0))
             {
-                case 0x40:
+                case GalroLix.Units.GalroLix.csMarkedA:
                     base.Canvas.Font.Color = this.FColorMarked1;
                     if (this.FBoldMarks == true)
                         base.Canvas.Font.Style = Borland.Vcl.TFontStyles.fsBold;
                     break;
                 
-                case 0x80:
+                case GalroLix.Units.GalroLix.csMarkedB:
                     base.Canvas.Font.Color = this.FColorMarked2;
                     if (this.FBoldMarks == true)
                         base.Canvas.Font.Style = Borland.Vcl.TFontStyles.fsBold;
@@ -1975,7 +1975,7 @@ public class TNTabEd : TCustomGrid
         for (i = Selection.Left - this.FColOffset; i <= (Selection.Right - this.FColOffset); i++)
         {
             for (j = Selection.Top - this.FRowOffset; j <= (Selection.Bottom - this.FRowOffset); j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | 0x40));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | GalroLix.Units.GalroLix.csMarkedA));
         }
         this.FInternSuppPaint = false;
         this.Paint();
@@ -1997,7 +1997,7 @@ public class TNTabEd : TCustomGrid
         for (i = 1; i <= Data.NrOfColumns; i++)
         {
             for (j = (Selection.Top - this.FRowOffset); j <= (Selection.Bottom - this.FRowOffset); j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | 0x40));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | GalroLix.Units.GalroLix.csMarkedA));
         }
         this.FInternSuppPaint = false;
         this.Paint();
@@ -2015,7 +2015,7 @@ public class TNTabEd : TCustomGrid
         for (i = 1; i <= Data.NrOfColumns; i++)
         {
             for (j = 1; j <= Data.NrOfRows; j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | 0x40));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | GalroLix.Units.GalroLix.csMarkedA));
         }
         this.FInternSuppPaint = false;
         this.Paint();
@@ -2033,7 +2033,7 @@ public class TNTabEd : TCustomGrid
         for (i = Selection.Left - this.FColOffset; i <= (Selection.Right - this.FColOffset); i++)
         {
             for (j = 1; j <= Data.NrOfRows; j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | 0x40));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | GalroLix.Units.GalroLix.csMarkedA));
         }
         this.FInternSuppPaint = false;
         this.Paint();
@@ -2052,7 +2052,7 @@ public class TNTabEd : TCustomGrid
         for (i = Selection.Left - this.FColOffset; i <= (Selection.Right - this.FColOffset); i++)
         {
             for (j = Selection.Top - this.FRowOffset; j <= (Selection.Bottom - FRowOffset); j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | 0x80));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | GalroLix.Units.GalroLix.csMarkedB));
         }
         this.FInternSuppPaint = false;
         this.Paint();
@@ -2068,7 +2068,7 @@ public class TNTabEd : TCustomGrid
         for (i = 1; i <= Data.NrOfColumns; i++)
         {
             for (j = Selection.Top - this.FRowOffset; j <= (Selection.Bottom - this.FRowOffset); j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | 0x80));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | GalroLix.Units.GalroLix.csMarkedB));
         }
         this.FInternSuppPaint = false;
         this.Paint();
@@ -2087,7 +2087,7 @@ public class TNTabEd : TCustomGrid
         for (i = 1; i <= Data.NrOfColumns; i++)
         {
             for (j = 1; j <= Data.NrOfRows; j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | 0x80));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | GalroLix.Units.GalroLix.csMarkedB));
         }
         this.FInternSuppPaint = false;
         this.Paint();
@@ -2105,7 +2105,7 @@ public class TNTabEd : TCustomGrid
         for (i = Selection.Left - this.FColOffset; i <= (Selection.Right - this.FColOffset); i++)
         {
             for (j = 1; j <= Data.NrOfRows; j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | 0x80));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | GalroLix.Units.GalroLix.csMarkedB));
         }
         this.FInternSuppPaint = false;
         this.Paint();
@@ -2123,7 +2123,7 @@ public class TNTabEd : TCustomGrid
         for (i = Selection.Left - this.FColOffset; i <= (Selection.Right - this.FColOffset); i++)
         {
             for (j = Selection.Top - this.FRowOffset; j <= (Selection.Bottom - this.FRowOffset); j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) & ~0x40));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) & ~GalroLix.Units.GalroLix.csMarkedA));
         }
         this.FInternSuppPaint = false;
         this.Paint();
@@ -2140,7 +2140,7 @@ public class TNTabEd : TCustomGrid
         for (i = 1; i <= Data.NrOfColumns; i++)
         {
             for (j = Selection.Top - this.FRowOffset; j <= (Selection.Bottom - this.FRowOffset); j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) & ~0x40));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) & ~GalroLix.Units.GalroLix.csMarkedA));
         }
         this.FInternSuppPaint = false;
         this.Paint();
@@ -2157,7 +2157,7 @@ public class TNTabEd : TCustomGrid
         for (i = 1; i <= Data.NrOfColumns; i++)
         {
             for (j = 1; j <= Data.NrOfRows; j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) & ~0x40));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) & ~GalroLix.Units.GalroLix.csMarkedA));
         }
         this.FInternSuppPaint = false;
         this.Paint();
@@ -2173,7 +2173,7 @@ public class TNTabEd : TCustomGrid
         for (i = Selection.Left - this.FColOffset; i <= (Selection.Right - this.FColOffset); i++)
         {
             for (j = 1; j <= Data.NrOfRows; j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) & ~0x40));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) & ~GalroLix.Units.GalroLix.csMarkedA));
         }
         this.FInternSuppPaint = false;
         this.Paint();
@@ -2190,7 +2190,7 @@ public class TNTabEd : TCustomGrid
         for (i = Selection.Left - this.FColOffset; i <= (Selection.Right - this.FColOffset); i++)
         {
             for (j = Selection.Top - this.FRowOffset; j <= (Selection.Bottom - this.FRowOffset); j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) & ~0x80));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) & ~GalroLix.Units.GalroLix.csMarkedB));
         }
         this.FInternSuppPaint = false;
         this.Paint();
@@ -2206,7 +2206,7 @@ public class TNTabEd : TCustomGrid
         for (i = 1; i <= Data.NrOfColumns; i++)
         {
             for (j = Selection.Top - this.FRowOffset; j <= (Selection.Bottom - this.FRowOffset); j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) & ~0x80));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) & ~GalroLix.Units.GalroLix.csMarkedB));
         }
         this.FInternSuppPaint = false;
         this.Paint();
@@ -2222,7 +2222,7 @@ public class TNTabEd : TCustomGrid
         for (i = 1; i <= Data.NrOfColumns; i++)
         {
             for (j = 1; j <= Data.NrOfRows; j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) & ~0x80));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) & ~GalroLix.Units.GalroLix.csMarkedB));
         }
         this.FInternSuppPaint = false;
         this.Paint();
@@ -2239,7 +2239,7 @@ public class TNTabEd : TCustomGrid
         for (i = Selection.Left - this.FColOffset; i <= (Selection.Right - this.FColOffset); i++)
         {
             for (j = 1; j <= Data.NrOfRows; j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) & ~0x80));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) & ~GalroLix.Units.GalroLix.csMarkedB));
         }
         this.FInternSuppPaint = false;
         this.Paint();
@@ -2543,7 +2543,7 @@ public class TNTabEd : TCustomGrid
         for (i = 1; i <= NrOfColumns; i++)
         {
             for (j = 1; j <= NrOfRows; j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | 0x40));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | GalroLix.Units.GalroLix.csMarkedA));
         }
         this.FInternSuppPaint = false;
         this.ChangedSetup();
@@ -2558,7 +2558,7 @@ public class TNTabEd : TCustomGrid
         for (i = 1; i <= NrOfColumns; i++)
         {
             for (j = 1; j <= NrOfRows; j++)
-                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | 0x80));
+                Data.set_CellState(i, j, (byte)(Data.get_CellState(i, j) | GalroLix.Units.GalroLix.csMarkedB));
         }
         this.FInternSuppPaint = false;
         this.ChangedSetup();
@@ -2593,7 +2593,7 @@ public class TNTabEd : TCustomGrid
         {
             for (j = 1; j <= (NrOfRows); j++)
             {
-                if ((Data.get_CellState(i, j) & 0x40) != 0)
+                if ((Data.get_CellState(i, j) & GalroLix.Units.GalroLix.csMarkedA) != 0)
                     count++;
             }
         }
@@ -2611,7 +2611,7 @@ public class TNTabEd : TCustomGrid
         {
             for (j = 1; j <= (NrOfRows); j++)
             {
-                if ((Data.get_CellState(i, j) & 0x80) != 0)
+                if ((Data.get_CellState(i, j) & GalroLix.Units.GalroLix.csMarkedB) != 0)
                     count++;
             }
         }
