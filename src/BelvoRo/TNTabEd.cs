@@ -1177,8 +1177,7 @@ public class TNTabEd : TCustomGrid
 
                         else
                         {
-                            String txt = "Comment:";
-                            base.Canvas.TextRect(R1, ARect.Left, ARect.Top, txt);
+                            base.Canvas.TextRect(R1, ARect.Left, ARect.Top, "Comment:");
                         }
                     }
                     else
@@ -1196,7 +1195,7 @@ public class TNTabEd : TCustomGrid
                     base.Canvas.TextRect(ARect,
                                          ARect.Left,
                                          ARect.Top,
-                                         ZaldeVia.Units.ZaldeVia.strff((uint)Data.get_ColAttrib(ACol - this.FColOffset),
+                                         ZaldeVia.Units.ZaldeVia.strff(Data.get_ColAttrib(ACol - this.FColOffset),
                                                                       1, 0));
                     base.Canvas.Font.Style = this.Font.Style;
                 }
@@ -1227,7 +1226,7 @@ public class TNTabEd : TCustomGrid
                     }
                     else
                         base.Canvas.Font.Color = this.FColorNormal;
-                    base.Canvas.TextRect(ARect, ARect.Left, ARect.Top, ZaldeVia.Units.ZaldeVia.strff((uint)Data.get_RowAttrib(ARow - this.FRowOffset), 1, 0));
+                    base.Canvas.TextRect(ARect, ARect.Left, ARect.Top, ZaldeVia.Units.ZaldeVia.strff(Data.get_RowAttrib(ARow - this.FRowOffset), 1, 0));
                     base.Canvas.Font.Style = this.Font.Style;
                 }
             }
@@ -1327,8 +1326,7 @@ public class TNTabEd : TCustomGrid
                             R1 = this.CellRect(0, 0);
                             base.Canvas.Brush.Color = clTeal;
                             base.Canvas.Font.Color = clWhite;
-                            String txt = "Comment:";
-                            base.Canvas.TextRect(R1, R1.Left + 3, R1.Top + 2, txt);
+                            base.Canvas.TextRect(R1, R1.Left + 3, R1.Top + 2, "Comment:");
                             this.FCommentMM.Left =  this.get_ColWidths(0);
                             this.FCommentMM.Top =  0;
                             this.FCommentMM.Width =  base.Width - this.get_ColWidths(0) - 20;
@@ -1426,9 +1424,9 @@ public class TNTabEd : TCustomGrid
         
         bool setupOk = false;
 
-        this.FDataCopy = new QuameRa.TMatrix((Component)null);
+        this.FDataCopy = new QuameRa.TMatrix(null);
         this.FDataCopyAvail = false;
-        this.Data = new TDataTable((Component)null);
+        this.Data = new TDataTable(null);
         // The grid's default counts include grid column 0 (names), grid column 1 (attributes) and
         // grid row 0 (names), hence the -2 and -1.
         this.Data.Resize(base.ColCount - 2, base.RowCount - 1);
@@ -1629,7 +1627,7 @@ public class TNTabEd : TCustomGrid
                     w = base.Canvas.TextWidth(ShortStrToString(Data.get_ColName(ColNr).Data));
                 else
                     w = 0;
-                textWidth = base.Canvas.TextWidth(ZaldeVia.Units.ZaldeVia.strff((uint)GetColAttrib(ColNr), 1, 0));
+                textWidth = base.Canvas.TextWidth(ZaldeVia.Units.ZaldeVia.strff(GetColAttrib(ColNr), 1, 0));
                 if (textWidth > w) w = textWidth; string s = null;
                 for (i = 1; i <= Data.NrOfRows; i++)
                 {
@@ -2425,12 +2423,12 @@ public class TNTabEd : TCustomGrid
                 if (Units.BelvoRo.GridCell.Y == 0)
                     this.FNameEd.Text = ShortStrToString(get_ColName(Units.BelvoRo.GridCell.X - FColOffset).Data);
                 else
-                    this.FNameEd.Text = ZaldeVia.Units.ZaldeVia.strff((uint)get_ColAttrib(Units.BelvoRo.GridCell.X - this.FColOffset), 1, 0);
+                    this.FNameEd.Text = ZaldeVia.Units.ZaldeVia.strff(get_ColAttrib(Units.BelvoRo.GridCell.X - this.FColOffset), 1, 0);
             }
             else if (Units.BelvoRo.GridCell.X == 0)
                 this.FNameEd.Text = ShortStrToString(get_RowName(Units.BelvoRo.GridCell.Y - FRowOffset).Data);
             else
-                this.FNameEd.Text = ZaldeVia.Units.ZaldeVia.strff((uint)this.get_RowAttrib(Units.BelvoRo.GridCell.Y - this.FRowOffset), 1, 0);
+                this.FNameEd.Text = ZaldeVia.Units.ZaldeVia.strff(this.get_RowAttrib(Units.BelvoRo.GridCell.Y - this.FRowOffset), 1, 0);
             this.FNameEd.Show();
             this.FNameEd.SetFocus();
             this.FNameEdActive = true;
@@ -3017,10 +3015,8 @@ public class TNTabEd : TCustomGrid
 
     public new bool stored_Options()
     {
-        bool Result = default(bool);
 
-        Result =  true ;
-        return Result;
+        return true;
     }
 
     public bool get_Visible()
@@ -3036,10 +3032,8 @@ public class TNTabEd : TCustomGrid
 
     public new bool stored_Visible()
     {
-        bool Result = default(bool);
 
-        Result = base.stored_Visible();
-        return Result;
+        return base.stored_Visible();
     }
 
     
@@ -3129,10 +3123,8 @@ public class TNTabEd : TCustomGrid
     }
     public new bool stored_OnClick()
     {
-        bool Result = default(bool);
 
-        Result = base.stored_OnClick();
-        return Result;
+        return base.stored_OnClick();
     }
 
 
