@@ -2333,7 +2333,7 @@ public class TNTabEd : TCustomGrid
     /// </summary>
     public void PopupMenuClickExtClip(System.Object Sender)
     {
-        if (Borland.Vcl.Units.Clipbrd.Clipboard().HasFormat(1))
+        if (Borland.Vcl.Units.Clipbrd.Clipboard().HasFormat(Borland.Vcl.TClipboard.CF_TEXT))
         {
             this.FInternSuppPaint = true;
             Data.set_OnChange(null);
