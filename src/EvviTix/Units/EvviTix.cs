@@ -101,9 +101,9 @@ namespace EvviTix.Units
 		/// become '0' and a minus sign moves to the front. Example: -5 with width -6 turns "    -5"
 		/// into "-00005".
 		/// </summary>
-		internal static string FormatFloatField([Borland.Delphi.Extended] double r, int FieldWidth, int DecP)
+		internal static string FormatFloatField([Borland.Delphi.Extended] double Value, int FieldWidth, int DecP)
 		{
-			int num;
+			int ix;
 			string s;
 			string text;
 			if (DecP == -2)
@@ -111,49 +111,49 @@ namespace EvviTix.Units
 				// With DecP -2, the field is requested two characters wider. The two characters
 				// right after 'E' are then dropped. If they were not both '0', the exponent did
 				// not fit, and the whole field is filled with '*'.
-				s = DelphiSystem.FloatToStr(r, System.Math.Abs(FieldWidth) + 2, DecP);
-				int num2 = 2 + DelphiSystem.Pos("E", s);
-				if (s.Length - num2 == 3)
+				s = DelphiSystem.FloatToStr(Value, System.Math.Abs(FieldWidth) + 2, DecP);
+				int expDigitPos = 2 + DelphiSystem.Pos("E", s);
+				if (s.Length - expDigitPos == 3)
 				{
-					if (s[num2 - 1] == 48 && s[num2 + 1 - 1] == 48)
+					if (s[expDigitPos - 1] == 48 && s[expDigitPos + 1 - 1] == 48)
 					{
-						DelphiSystem.Delete(ref s, num2, 2);
+						DelphiSystem.Delete(ref s, expDigitPos, 2);
 					}
 					else
 					{
-						DelphiSystem.Delete(ref s, num2, 2);
-						num = 1;
+						DelphiSystem.Delete(ref s, expDigitPos, 2);
+						ix = 1;
 						int length = s.Length;
-						if (num <= length)
+						if (ix <= length)
 						{
 							length++;
 							do
 							{
-								DelphiSystem.SetCharAt(ref s, num - 1, '*');
-								num++;
+								DelphiSystem.SetCharAt(ref s, ix - 1, '*');
+								ix++;
 							}
-							while (num != length);
+							while (ix != length);
 						}
 					}
 				}
 			}
 			else
 			{
-				s = DelphiSystem.FloatToStr(r, System.Math.Abs(FieldWidth), DecP);
+				s = DelphiSystem.FloatToStr(Value, System.Math.Abs(FieldWidth), DecP);
 			}
 			if (FieldWidth < 0)
 			{
-				num = 1;
-				while (s[num - 1] == 32)
+				ix = 1;
+				while (s[ix - 1] == 32)
 				{
-					DelphiSystem.SetCharAt(ref s, num - 1, '0');
-					num++;
+					DelphiSystem.SetCharAt(ref s, ix - 1, '0');
+					ix++;
 				}
 				// The sign has already been overwritten by the zero fill, so '0' goes in its place
 				// and '-' is written at the first position.
-				if (num <= s.Length && s[num - 1] == 45)
+				if (ix <= s.Length && s[ix - 1] == 45)
 				{
-					DelphiSystem.SetCharAt(ref s, num - 1, '0');
+					DelphiSystem.SetCharAt(ref s, ix - 1, '0');
 					DelphiSystem.SetCharAt(ref s, 0, '-');
 				}
 			}
@@ -170,21 +170,21 @@ namespace EvviTix.Units
 		internal static int StringIx(string InString, params string[] SArray)
 		{
 			SArray = (string[])SArray.Clone();
-			int num;
-			bool flag = false;
-			num = -1;
-			while (!flag && num < SArray.Length - 1)
+			int ix;
+			bool found = false;
+			ix = -1;
+			while (!found && ix < SArray.Length - 1)
 			{
-				num++;
-				if (DelphiSystem.Operators.CompareString(SArray[num], InString) == 0)
+				ix++;
+				if (DelphiSystem.Operators.CompareString(SArray[ix], InString) == 0)
 				{
-					flag = true;
+					found = true;
 				}
 			}
 			int result;
-			if (flag)
+			if (found)
 			{
-				result = num + 1;
+				result = ix + 1;
 			}
 			else
 			{
@@ -244,16 +244,16 @@ namespace EvviTix.Units
 			{
 				StartIx = 1;
 			}
-			int num;
+			int absPos;
 			if (Count > 0)
 			{
-				// Starts one match length before StartIx. The first match then adds num2 + len -
-				// 1, giving StartIx + num2 - 1, the absolute start of that match.
-				num = StartIx - (SubStr?.Length ?? 0);
+				// Starts one match length before StartIx. The first match then adds relPos + len -
+				// 1, giving StartIx + relPos - 1, the absolute start of that match.
+				absPos = StartIx - (SubStr?.Length ?? 0);
 			}
 			else
 			{
-				num = 0;
+				absPos = 0;
 			}
 			if (StartIx > 1)
 			{
@@ -261,22 +261,22 @@ namespace EvviTix.Units
 				// is relative to the shortened string.
 				DelphiSystem.Delete(ref MainStr, 1, StartIx - 1);
 			}
-			int num2 = 1;
-			while (Count > 0 && num2 > 0)
+			int relPos = 1;
+			while (Count > 0 && relPos > 0)
 			{
-				num2 = DelphiSystem.Pos(SubStr, MainStr);
+				relPos = DelphiSystem.Pos(SubStr, MainStr);
 				Count--;
-				num = num + num2 + (SubStr?.Length ?? 0) - 1;
+				absPos = absPos + relPos + (SubStr?.Length ?? 0) - 1;
 				// Drops everything up to the end of the current match. The next Pos result plus
-				// the match length - 1 then advances num to the next absolute start.
-				DelphiSystem.Delete(ref MainStr, 1, num2 + (SubStr?.Length ?? 0) - 1);
+				// the match length - 1 then advances absPos to the next absolute start.
+				DelphiSystem.Delete(ref MainStr, 1, relPos + (SubStr?.Length ?? 0) - 1);
 			}
 			// Any failed search makes the whole result 0, even if earlier occurrences were found.
-			if (num2 == 0)
+			if (relPos == 0)
 			{
-				num = 0;
+				absPos = 0;
 			}
-			return num;
+			return absPos;
 		}
 
 		/// <summary>
@@ -288,26 +288,26 @@ namespace EvviTix.Units
 			string text = "";
 			if ((Instring?.Length ?? 0) > 0)
 			{
-				int num;
-				for (num = 1; num < Instring.Length && Instring[num - 1] == 32; num++)
+				int first;
+				for (first = 1; first < Instring.Length && Instring[first - 1] == 32; first++)
 				{
 				}
-				int num2;
-				for (num2 = Instring.Length; num2 > 1 && Instring[num2 - 1] == 32; num2--)
+				int last;
+				for (last = Instring.Length; last > 1 && Instring[last - 1] == 32; last--)
 				{
 				}
 				// The two scans cross when the text is all blanks.
-				if (num2 < num)
+				if (last < first)
 				{
 					text = "";
 				}
-				else if (num2 == num && Instring[num - 1] == 32)
+				else if (last == first && Instring[first - 1] == 32)
 				{
 					text = "";
 				}
 				else
 				{
-					text = DelphiSystem.Copy(Instring, num, num2 - num + 1);
+					text = DelphiSystem.Copy(Instring, first, last - first + 1);
 				}
 			}
 			string result = text;
@@ -323,21 +323,21 @@ namespace EvviTix.Units
 		internal static string ReadLnStream(TStream Instream, ref bool eos, int EOLMode)
 		{
 			char c = '\0';
-			bool flag = false;
+			bool lineEnd = false;
 			eos = false;
-			string text = "";
-			char c2;
-			int num;
+			string line = "";
+			char prevChar;
+			int bytesRead;
 			do
 			{
 				// Keeps the previous character for the two-character modes 3 and 4.
-				c2 = c;
-				num = Instream.Read(ref c, 1);
-				if (num > 0)
+				prevChar = c;
+				bytesRead = Instream.Read(ref c, 1);
+				if (bytesRead > 0)
 				{
 					if (c >= ' ' || c == '\t')
 					{
-						text += c;
+						line += c;
 					}
 					else
 					{
@@ -347,7 +347,7 @@ namespace EvviTix.Units
 							{
 								if (c == '\n')
 								{
-									flag = true;
+									lineEnd = true;
 								}
 								break;
 							}
@@ -355,7 +355,7 @@ namespace EvviTix.Units
 							{
 								if (c == '\r')
 								{
-									flag = true;
+									lineEnd = true;
 								}
 								break;
 							}
@@ -363,23 +363,23 @@ namespace EvviTix.Units
 							{
 								if (c == '\r' || c == '\n')
 								{
-									flag = true;
+									lineEnd = true;
 								}
 								break;
 							}
 							case 3:
 							{
-								if (c == '\r' && c2 == '\n')
+								if (c == '\r' && prevChar == '\n')
 								{
-									flag = true;
+									lineEnd = true;
 								}
 								break;
 							}
 							case 4:
 							{
-								if (c == '\n' && c2 == '\r')
+								if (c == '\n' && prevChar == '\r')
 								{
-									flag = true;
+									lineEnd = true;
 								}
 								break;
 							}
@@ -391,36 +391,36 @@ namespace EvviTix.Units
 					eos = true;
 				}
 			}
-			while (!flag && !eos);
-			string result = text;
+			while (!lineEnd && !eos);
+			string result = line;
 			return result;
 		}
 
 		/// <summary>
-		/// Reads one name=value pair from i.Attributes, starting at the 1-based Poi, and leaves Poi
+		/// Reads one name=value pair from AttrSet.Attributes, starting at the 1-based Poi, and leaves Poi
 		/// after the value. Return codes: 0 pair read, 1 quote inside a name, 2 second '=', 3 '='
 		/// inside an unquoted value, 4 Poi already past the end. The name is trimmed of blanks. A
 		/// quoted value may contain blanks and '='.
 		/// </summary>
-		internal static int ReadNextXmlAttribute(ref MapAttributeSet i, ref int Poi, ref string name, ref string value)
+		internal static int ReadNextXmlAttribute(ref MapAttributeSet AttrSet, ref int Poi, ref string name, ref string value)
 		{
-			TokenKind r = TokenKind.Identifier;
+			TokenKind state = TokenKind.Identifier;
 			char c;
 			TokenKind nextState = TokenKind.Identifier;
 			int result = 4;
 			name = "";
 			value = "";
 			int num = Poi;
-			string attributes = i.Attributes;
+			string attributes = AttrSet.Attributes;
 			if (num <= (attributes?.Length ?? 0))
 			{
 				result = 0;
 				// Reaching the end of the string also ends the scan. A value whose closing quote
 				// is missing is still returned with code 0.
-				while (r != TokenKind.asEnd && r != TokenKind.asError)
+				while (state != TokenKind.asEnd && state != TokenKind.asError)
 				{
-					c = i.Attributes[Poi - 1];
-					switch (r)
+					c = AttrSet.Attributes[Poi - 1];
+					switch (state)
 					{
 						case TokenKind.Identifier:
 							switch (c)
@@ -492,12 +492,12 @@ namespace EvviTix.Units
 							break;
 					}
 					Poi++;
-					r = nextState;
+					state = nextState;
 					int num2 = Poi;
-					attributes = i.Attributes;
+					attributes = AttrSet.Attributes;
 					if (num2 > (attributes?.Length ?? 0))
 					{
-						r = TokenKind.asEnd;
+						state = TokenKind.asEnd;
 					}
 				}
 			}
@@ -511,29 +511,29 @@ namespace EvviTix.Units
 		/// </summary>
 		internal static string ScanForXMLAttrib(string Attributes, string AttribName)
 		{
-			MapAttributeSet i;
-			i.Attributes = Attributes;
-			bool flag;
-			string text;
-			int num = 1;
-			text = "";
-			flag = false;
+			MapAttributeSet attrSet;
+			attrSet.Attributes = Attributes;
+			bool done;
+			string attrValue;
+			int pos = 1;
+			attrValue = "";
+			done = false;
 			AttribName = SysUtils.LowerCase(AttribName);
 			string name = default(string);
 			string value = default(string);
-			while (!flag)
+			while (!done)
 			{
-				if (EvviTix.ReadNextXmlAttribute(ref i, ref num, ref name, ref value) != 0)
+				if (EvviTix.ReadNextXmlAttribute(ref attrSet, ref pos, ref name, ref value) != 0)
 				{
-					flag = true;
+					done = true;
 				}
 				else if (DelphiSystem.Operators.CompareString(SysUtils.LowerCase(name), AttribName) == 0)
 				{
-					flag = true;
-					text = value;
+					done = true;
+					attrValue = value;
 				}
 			}
-			return text;
+			return attrValue;
 		}
 
 		internal static string[] xmlTagIds;
@@ -547,51 +547,51 @@ namespace EvviTix.Units
 		/// </summary>
 		internal static int ScanDecimal(string Instring, ref int Idx)
 		{
-			int num;
-			int num2 = 0;
+			int digit;
+			int value = 0;
 			char c;
-			bool flag;
+			bool done;
 			int result;
 			if ((Instring?.Length ?? 0) > 0)
 			{
-				flag = false;
+				done = false;
 				// Leading blanks are skipped, but never past the last character, so Instring[Idx -
 				// 1] below stays in range for Idx >= 1.
 				while (Idx < Instring.Length && Instring[Idx - 1] == ' ')
 				{
 					Idx++;
 				}
-				bool flag2 = false;
+				bool negative = false;
 				if (Instring[Idx - 1] == '-')
 				{
 					Idx++;
-					flag2 = true;
+					negative = true;
 				}
 				else if (Instring[Idx - 1] == '+')
 				{
 					Idx++;
 				}
-				while (Idx <= Instring.Length && !flag)
+				while (Idx <= Instring.Length && !done)
 				{
 					c = DelphiSystem.UpCase(Instring[Idx - 1]);
 					Idx++;
-					num = c - 48;
-					if (num <= 9 && num >= 0)
+					digit = c - 48;
+					if (digit <= 9 && digit >= 0)
 					{
-						num2 = 10 * num2 + num;
+						value = 10 * value + digit;
 					}
 					else
 					{
-						flag = true;
+						done = true;
 						Idx--;
 					}
 				}
-				if (flag2)
+				if (negative)
 				{
-					num2 = -num2;
+					value = -value;
 				}
 			}
-			result = num2;
+			result = value;
 			return result;
 		}
 
