@@ -605,14 +605,14 @@ namespace EvviTix.Units
 		/// </summary>
 		internal static double ScanFPNum(string Instring, bool AllowExp, int DecPChar, ref int Idx)
 		{
-			int num = default(int);
-			int num2 = 1;
-			int num3 = -1;
-			double num4 = 0;
-			string text = "";
-			string text2 = "";
+			int code = default(int);
+			int state = 1;
+			int nextState = -1;
+			double value = 0;
+			string numStr = "";
+			string expStr = "";
 			double result;
-			while (num2 > 0 && num2 != 9)
+			while (state > 0 && state != 9)
 			{
 				char c;
 				// Reading past the end behaves as if a 'Z' were there. That ends the number in
@@ -626,7 +626,7 @@ namespace EvviTix.Units
 					c = DelphiSystem.UpCase(Instring[Idx - 1]);
 				}
 				Idx++;
-				switch (num2)
+				switch (state)
 				{
 					case 0:
 						break;
@@ -636,13 +636,13 @@ namespace EvviTix.Units
 						// mantissa digit first, except after a bare separator (state 4).
 						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
 						{
-							num3 = 4;
+							nextState = 4;
 						}
 						else if (c >= '0')
 						{
 							if (c <= '9')
 							{
-								num3 = 3;
+								nextState = 3;
 								break;
 							}
 
@@ -650,11 +650,11 @@ namespace EvviTix.Units
 							{
 								case 'E':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								default:
-									num3 = -1;
+									nextState = -1;
 									break;
 							}
 						}
@@ -665,16 +665,16 @@ namespace EvviTix.Units
 								case '+':
 								case '-':
 								{
-									num3 = 2;
+									nextState = 2;
 									break;
 								}
 								case ' ':
 								{
-									num3 = 1;
+									nextState = 1;
 									break;
 								}
 								default:
-									num3 = -1;
+									nextState = -1;
 									break;
 							}
 						}
@@ -684,13 +684,13 @@ namespace EvviTix.Units
 					{
 						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
 						{
-							num3 = 4;
+							nextState = 4;
 						}
 						else if (c >= '0')
 						{
 							if (c <= '9')
 							{
-								num3 = 3;
+								nextState = 3;
 								break;
 							}
 
@@ -698,11 +698,11 @@ namespace EvviTix.Units
 							{
 								case 'E':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								default:
-									num3 = -1;
+									nextState = -1;
 									break;
 							}
 						}
@@ -713,16 +713,16 @@ namespace EvviTix.Units
 								case '+':
 								case '-':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								case ' ':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								default:
-									num3 = -1;
+									nextState = -1;
 									break;
 							}
 						}
@@ -732,13 +732,13 @@ namespace EvviTix.Units
 					{
 						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
 						{
-							num3 = 4;
+							nextState = 4;
 						}
 						else if (c >= '0')
 						{
 							if (c <= '9')
 							{
-								num3 = 3;
+								nextState = 3;
 								break;
 							}
 
@@ -748,16 +748,16 @@ namespace EvviTix.Units
 								{
 									if (AllowExp)
 									{
-										num3 = 6;
+										nextState = 6;
 									}
 									else
 									{
-										num3 = 9;
+										nextState = 9;
 									}
 									break;
 								}
 								default:
-									num3 = 9;
+									nextState = 9;
 									break;
 							}
 						}
@@ -768,16 +768,16 @@ namespace EvviTix.Units
 								case '+':
 								case '-':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								case ' ':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								default:
-									num3 = 9;
+									nextState = 9;
 									break;
 							}
 						}
@@ -787,13 +787,13 @@ namespace EvviTix.Units
 					{
 						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
 						{
-							num3 = -1;
+							nextState = -1;
 						}
 						else if (c >= '0')
 						{
 							if (c <= '9')
 							{
-								num3 = 5;
+								nextState = 5;
 								break;
 							}
 
@@ -803,16 +803,16 @@ namespace EvviTix.Units
 								{
 									if (AllowExp)
 									{
-										num3 = 6;
+										nextState = 6;
 									}
 									else
 									{
-										num3 = 9;
+										nextState = 9;
 									}
 									break;
 								}
 								default:
-									num3 = 9;
+									nextState = 9;
 									break;
 							}
 						}
@@ -823,16 +823,16 @@ namespace EvviTix.Units
 								case '+':
 								case '-':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								case ' ':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								default:
-									num3 = 9;
+									nextState = 9;
 									break;
 							}
 						}
@@ -845,13 +845,13 @@ namespace EvviTix.Units
 						// branch and ends the number instead of rejecting it.
 						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ','))
 						{
-							num3 = -1;
+							nextState = -1;
 						}
 						else if (c >= '0')
 						{
 							if (c <= '9')
 							{
-								num3 = 5;
+								nextState = 5;
 								break;
 							}
 
@@ -861,16 +861,16 @@ namespace EvviTix.Units
 								{
 									if (AllowExp)
 									{
-										num3 = 6;
+										nextState = 6;
 									}
 									else
 									{
-										num3 = 9;
+										nextState = 9;
 									}
 									break;
 								}
 								default:
-									num3 = 9;
+									nextState = 9;
 									break;
 							}
 						}
@@ -881,16 +881,16 @@ namespace EvviTix.Units
 								case '+':
 								case '-':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								case ' ':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								default:
-									num3 = 9;
+									nextState = 9;
 									break;
 							}
 						}
@@ -900,14 +900,14 @@ namespace EvviTix.Units
 					{
 						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
 						{
-							num3 = -1;
+							nextState = -1;
 						}
 						else if (c >= '0')
 						{
 							if (c <= '9')
 							{
-								num3 = 8;
-								text2 = c.ToString();
+								nextState = 8;
+								expStr = c.ToString();
 								break;
 							}
 
@@ -915,11 +915,11 @@ namespace EvviTix.Units
 							{
 								case 'E':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								default:
-									num3 = -1;
+									nextState = -1;
 									break;
 							}
 						}
@@ -930,16 +930,16 @@ namespace EvviTix.Units
 								case '+':
 								case '-':
 								{
-									num3 = 7;
+									nextState = 7;
 									break;
 								}
 								case ' ':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								default:
-									num3 = -1;
+									nextState = -1;
 									break;
 							}
 						}
@@ -949,14 +949,14 @@ namespace EvviTix.Units
 					{
 						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
 						{
-							num3 = -1;
+							nextState = -1;
 						}
 						else if (c >= '0')
 						{
 							if (c <= '9')
 							{
-								num3 = 8;
-								text2 = c.ToString();
+								nextState = 8;
+								expStr = c.ToString();
 								break;
 							}
 
@@ -964,11 +964,11 @@ namespace EvviTix.Units
 							{
 								case 'E':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								default:
-									num3 = -1;
+									nextState = -1;
 									break;
 							}
 						}
@@ -979,16 +979,16 @@ namespace EvviTix.Units
 								case '+':
 								case '-':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								case ' ':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								default:
-									num3 = -1;
+									nextState = -1;
 									break;
 							}
 						}
@@ -998,14 +998,14 @@ namespace EvviTix.Units
 					{
 						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
 						{
-							num3 = 9;
+							nextState = 9;
 						}
 						else if (c >= '0')
 						{
 							if (c <= '9')
 							{
-								num3 = 8;
-								text2 += c;
+								nextState = 8;
+								expStr += c;
 								break;
 							}
 
@@ -1013,11 +1013,11 @@ namespace EvviTix.Units
 							{
 								case 'E':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								default:
-									num3 = 9;
+									nextState = 9;
 									break;
 							}
 						}
@@ -1028,24 +1028,24 @@ namespace EvviTix.Units
 								case '+':
 								case '-':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								case ' ':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								default:
-									num3 = 9;
+									nextState = 9;
 									break;
 							}
 						}
 						break;
 					}
 				}
-				num2 = num3;
-				if (num2 > 0 && num2 != 9)
+				state = nextState;
+				if (state > 0 && state != 9)
 				{
 					// A comma separator is stored as '.', so the text handed to the final
 					// conversion always uses a point.
@@ -1057,39 +1057,39 @@ namespace EvviTix.Units
 					// Characters are appended only while the exponent digits so far stay within
 					// 4200 in magnitude. Longer exponents stop growing the text rather than
 					// failing.
-					int num5 = DelphiSystem.Val(text2, ref num);
-					if (System.Math.Abs(num5) <= 4200)
+					int expValue = DelphiSystem.Val(expStr, ref code);
+					if (System.Math.Abs(expValue) <= 4200)
 					{
-						text += c;
+						numStr += c;
 					}
 				}
 			}
-			if (num2 == 9)
+			if (state == 9)
 			{
-				if (text.Length > 0)
+				if (numStr.Length > 0)
 				{
 					// A trailing separator such as "12." is completed to "12.0" before conversion.
-					if (text[text.Length - 1] == '.')
+					if (numStr[numStr.Length - 1] == '.')
 					{
-						text += "0";
+						numStr += "0";
 					}
 				}
 
-				num4 = DelphiSystem.ValExt(text, ref num);
+				value = DelphiSystem.ValExt(numStr, ref code);
 			}
 			// Idx was advanced past the terminating character, so it is stepped back to leave Idx
 			// on the first character that is not part of the number.
 			Idx--;
 			// Results are clamped to plus or minus uc_MaxDouble.
-			if (num4 > GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble)
+			if (value > GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble)
 			{
-				num4 = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
+				value = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
 			}
-			if (num4 < -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble)
+			if (value < -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble)
 			{
-				num4 = -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
+				value = -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
 			}
-			result = num4;
+			result = value;
 			return result;
 		}
 
