@@ -1102,26 +1102,26 @@ namespace EvviTix.Units
 		{
 			// The array is cloned, so the caller's corners are never touched.
 			Corners = (TCoords[])Corners.Clone();
-			TCorners r;
-			double num;
-			bool flag = true;
+			TCorners corner;
+			double side;
+			bool inside = true;
 			// Reference sign: the side of the closing edge Corners[3]->Corners[0] on which the
 			// point lies. Every other edge must give the same sign.
-			double num3 = (Corners[3].Latit - Corners[0].Latit) * (0.0 - Longit + Corners[0].Longit) + (Corners[3].Longit - Corners[0].Longit) * (Latit - Corners[0].Latit);
-			r = TCorners.gcoTopLeft;
+			double refSide = (Corners[3].Latit - Corners[0].Latit) * (0.0 - Longit + Corners[0].Longit) + (Corners[3].Longit - Corners[0].Longit) * (Latit - Corners[0].Latit);
+			corner = TCorners.gcoTopLeft;
 			do
 			{
-				num = (Corners[(int)r].Latit - Corners[(int)r + 1].Latit) * (0.0 - Longit + Corners[(int)r + 1].Longit) + (Corners[(int)r].Longit - Corners[(int)r + 1].Longit) * (Latit - Corners[(int)r + 1].Latit);
+				side = (Corners[(int)corner].Latit - Corners[(int)corner + 1].Latit) * (0.0 - Longit + Corners[(int)corner + 1].Longit) + (Corners[(int)corner].Longit - Corners[(int)corner + 1].Longit) * (Latit - Corners[(int)corner + 1].Latit);
 				// A product of zero or below means opposite sides, or exactly on the line, so the
 				// point is rejected.
-				if (num * num3 <= 0)
+				if (side * refSide <= 0)
 				{
-					flag = false;
+					inside = false;
 				}
-				r = (TCorners)((byte)r + 1);
+				corner = (TCorners)((byte)corner + 1);
 			}
-			while (r != TCorners.gcoTopRight);
-			return flag;
+			while (corner != TCorners.gcoTopRight);
+			return inside;
 		}
 
 		/// <summary>
@@ -1131,13 +1131,13 @@ namespace EvviTix.Units
 		/// </summary>
 		public static void DrawLandMarkSymbolOnCanvas(TCanvas cv, int x, int y, TLandMarkElement LMType, TColor colorFG, TColor colorBG, int size, int dir, int leng, bool transp)
 		{
-			int num;
-			int num2;
-			double num3;
-			int num4;
-			int num5;
-			int num6;
-			int num7;
+			int dy;
+			int dx;
+			double angle;
+			int x1;
+			int x2;
+			int y1;
+			int y2;
 			switch (LMType)
 			{
 				case TLandMarkElement.lmCross:
@@ -1147,22 +1147,22 @@ namespace EvviTix.Units
 						cv.Pen.Color = colorBG;
 						// The background halo is drawn as the cross repeated at every offset from
 						// -1 to 1 in both axes, a 3x3 block, before the foreground cross on top.
-						num2 = -1;
+						dx = -1;
 						do
 						{
-							num = -1;
+							dy = -1;
 							do
 							{
-								cv.MoveTo(x + num2, y + num - size);
-								cv.LineTo(x + num2, y + num + size + 1);
-								cv.MoveTo(x + num2 - size, y + num);
-								cv.LineTo(x + num2 + size + 1, y + num);
-								num = num + 1;
+								cv.MoveTo(x + dx, y + dy - size);
+								cv.LineTo(x + dx, y + dy + size + 1);
+								cv.MoveTo(x + dx - size, y + dy);
+								cv.LineTo(x + dx + size + 1, y + dy);
+								dy = dy + 1;
 							}
-							while (num != 2);
-							num2 = num2 + 1;
+							while (dy != 2);
+							dx = dx + 1;
 						}
-						while (num2 != 2);
+						while (dx != 2);
 					}
 					cv.Pen.Color = colorFG;
 					cv.MoveTo(x, y - size);
@@ -1202,31 +1202,31 @@ namespace EvviTix.Units
 				}
 				case TLandMarkElement.lmTriangle:
 				{
-					num3 = (double)dir / 180.0 * System.Math.PI;
-					num4 = (int)System.Math.Round(size * DelphiSystem.Sin(num3) + x);
-					num6 = (int)System.Math.Round(-size * DelphiSystem.Cos(num3) + y);
+					angle = (double)dir / 180.0 * System.Math.PI;
+					x1 = (int)System.Math.Round(size * DelphiSystem.Sin(angle) + x);
+					y1 = (int)System.Math.Round(-size * DelphiSystem.Cos(angle) + y);
 					// 2.0943951023931957 rad is 120 degrees, so the three vertices are evenly
 					// spaced, with the first pointing along dir.
-					num5 = (int)System.Math.Round(size * DelphiSystem.Sin(num3 + 2.0943951023931957) + x);
-					num7 = (int)System.Math.Round(-size * DelphiSystem.Cos(num3 + 2.0943951023931957) + y);
-					int x2 = (int)System.Math.Round(size * DelphiSystem.Sin(num3 - 2.0943951023931957) + x);
-					int num29 = (int)System.Math.Round(-size * DelphiSystem.Cos(num3 - 2.0943951023931957) + y);
+					x2 = (int)System.Math.Round(size * DelphiSystem.Sin(angle + 2.0943951023931957) + x);
+					y2 = (int)System.Math.Round(-size * DelphiSystem.Cos(angle + 2.0943951023931957) + y);
+					int x3 = (int)System.Math.Round(size * DelphiSystem.Sin(angle - 2.0943951023931957) + x);
+					int y3 = (int)System.Math.Round(-size * DelphiSystem.Cos(angle - 2.0943951023931957) + y);
 					cv.Pen.Color = colorFG;
 					cv.Brush.Color = colorBG;
 					if (transp)
 					{
-						cv.MoveTo(num4, num6);
-						cv.LineTo(num5, num7);
-						cv.LineTo(x2, num29);
-						cv.LineTo(num4, num6);
+						cv.MoveTo(x1, y1);
+						cv.LineTo(x2, y2);
+						cv.LineTo(x3, y3);
+						cv.LineTo(x1, y1);
 					}
 					else
 					{
 						cv.Polygon(new TPoint[3]
 						{
-							Types.Point(num4, num6),
-							Types.Point(num5, num7),
-							Types.Point(x2, num29)
+							Types.Point(x1, y1),
+							Types.Point(x2, y2),
+							Types.Point(x3, y3)
 						});
 					}
 					break;
@@ -1249,24 +1249,24 @@ namespace EvviTix.Units
 					cv.Brush.Color = colorBG;
 					// Arrow head sides lie 0.3490658503988659 rad (20 degrees) either side of the
 					// shaft. ArrowFrom puts the head at the far end, ArrowTo puts it at (x, y).
-					num3 = (double)dir / 180.0 * System.Math.PI;
-					num4 = (int)System.Math.Round(leng * DelphiSystem.Sin(num3) + x);
-					num7 = (int)System.Math.Round(-leng * DelphiSystem.Cos(num3) + y);
+					angle = (double)dir / 180.0 * System.Math.PI;
+					x1 = (int)System.Math.Round(leng * DelphiSystem.Sin(angle) + x);
+					y2 = (int)System.Math.Round(-leng * DelphiSystem.Cos(angle) + y);
 					cv.MoveTo(x, y);
-					cv.LineTo(num4, num7);
+					cv.LineTo(x1, y2);
 					if (transp)
 					{
-						cv.LineTo(num4 - (int)System.Math.Round(size * DelphiSystem.Sin(num3 + 0.3490658503988659)), num7 + (int)System.Math.Round(size * DelphiSystem.Cos(num3 + 0.3490658503988659)));
-						cv.MoveTo(num4, num7);
-						cv.LineTo(num4 - (int)System.Math.Round(size * DelphiSystem.Sin(num3 - 0.3490658503988659)), num7 + (int)System.Math.Round(size * DelphiSystem.Cos(num3 - 0.3490658503988659)));
+						cv.LineTo(x1 - (int)System.Math.Round(size * DelphiSystem.Sin(angle + 0.3490658503988659)), y2 + (int)System.Math.Round(size * DelphiSystem.Cos(angle + 0.3490658503988659)));
+						cv.MoveTo(x1, y2);
+						cv.LineTo(x1 - (int)System.Math.Round(size * DelphiSystem.Sin(angle - 0.3490658503988659)), y2 + (int)System.Math.Round(size * DelphiSystem.Cos(angle - 0.3490658503988659)));
 					}
 					else
 					{
 						cv.Polygon(new TPoint[3]
 						{
-							Types.Point(num4, num7),
-							Types.Point(num4 - (int)System.Math.Round(size * DelphiSystem.Sin(num3 + 0.3490658503988659)), num7 + (int)System.Math.Round(size * DelphiSystem.Cos(num3 + 0.3490658503988659))),
-							Types.Point(num4 - (int)System.Math.Round(size * DelphiSystem.Sin(num3 - 0.3490658503988659)), num7 + (int)System.Math.Round(size * DelphiSystem.Cos(num3 - 0.3490658503988659)))
+							Types.Point(x1, y2),
+							Types.Point(x1 - (int)System.Math.Round(size * DelphiSystem.Sin(angle + 0.3490658503988659)), y2 + (int)System.Math.Round(size * DelphiSystem.Cos(angle + 0.3490658503988659))),
+							Types.Point(x1 - (int)System.Math.Round(size * DelphiSystem.Sin(angle - 0.3490658503988659)), y2 + (int)System.Math.Round(size * DelphiSystem.Cos(angle - 0.3490658503988659)))
 						});
 					}
 					break;
@@ -1275,24 +1275,24 @@ namespace EvviTix.Units
 				{
 					cv.Pen.Color = colorFG;
 					cv.Brush.Color = colorBG;
-					num3 = (double)dir / 180.0 * System.Math.PI;
-					num4 = (int)System.Math.Round(leng * DelphiSystem.Sin(num3) + x);
-					num7 = (int)System.Math.Round(-leng * DelphiSystem.Cos(num3) + y);
-					cv.MoveTo(num4, num7);
+					angle = (double)dir / 180.0 * System.Math.PI;
+					x1 = (int)System.Math.Round(leng * DelphiSystem.Sin(angle) + x);
+					y2 = (int)System.Math.Round(-leng * DelphiSystem.Cos(angle) + y);
+					cv.MoveTo(x1, y2);
 					cv.LineTo(x, y);
 					if (transp)
 					{
-						cv.LineTo(x + (int)System.Math.Round(size * DelphiSystem.Sin(num3 + 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(num3 + 0.3490658503988659)));
+						cv.LineTo(x + (int)System.Math.Round(size * DelphiSystem.Sin(angle + 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(angle + 0.3490658503988659)));
 						cv.MoveTo(x, y);
-						cv.LineTo(x + (int)System.Math.Round(size * DelphiSystem.Sin(num3 - 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(num3 - 0.3490658503988659)));
+						cv.LineTo(x + (int)System.Math.Round(size * DelphiSystem.Sin(angle - 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(angle - 0.3490658503988659)));
 					}
 					else
 					{
 						cv.Polygon(new TPoint[3]
 						{
 							Types.Point(x, y),
-							Types.Point(x + (int)System.Math.Round(size * DelphiSystem.Sin(num3 + 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(num3 + 0.3490658503988659))),
-							Types.Point(x + (int)System.Math.Round(size * DelphiSystem.Sin(num3 - 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(num3 - 0.3490658503988659)))
+							Types.Point(x + (int)System.Math.Round(size * DelphiSystem.Sin(angle + 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(angle + 0.3490658503988659))),
+							Types.Point(x + (int)System.Math.Round(size * DelphiSystem.Sin(angle - 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(angle - 0.3490658503988659)))
 						});
 					}
 					break;
