@@ -1384,19 +1384,19 @@ namespace EvviTix.Units
 			string ResultStr = default(string);
 			Text Tf = default(Text);
 			string Instr = default(string);
-			int num;
-			bool flag;
-			int num2;
+			int pos;
+			bool isHeader;
+			int number;
 			TGeoXmlTag Tag;
-			bool flag2 = false;
-			string text;
-			int num3;
-			int num4;
-			int num5;
-			int num6;
-			string s;
+			bool found = false;
+			string workStr;
+			int idx;
+			int secondNum;
+			int nRead;
+			int firstNum;
+			string modelName;
 			double num7;
-			TCoords s3;
+			TCoords corner;
 			bool result;
 			if (SrcIsFile)
 			{
@@ -1411,82 +1411,82 @@ namespace EvviTix.Units
 			if (result)
 			{
 				DataID = SysUtils.LowerCase(DataID);
-				bool flag3 = false;
-				bool flag4;
+				bool eos = false;
+				bool searchDone;
 				do
 				{
-					string text2;
+					string rawLine;
 					if (SrcIsFile)
 					{
-						text2 = Tf.ReadWideString();
+						rawLine = Tf.ReadWideString();
 						Tf.ReadLn();
 						DelphiSystem.ThrowPending();
 					}
 					else
 					{
-						text2 = EvviTix.ReadLnStream(InStream, ref flag3, 0);
+						rawLine = EvviTix.ReadLnStream(InStream, ref eos, 0);
 					}
-					text = SysUtils.LowerCase(text2);
+					workStr = SysUtils.LowerCase(rawLine);
 					// Matching uses the lowercased line. Attribute positions found in it also
-					// apply to text2 because lowercasing keeps the length, and that is what lets
+					// apply to rawLine because lowercasing keeps the length, and that is what lets
 					// the caption keep its original case.
-					num6 = DelphiSystem.Pos("<" + EvviTix.xmlTagIds[0], text);
-					flag = (num6 > 0);
-					if (flag)
+					firstNum = DelphiSystem.Pos("<" + EvviTix.xmlTagIds[0], workStr);
+					isHeader = (firstNum > 0);
+					if (isHeader)
 					{
-						flag = (DelphiSystem.Pos("sdlcsuite", text) > 0);
+						isHeader = (DelphiSystem.Pos("sdlcsuite", workStr) > 0);
 					}
-					if (flag)
+					if (isHeader)
 					{
 						Instr = "";
-						num = DelphiSystem.Pos("id=\"", text);
-						if (num > 0)
+						pos = DelphiSystem.Pos("id=\"", workStr);
+						if (pos > 0)
 						{
 							// NumberedPos with Count 2 from the start of 'id="' skips the opening
 							// quote and finds the closing one.
-							num4 = NumberedPos("\"", text, num, 2, false);
-							Instr = StripLTBlanks(DelphiSystem.Copy(text, num + 4, num4 - num - 4));
+							secondNum = NumberedPos("\"", workStr, pos, 2, false);
+							Instr = StripLTBlanks(DelphiSystem.Copy(workStr, pos + 4, secondNum - pos - 4));
 						}
 						if (DelphiSystem.Operators.CompareString(DataID, "") != 0 && DelphiSystem.Operators.CompareString(Instr, DataID) != 0)
 						{
-							flag = false;
+							isHeader = false;
 						}
 						CalibData.MapFName = "";
-						num = DelphiSystem.Pos("map=\"", text);
-						if (num > 0)
+						pos = DelphiSystem.Pos("map=\"", workStr);
+						if (pos > 0)
 						{
-							num4 = NumberedPos("\"", text, num, 2, false);
-							CalibData.MapFName = StripLTBlanks(DelphiSystem.Copy(text, num + 5, num4 - num - 5));
+							secondNum = NumberedPos("\"", workStr, pos, 2, false);
+							CalibData.MapFName = StripLTBlanks(DelphiSystem.Copy(workStr, pos + 5, secondNum - pos - 5));
 						}
 						CalibData.Caption = "";
-						num = DelphiSystem.Pos("caption=\"", text);
-						if (num > 0)
+						pos = DelphiSystem.Pos("caption=\"", workStr);
+						if (pos > 0)
 						{
-							num4 = NumberedPos("\"", text, num, 2, false);
-							CalibData.Caption = StripLTBlanks(DelphiSystem.Copy(text2, num + 9, num4 - num - 9));
+							secondNum = NumberedPos("\"", workStr, pos, 2, false);
+							CalibData.Caption = StripLTBlanks(DelphiSystem.Copy(rawLine, pos + 9, secondNum - pos - 9));
 						}
 						// Without a model attribute, or with a name not in the list, the model
 						// defaults to biquadratic. Otherwise the 1-based StringIx result is
 						// shifted to the 0-based enum.
 						CalibModel = TCalibModel.cmBiquadraticPn;
-						num = DelphiSystem.Pos("model=\"", text);
-						if (num > 0)
+						pos = DelphiSystem.Pos("model=\"", workStr);
+						if (pos > 0)
 						{
-							num4 = NumberedPos("\"", text, num, 2, false);
-							s = StripLTBlanks(DelphiSystem.Copy(text, num + 7, num4 - num - 7));
-							num2 = StringIx(s, EvviTix.xmlCalibModel);
-							if (num2 > 0)
+							secondNum = NumberedPos("\"", workStr, pos, 2, false);
+							modelName = StripLTBlanks(DelphiSystem.Copy(workStr, pos + 7, secondNum - pos - 7));
+							number = StringIx(modelName, EvviTix.xmlCalibModel);
+							if (number > 0)
 							{
-								CalibModel = (TCalibModel)(num2 - 1);
+								CalibModel = (TCalibModel)(number - 1);
 							}
 						}
 					}
 					if (SrcIsFile)
 					{
-						flag4 = flag;
-						if (!flag)
+						searchDone = isHeader;
+						if (!isHeader)
 						{
-							flag4 = Tf.Eof();
+							searchDone = Tf.Eof();
 							DelphiSystem.ThrowPending();
 						}
 					}
@@ -1494,15 +1494,15 @@ namespace EvviTix.Units
 					{
 						// For streams, the search ends at a match or at the end of the stream. For
 						// files it ends at a match or at Eof.
-						flag4 = flag | flag3;
+						searchDone = isHeader | eos;
 					}
 				}
-				while (!flag4);
+				while (!searchDone);
 				try
 				{
-					if (flag)
+					if (isHeader)
 					{
-						flag2 = true;
+						found = true;
 						CalibData.NumCalLines = 0;
 						Tag = TGeoXmlTag.xmlGeoMapBegin;
 						while (Tag != TGeoXmlTag.xmlGeoMapEnd && Tag != TGeoXmlTag.xmlInvalid)
@@ -1528,50 +1528,50 @@ namespace EvviTix.Units
 										throw new EEvviTixError("ParseCalibData: too many graticule lines");
 									}
 									CalibData.NumCalLines = CalibData.NumCalLines + 1;
-									num3 = DelphiSystem.Pos("type=\"", Params) + 6;
-									num = NumberedPos("\"", Params, num3, 1, true);
-									text = SysUtils.LowerCase(DelphiSystem.Copy(Params, num3, num - num3));
-									if (DelphiSystem.Operators.CompareString(text, "parallel") == 0)
+									idx = DelphiSystem.Pos("type=\"", Params) + 6;
+									pos = NumberedPos("\"", Params, idx, 1, true);
+									workStr = SysUtils.LowerCase(DelphiSystem.Copy(Params, idx, pos - idx));
+									if (DelphiSystem.Operators.CompareString(workStr, "parallel") == 0)
 									{
 										CalibData.CalLines[CalibData.NumCalLines - 1].LineType = TGratLineKind.gtlParallel;
 									}
 									else
 									{
-										if (DelphiSystem.Operators.CompareString(text, "meridian") != 0)
+										if (DelphiSystem.Operators.CompareString(workStr, "meridian") != 0)
 										{
-											throw new EEvviTixError("ParseCalibData: invalid type of graticule line: type=\"" + text + "\"");
+											throw new EEvviTixError("ParseCalibData: invalid type of graticule line: type=\"" + workStr + "\"");
 										}
 										CalibData.CalLines[CalibData.NumCalLines - 1].LineType = TGratLineKind.gtlMeridian;
 									}
-									num3 = DelphiSystem.Pos("value=\"", Params) + 7;
-									num7 = ScanFPNum(Params, true, 3, ref num3);
+									idx = DelphiSystem.Pos("value=\"", Params) + 7;
+									num7 = ScanFPNum(Params, true, 3, ref idx);
 									CalibData.CalLines[CalibData.NumCalLines - 1].LineValue = num7;
-									num3 = DelphiSystem.Pos("npoints=\"", Params) + 9;
-									num2 = ScanDecimal(Params, ref num3);
-									CalibData.CalLines[CalibData.NumCalLines - 1].NumPoints = num2;
-									num5 = 0;
+									idx = DelphiSystem.Pos("npoints=\"", Params) + 9;
+									number = ScanDecimal(Params, ref idx);
+									CalibData.CalLines[CalibData.NumCalLines - 1].NumPoints = number;
+									nRead = 0;
 									// Points come as "[x,y]" integer pairs. Each handled bracket is
 									// removed from ResultStr, and text without a complete bracket pair
 									// ends the loop.
 									while (DelphiSystem.Operators.CompareString(ResultStr, "") != 0)
 									{
-										num3 = DelphiSystem.Pos("[", ResultStr);
-										num = DelphiSystem.Pos("]", ResultStr);
-										if (num > num3 && num3 > 0)
+										idx = DelphiSystem.Pos("[", ResultStr);
+										pos = DelphiSystem.Pos("]", ResultStr);
+										if (pos > idx && idx > 0)
 										{
-											text = DelphiSystem.Copy(ResultStr, num3 + 1, num - num3 - 1);
-											DelphiSystem.Delete(ref ResultStr, 1, num);
-											num3 = 1;
-											num6 = ScanDecimal(text, ref num3);
-											num3 = DelphiSystem.Pos(",", text) + 1;
-											num4 = ScanDecimal(text, ref num3);
-											if (num5 >= CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints.Length)
+											workStr = DelphiSystem.Copy(ResultStr, idx + 1, pos - idx - 1);
+											DelphiSystem.Delete(ref ResultStr, 1, pos);
+											idx = 1;
+											firstNum = ScanDecimal(workStr, ref idx);
+											idx = DelphiSystem.Pos(",", workStr) + 1;
+											secondNum = ScanDecimal(workStr, ref idx);
+											if (nRead >= CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints.Length)
 											{
 												throw new EEvviTixError("ParseCalibData: too many calibration points in graticule line");
 											}
-											num5 = num5 + 1;
-											CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints[num5 - 1].X = num6;
-											CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints[num5 - 1].Y = num4;
+											nRead = nRead + 1;
+											CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints[nRead - 1].X = firstNum;
+											CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints[nRead - 1].Y = secondNum;
 										}
 										else
 										{
@@ -1580,7 +1580,7 @@ namespace EvviTix.Units
 									}
 									// The npoints attribute must equal the number of points actually
 									// listed.
-									if (num5 != num2)
+									if (nRead != number)
 									{
 										throw new EEvviTixError("ParseCalibData: specified number of calibration points and actual number does not match");
 									}
@@ -1588,30 +1588,30 @@ namespace EvviTix.Units
 								}
 								case TGeoXmlTag.xmlExtents:
 								{
-									num5 = 0;
+									nRead = 0;
 									while (DelphiSystem.Operators.CompareString(ResultStr, "") != 0)
 									{
-										num3 = DelphiSystem.Pos("[", ResultStr);
-										num = DelphiSystem.Pos("]", ResultStr);
-										if (num > num3 && num3 > 0)
+										idx = DelphiSystem.Pos("[", ResultStr);
+										pos = DelphiSystem.Pos("]", ResultStr);
+										if (pos > idx && idx > 0)
 										{
-											text = DelphiSystem.Copy(ResultStr, num3 + 1, num - num3 - 1);
-											DelphiSystem.Delete(ref ResultStr, 1, num);
+											workStr = DelphiSystem.Copy(ResultStr, idx + 1, pos - idx - 1);
+											DelphiSystem.Delete(ref ResultStr, 1, pos);
 											// Corner format is "[lat,long]". Longitude is read after
 											// the comma, then the text is cut at the comma so latitude
 											// is read from the start.
-											num3 = DelphiSystem.Pos(",", text) + 1;
-											num = num3;
-											s3.Longit = ScanFPNum(text, true, 3, ref num3);
-											DelphiSystem.Delete(ref text, num - 1, 255);
-											num3 = 1;
-											s3.Latit = ScanFPNum(text, true, 3, ref num3);
-											if (num5 >= CalibData.Corners.Length)
+											idx = DelphiSystem.Pos(",", workStr) + 1;
+											pos = idx;
+											corner.Longit = ScanFPNum(workStr, true, 3, ref idx);
+											DelphiSystem.Delete(ref workStr, pos - 1, 255);
+											idx = 1;
+											corner.Latit = ScanFPNum(workStr, true, 3, ref idx);
+											if (nRead >= CalibData.Corners.Length)
 											{
 												throw new EEvviTixError("ParseCalibData: too many corner points");
 											}
-											CalibData.Corners[(byte)num5] = s3;
-											num5 = num5 + 1;
+											CalibData.Corners[(byte)nRead] = corner;
+											nRead = nRead + 1;
 										}
 										else
 										{
@@ -1622,33 +1622,33 @@ namespace EvviTix.Units
 								}
 								case TGeoXmlTag.xmlCalQuads:
 								{
-									num3 = DelphiSystem.Pos("npoints=\"", Params) + 9;
-									CalibData.NumCalQuads = ScanDecimal(Params, ref num3);
-									num5 = 0;
+									idx = DelphiSystem.Pos("npoints=\"", Params) + 9;
+									CalibData.NumCalQuads = ScanDecimal(Params, ref idx);
+									nRead = 0;
 									while (DelphiSystem.Operators.CompareString(ResultStr, "") != 0)
 									{
-										num3 = DelphiSystem.Pos("[", ResultStr);
-										num = DelphiSystem.Pos("]", ResultStr);
-										if (num > num3 && num3 > 0)
+										idx = DelphiSystem.Pos("[", ResultStr);
+										pos = DelphiSystem.Pos("]", ResultStr);
+										if (pos > idx && idx > 0)
 										{
-											text = DelphiSystem.Copy(ResultStr, num3 + 1, num - num3 - 1);
-											DelphiSystem.Delete(ref ResultStr, 1, num);
-											if (num5 >= CalibData.CalQuads.Length)
+											workStr = DelphiSystem.Copy(ResultStr, idx + 1, pos - idx - 1);
+											DelphiSystem.Delete(ref ResultStr, 1, pos);
+											if (nRead >= CalibData.CalQuads.Length)
 											{
 												throw new EEvviTixError("ParseCalibData: too many calibration points");
 											}
-											num5 = num5 + 1;
-											num3 = 1;
+											nRead = nRead + 1;
+											idx = 1;
 											// Calibration quads are "[lat,long,x,y]". The comma is the
 											// field separator here, so only '.' is accepted as decimal
-											// point, and each "num3++" steps over a comma.
-											CalibData.CalQuads[num5 - 1].Latitude = ScanFPNum(text, false, 1, ref num3);
-											num3++;
-											CalibData.CalQuads[num5 - 1].Longitude = ScanFPNum(text, false, 1, ref num3);
-											num3++;
-											CalibData.CalQuads[num5 - 1].MapX = ScanDecimal(text, ref num3);
-											num3++;
-											CalibData.CalQuads[num5 - 1].MapY = ScanDecimal(text, ref num3);
+											// point, and each "idx++" steps over a comma.
+											CalibData.CalQuads[nRead - 1].Latitude = ScanFPNum(workStr, false, 1, ref idx);
+											idx++;
+											CalibData.CalQuads[nRead - 1].Longitude = ScanFPNum(workStr, false, 1, ref idx);
+											idx++;
+											CalibData.CalQuads[nRead - 1].MapX = ScanDecimal(workStr, ref idx);
+											idx++;
+											CalibData.CalQuads[nRead - 1].MapY = ScanDecimal(workStr, ref idx);
 										}
 										else
 										{
@@ -1657,7 +1657,7 @@ namespace EvviTix.Units
 									}
 									// NumCalQuads is taken from npoints and must equal the number of
 									// bracket groups read.
-									if (num5 != CalibData.NumCalQuads)
+									if (nRead != CalibData.NumCalQuads)
 									{
 										throw new EEvviTixError("ParseCalibData: specified number of calibration points and actual number does not match");
 									}
@@ -1665,8 +1665,8 @@ namespace EvviTix.Units
 								}
 								case TGeoXmlTag.xmlResolution:
 								{
-									num3 = 1;
-									CalibData.Resolution = ScanFPNum(ResultStr, true, 3, ref num3);
+									idx = 1;
+									CalibData.Resolution = ScanFPNum(ResultStr, true, 3, ref idx);
 									break;
 								}
 							}
@@ -1684,7 +1684,7 @@ namespace EvviTix.Units
 					}
 				}
 			}
-			return flag2;
+			return found;
 		}
 
 		public static bool ParseCalibData(string FName, string DataID, ref TCalibData CalibData, ref TCalibModel CalibModel)
