@@ -105,7 +105,6 @@ namespace EvviTix.Units
 		{
 			int ix;
 			string s;
-			string text;
 			if (DecP == -2)
 			{
 				// With DecP -2, the field is requested two characters wider. The two characters
@@ -157,8 +156,7 @@ namespace EvviTix.Units
 					DelphiSystem.SetCharAt(ref s, 0, '-');
 				}
 			}
-			text = s;
-			return text;
+			return s;
 		}
 
 		internal static byte[,] CharLookup;
@@ -224,8 +222,7 @@ namespace EvviTix.Units
 					text = ((!ABool) ? "FALSE" : "TRUE");
 					break;
 			}
-			string result = text;
-			return result;
+			return text;
 		}
 
 		/// <summary>
@@ -310,8 +307,7 @@ namespace EvviTix.Units
 					text = DelphiSystem.Copy(Instring, first, last - first + 1);
 				}
 			}
-			string result = text;
-			return result;
+			return text;
 		}
 
 		/// <summary>
@@ -392,8 +388,7 @@ namespace EvviTix.Units
 				}
 			}
 			while (!lineEnd && !eos);
-			string result = line;
-			return result;
+			return line;
 		}
 
 		/// <summary>
@@ -410,9 +405,7 @@ namespace EvviTix.Units
 			int result = 4;
 			name = "";
 			value = "";
-			int num = Poi;
-			string attributes = AttrSet.Attributes;
-			if (num <= (attributes?.Length ?? 0))
+			if (Poi <= (AttrSet.Attributes?.Length ?? 0))
 			{
 				result = 0;
 				// Reaching the end of the string also ends the scan. A value whose closing quote
@@ -493,9 +486,7 @@ namespace EvviTix.Units
 					}
 					Poi++;
 					state = nextState;
-					int num2 = Poi;
-					attributes = AttrSet.Attributes;
-					if (num2 > (attributes?.Length ?? 0))
+					if (Poi > (AttrSet.Attributes?.Length ?? 0))
 					{
 						state = TokenKind.asEnd;
 					}
@@ -551,7 +542,6 @@ namespace EvviTix.Units
 			int value = 0;
 			char c;
 			bool done;
-			int result;
 			if ((Instring?.Length ?? 0) > 0)
 			{
 				done = false;
@@ -591,8 +581,7 @@ namespace EvviTix.Units
 					value = -value;
 				}
 			}
-			result = value;
-			return result;
+			return value;
 		}
 
 		/// <summary>
@@ -611,7 +600,6 @@ namespace EvviTix.Units
 			double value = 0;
 			string numStr = "";
 			string expStr = "";
-			double result;
 			while (state > 0 && state != 9)
 			{
 				char c;
@@ -1089,8 +1077,7 @@ namespace EvviTix.Units
 			{
 				value = -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
 			}
-			result = value;
-			return result;
+			return value;
 		}
 
 		/// <summary>
@@ -1395,7 +1382,6 @@ namespace EvviTix.Units
 			int nRead;
 			int firstNum;
 			string modelName;
-			double num7;
 			TCoords corner;
 			bool result;
 			if (SrcIsFile)
@@ -1430,8 +1416,7 @@ namespace EvviTix.Units
 					// Matching uses the lowercased line. Attribute positions found in it also
 					// apply to rawLine because lowercasing keeps the length, and that is what lets
 					// the caption keep its original case.
-					firstNum = DelphiSystem.Pos("<" + EvviTix.xmlTagIds[0], workStr);
-					isHeader = (firstNum > 0);
+					isHeader = (DelphiSystem.Pos("<" + EvviTix.xmlTagIds[0], workStr) > 0);
 					if (isHeader)
 					{
 						isHeader = (DelphiSystem.Pos("sdlcsuite", workStr) > 0);
@@ -1507,16 +1492,14 @@ namespace EvviTix.Units
 						Tag = TGeoXmlTag.xmlGeoMapBegin;
 						while (Tag != TGeoXmlTag.xmlGeoMapEnd && Tag != TGeoXmlTag.xmlInvalid)
 						{
-							TGeoXmlTag tGeoXmlTag;
 							if (SrcIsFile)
 							{
-								tGeoXmlTag = (TGeoXmlTag)SDL_streams.Units.SDL_streams.ReadNextTagInTextFile(Tf, EvviTix.xmlTagIds, ref Params, ref ResultStr);
+								Tag = (TGeoXmlTag)SDL_streams.Units.SDL_streams.ReadNextTagInTextFile(Tf, EvviTix.xmlTagIds, ref Params, ref ResultStr);
 							}
 							else
 							{
-								tGeoXmlTag = (TGeoXmlTag)SDL_streams.Units.SDL_streams.ReadNextTagInStream(InStream, EvviTix.xmlTagIds, ref Params, ref ResultStr);
+								Tag = (TGeoXmlTag)SDL_streams.Units.SDL_streams.ReadNextTagInStream(InStream, EvviTix.xmlTagIds, ref Params, ref ResultStr);
 							}
-							Tag = tGeoXmlTag;
 							switch (Tag)
 							{
 								case TGeoXmlTag.xmlGeoMapCalLine:
@@ -1544,8 +1527,7 @@ namespace EvviTix.Units
 										CalibData.CalLines[CalibData.NumCalLines - 1].LineType = TGratLineKind.gtlMeridian;
 									}
 									idx = DelphiSystem.Pos("value=\"", Params) + 7;
-									num7 = ScanFPNum(Params, true, 3, ref idx);
-									CalibData.CalLines[CalibData.NumCalLines - 1].LineValue = num7;
+									CalibData.CalLines[CalibData.NumCalLines - 1].LineValue = ScanFPNum(Params, true, 3, ref idx);
 									idx = DelphiSystem.Pos("npoints=\"", Params) + 9;
 									number = ScanDecimal(Params, ref idx);
 									CalibData.CalLines[CalibData.NumCalLines - 1].NumPoints = number;
@@ -1689,14 +1671,12 @@ namespace EvviTix.Units
 
 		public static bool ParseCalibData(string FName, string DataID, ref TCalibData CalibData, ref TCalibModel CalibModel)
 		{
-			bool flag = EvviTix.ParseCalibDataIntern(true, null, FName, DataID, ref CalibData, ref CalibModel);
-			return flag;
+			return EvviTix.ParseCalibDataIntern(true, null, FName, DataID, ref CalibData, ref CalibModel);
 		}
 
 		public static bool ParseCalibData(TMemoryStream InStream, string DataID, ref TCalibData CalibData, ref TCalibModel CalibModel)
 		{
-			bool flag = EvviTix.ParseCalibDataIntern(false, InStream, "", DataID, ref CalibData, ref CalibModel);
-			return flag;
+			return EvviTix.ParseCalibDataIntern(false, InStream, "", DataID, ref CalibData, ref CalibModel);
 		}
 
 		/// <summary>
