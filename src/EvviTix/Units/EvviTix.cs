@@ -1189,7 +1189,7 @@ namespace EvviTix.Units
 				}
 				case TLandMarkElement.lmTriangle:
 				{
-					angle = (double)dir / 180.0 * System.Math.PI;
+					angle = dir / 180.0 * System.Math.PI;
 					x1 = (int)System.Math.Round(size * DelphiSystem.Sin(angle) + x);
 					y1 = (int)System.Math.Round(-size * DelphiSystem.Cos(angle) + y);
 					// 2.0943951023931957 rad is 120 degrees, so the three vertices are evenly
@@ -1236,7 +1236,7 @@ namespace EvviTix.Units
 					cv.Brush.Color = colorBG;
 					// Arrow head sides lie 0.3490658503988659 rad (20 degrees) either side of the
 					// shaft. ArrowFrom puts the head at the far end, ArrowTo puts it at (x, y).
-					angle = (double)dir / 180.0 * System.Math.PI;
+					angle = dir / 180.0 * System.Math.PI;
 					x1 = (int)System.Math.Round(leng * DelphiSystem.Sin(angle) + x);
 					y2 = (int)System.Math.Round(-leng * DelphiSystem.Cos(angle) + y);
 					cv.MoveTo(x, y);
@@ -1262,7 +1262,7 @@ namespace EvviTix.Units
 				{
 					cv.Pen.Color = colorFG;
 					cv.Brush.Color = colorBG;
-					angle = (double)dir / 180.0 * System.Math.PI;
+					angle = dir / 180.0 * System.Math.PI;
 					x1 = (int)System.Math.Round(leng * DelphiSystem.Sin(angle) + x);
 					y2 = (int)System.Math.Round(-leng * DelphiSystem.Cos(angle) + y);
 					cv.MoveTo(x1, y2);
