@@ -1370,7 +1370,7 @@ namespace EvviTix.Units
 			string Params = default(string);
 			string ResultStr = default(string);
 			Text Tf = default(Text);
-			string Instr = default(string);
+			string IdStr = default(string);
 			int pos;
 			bool isHeader;
 			int number;
@@ -1383,18 +1383,18 @@ namespace EvviTix.Units
 			int firstNum;
 			string modelName;
 			TCoords corner;
-			bool result;
+			bool opened;
 			if (SrcIsFile)
 			{
 				DelphiSystem.AssignFile(ref Tf, FName);
 				DelphiSystem.Reset(Tf);
-				result = (DelphiSystem.IOResult() == 0);
+				opened = (DelphiSystem.IOResult() == 0);
 			}
 			else
 			{
-				result = (InStream != null);
+				opened = (InStream != null);
 			}
-			if (result)
+			if (opened)
 			{
 				DataID = SysUtils.LowerCase(DataID);
 				bool eos = false;
@@ -1423,16 +1423,16 @@ namespace EvviTix.Units
 					}
 					if (isHeader)
 					{
-						Instr = "";
+						IdStr = "";
 						pos = DelphiSystem.Pos("id=\"", workStr);
 						if (pos > 0)
 						{
 							// NumberedPos with Count 2 from the start of 'id="' skips the opening
 							// quote and finds the closing one.
 							secondNum = NumberedPos("\"", workStr, pos, 2, false);
-							Instr = StripLTBlanks(DelphiSystem.Copy(workStr, pos + 4, secondNum - pos - 4));
+							IdStr = StripLTBlanks(DelphiSystem.Copy(workStr, pos + 4, secondNum - pos - 4));
 						}
-						if (DelphiSystem.Operators.CompareString(DataID, "") != 0 && DelphiSystem.Operators.CompareString(Instr, DataID) != 0)
+						if (DelphiSystem.Operators.CompareString(DataID, "") != 0 && DelphiSystem.Operators.CompareString(IdStr, DataID) != 0)
 						{
 							isHeader = false;
 						}
