@@ -101,64 +101,62 @@ namespace EvviTix.Units
 		/// become '0' and a minus sign moves to the front. Example: -5 with width -6 turns "    -5"
 		/// into "-00005".
 		/// </summary>
-		internal static string FormatFloatField([Borland.Delphi.Extended] double r, int FieldWidth, int DecP)
+		internal static string FormatFloatField([Borland.Delphi.Extended] double Value, int FieldWidth, int DecP)
 		{
-			int num;
+			int ix;
 			string s;
-			string text;
 			if (DecP == -2)
 			{
 				// With DecP -2, the field is requested two characters wider. The two characters
 				// right after 'E' are then dropped. If they were not both '0', the exponent did
 				// not fit, and the whole field is filled with '*'.
-				s = DelphiSystem.FloatToStr(r, System.Math.Abs(FieldWidth) + 2, DecP);
-				int num2 = 2 + DelphiSystem.Pos("E", s);
-				if (s.Length - num2 == 3)
+				s = DelphiSystem.FloatToStr(Value, System.Math.Abs(FieldWidth) + 2, DecP);
+				int expDigitPos = 2 + DelphiSystem.Pos("E", s);
+				if (s.Length - expDigitPos == 3)
 				{
-					if (s[num2 - 1] == 48 && s[num2 + 1 - 1] == 48)
+					if (s[expDigitPos - 1] == 48 && s[expDigitPos + 1 - 1] == 48)
 					{
-						DelphiSystem.Delete(ref s, num2, 2);
+						DelphiSystem.Delete(ref s, expDigitPos, 2);
 					}
 					else
 					{
-						DelphiSystem.Delete(ref s, num2, 2);
-						num = 1;
+						DelphiSystem.Delete(ref s, expDigitPos, 2);
+						ix = 1;
 						int length = s.Length;
-						if (num <= length)
+						if (ix <= length)
 						{
 							length++;
 							do
 							{
-								DelphiSystem.SetCharAt(ref s, num - 1, '*');
-								num++;
+								DelphiSystem.SetCharAt(ref s, ix - 1, '*');
+								ix++;
 							}
-							while (num != length);
+							while (ix != length);
 						}
 					}
 				}
 			}
 			else
 			{
-				s = DelphiSystem.FloatToStr(r, System.Math.Abs(FieldWidth), DecP);
+				s = DelphiSystem.FloatToStr(Value, System.Math.Abs(FieldWidth), DecP);
 			}
 			if (FieldWidth < 0)
 			{
-				num = 1;
-				while (s[num - 1] == 32)
+				ix = 1;
+				while (s[ix - 1] == 32)
 				{
-					DelphiSystem.SetCharAt(ref s, num - 1, '0');
-					num++;
+					DelphiSystem.SetCharAt(ref s, ix - 1, '0');
+					ix++;
 				}
 				// The sign has already been overwritten by the zero fill, so '0' goes in its place
 				// and '-' is written at the first position.
-				if (num <= s.Length && s[num - 1] == 45)
+				if (ix <= s.Length && s[ix - 1] == 45)
 				{
-					DelphiSystem.SetCharAt(ref s, num - 1, '0');
+					DelphiSystem.SetCharAt(ref s, ix - 1, '0');
 					DelphiSystem.SetCharAt(ref s, 0, '-');
 				}
 			}
-			text = s;
-			return text;
+			return s;
 		}
 
 		internal static byte[,] CharLookup;
@@ -170,21 +168,21 @@ namespace EvviTix.Units
 		internal static int StringIx(string InString, params string[] SArray)
 		{
 			SArray = (string[])SArray.Clone();
-			int num;
-			bool flag = false;
-			num = -1;
-			while (!flag && num < SArray.Length - 1)
+			int ix;
+			bool found = false;
+			ix = -1;
+			while (!found && ix < SArray.Length - 1)
 			{
-				num++;
-				if (DelphiSystem.Operators.CompareString(SArray[num], InString) == 0)
+				ix++;
+				if (DelphiSystem.Operators.CompareString(SArray[ix], InString) == 0)
 				{
-					flag = true;
+					found = true;
 				}
 			}
 			int result;
-			if (flag)
+			if (found)
 			{
-				result = num + 1;
+				result = ix + 1;
 			}
 			else
 			{
@@ -224,8 +222,7 @@ namespace EvviTix.Units
 					text = ((!ABool) ? "FALSE" : "TRUE");
 					break;
 			}
-			string result = text;
-			return result;
+			return text;
 		}
 
 		/// <summary>
@@ -244,16 +241,16 @@ namespace EvviTix.Units
 			{
 				StartIx = 1;
 			}
-			int num;
+			int absPos;
 			if (Count > 0)
 			{
-				// Starts one match length before StartIx. The first match then adds num2 + len -
-				// 1, giving StartIx + num2 - 1, the absolute start of that match.
-				num = StartIx - (SubStr?.Length ?? 0);
+				// Starts one match length before StartIx. The first match then adds relPos + len -
+				// 1, giving StartIx + relPos - 1, the absolute start of that match.
+				absPos = StartIx - (SubStr?.Length ?? 0);
 			}
 			else
 			{
-				num = 0;
+				absPos = 0;
 			}
 			if (StartIx > 1)
 			{
@@ -261,22 +258,22 @@ namespace EvviTix.Units
 				// is relative to the shortened string.
 				DelphiSystem.Delete(ref MainStr, 1, StartIx - 1);
 			}
-			int num2 = 1;
-			while (Count > 0 && num2 > 0)
+			int relPos = 1;
+			while (Count > 0 && relPos > 0)
 			{
-				num2 = DelphiSystem.Pos(SubStr, MainStr);
+				relPos = DelphiSystem.Pos(SubStr, MainStr);
 				Count--;
-				num = num + num2 + (SubStr?.Length ?? 0) - 1;
+				absPos = absPos + relPos + (SubStr?.Length ?? 0) - 1;
 				// Drops everything up to the end of the current match. The next Pos result plus
-				// the match length - 1 then advances num to the next absolute start.
-				DelphiSystem.Delete(ref MainStr, 1, num2 + (SubStr?.Length ?? 0) - 1);
+				// the match length - 1 then advances absPos to the next absolute start.
+				DelphiSystem.Delete(ref MainStr, 1, relPos + (SubStr?.Length ?? 0) - 1);
 			}
 			// Any failed search makes the whole result 0, even if earlier occurrences were found.
-			if (num2 == 0)
+			if (relPos == 0)
 			{
-				num = 0;
+				absPos = 0;
 			}
-			return num;
+			return absPos;
 		}
 
 		/// <summary>
@@ -288,30 +285,29 @@ namespace EvviTix.Units
 			string text = "";
 			if ((Instring?.Length ?? 0) > 0)
 			{
-				int num;
-				for (num = 1; num < Instring.Length && Instring[num - 1] == 32; num++)
+				int first;
+				for (first = 1; first < Instring.Length && Instring[first - 1] == 32; first++)
 				{
 				}
-				int num2;
-				for (num2 = Instring.Length; num2 > 1 && Instring[num2 - 1] == 32; num2--)
+				int last;
+				for (last = Instring.Length; last > 1 && Instring[last - 1] == 32; last--)
 				{
 				}
 				// The two scans cross when the text is all blanks.
-				if (num2 < num)
+				if (last < first)
 				{
 					text = "";
 				}
-				else if (num2 == num && Instring[num - 1] == 32)
+				else if (last == first && Instring[first - 1] == 32)
 				{
 					text = "";
 				}
 				else
 				{
-					text = DelphiSystem.Copy(Instring, num, num2 - num + 1);
+					text = DelphiSystem.Copy(Instring, first, last - first + 1);
 				}
 			}
-			string result = text;
-			return result;
+			return text;
 		}
 
 		/// <summary>
@@ -323,21 +319,21 @@ namespace EvviTix.Units
 		internal static string ReadLnStream(TStream Instream, ref bool eos, int EOLMode)
 		{
 			char c = '\0';
-			bool flag = false;
+			bool lineEnd = false;
 			eos = false;
-			string text = "";
-			char c2;
-			int num;
+			string line = "";
+			char prevChar;
+			int bytesRead;
 			do
 			{
 				// Keeps the previous character for the two-character modes 3 and 4.
-				c2 = c;
-				num = Instream.Read(ref c, 1);
-				if (num > 0)
+				prevChar = c;
+				bytesRead = Instream.Read(ref c, 1);
+				if (bytesRead > 0)
 				{
 					if (c >= ' ' || c == '\t')
 					{
-						text += c;
+						line += c;
 					}
 					else
 					{
@@ -347,7 +343,7 @@ namespace EvviTix.Units
 							{
 								if (c == '\n')
 								{
-									flag = true;
+									lineEnd = true;
 								}
 								break;
 							}
@@ -355,7 +351,7 @@ namespace EvviTix.Units
 							{
 								if (c == '\r')
 								{
-									flag = true;
+									lineEnd = true;
 								}
 								break;
 							}
@@ -363,23 +359,23 @@ namespace EvviTix.Units
 							{
 								if (c == '\r' || c == '\n')
 								{
-									flag = true;
+									lineEnd = true;
 								}
 								break;
 							}
 							case 3:
 							{
-								if (c == '\r' && c2 == '\n')
+								if (c == '\r' && prevChar == '\n')
 								{
-									flag = true;
+									lineEnd = true;
 								}
 								break;
 							}
 							case 4:
 							{
-								if (c == '\n' && c2 == '\r')
+								if (c == '\n' && prevChar == '\r')
 								{
-									flag = true;
+									lineEnd = true;
 								}
 								break;
 							}
@@ -391,36 +387,33 @@ namespace EvviTix.Units
 					eos = true;
 				}
 			}
-			while (!flag && !eos);
-			string result = text;
-			return result;
+			while (!lineEnd && !eos);
+			return line;
 		}
 
 		/// <summary>
-		/// Reads one name=value pair from i.Attributes, starting at the 1-based Poi, and leaves Poi
+		/// Reads one name=value pair from AttrSet.Attributes, starting at the 1-based Poi, and leaves Poi
 		/// after the value. Return codes: 0 pair read, 1 quote inside a name, 2 second '=', 3 '='
 		/// inside an unquoted value, 4 Poi already past the end. The name is trimmed of blanks. A
 		/// quoted value may contain blanks and '='.
 		/// </summary>
-		internal static int ReadNextXmlAttribute(ref MapAttributeSet i, ref int Poi, ref string name, ref string value)
+		internal static int ReadNextXmlAttribute(ref MapAttributeSet AttrSet, ref int Poi, ref string name, ref string value)
 		{
-			TokenKind r = TokenKind.Identifier;
+			TokenKind state = TokenKind.Identifier;
 			char c;
 			TokenKind nextState = TokenKind.Identifier;
 			int result = 4;
 			name = "";
 			value = "";
-			int num = Poi;
-			string attributes = i.Attributes;
-			if (num <= (attributes?.Length ?? 0))
+			if (Poi <= (AttrSet.Attributes?.Length ?? 0))
 			{
 				result = 0;
 				// Reaching the end of the string also ends the scan. A value whose closing quote
 				// is missing is still returned with code 0.
-				while (r != TokenKind.asEnd && r != TokenKind.asError)
+				while (state != TokenKind.asEnd && state != TokenKind.asError)
 				{
-					c = i.Attributes[Poi - 1];
-					switch (r)
+					c = AttrSet.Attributes[Poi - 1];
+					switch (state)
 					{
 						case TokenKind.Identifier:
 							switch (c)
@@ -492,12 +485,10 @@ namespace EvviTix.Units
 							break;
 					}
 					Poi++;
-					r = nextState;
-					int num2 = Poi;
-					attributes = i.Attributes;
-					if (num2 > (attributes?.Length ?? 0))
+					state = nextState;
+					if (Poi > (AttrSet.Attributes?.Length ?? 0))
 					{
-						r = TokenKind.asEnd;
+						state = TokenKind.asEnd;
 					}
 				}
 			}
@@ -511,29 +502,29 @@ namespace EvviTix.Units
 		/// </summary>
 		internal static string ScanForXMLAttrib(string Attributes, string AttribName)
 		{
-			MapAttributeSet i;
-			i.Attributes = Attributes;
-			bool flag;
-			string text;
-			int num = 1;
-			text = "";
-			flag = false;
+			MapAttributeSet attrSet;
+			attrSet.Attributes = Attributes;
+			bool done;
+			string attrValue;
+			int pos = 1;
+			attrValue = "";
+			done = false;
 			AttribName = SysUtils.LowerCase(AttribName);
 			string name = default(string);
 			string value = default(string);
-			while (!flag)
+			while (!done)
 			{
-				if (EvviTix.ReadNextXmlAttribute(ref i, ref num, ref name, ref value) != 0)
+				if (EvviTix.ReadNextXmlAttribute(ref attrSet, ref pos, ref name, ref value) != 0)
 				{
-					flag = true;
+					done = true;
 				}
 				else if (DelphiSystem.Operators.CompareString(SysUtils.LowerCase(name), AttribName) == 0)
 				{
-					flag = true;
-					text = value;
+					done = true;
+					attrValue = value;
 				}
 			}
-			return text;
+			return attrValue;
 		}
 
 		internal static string[] xmlTagIds;
@@ -547,52 +538,50 @@ namespace EvviTix.Units
 		/// </summary>
 		internal static int ScanDecimal(string Instring, ref int Idx)
 		{
-			int num;
-			int num2 = 0;
+			int digit;
+			int value = 0;
 			char c;
-			bool flag;
-			int result;
+			bool done;
 			if ((Instring?.Length ?? 0) > 0)
 			{
-				flag = false;
+				done = false;
 				// Leading blanks are skipped, but never past the last character, so Instring[Idx -
 				// 1] below stays in range for Idx >= 1.
 				while (Idx < Instring.Length && Instring[Idx - 1] == ' ')
 				{
 					Idx++;
 				}
-				bool flag2 = false;
+				bool negative = false;
 				if (Instring[Idx - 1] == '-')
 				{
 					Idx++;
-					flag2 = true;
+					negative = true;
 				}
 				else if (Instring[Idx - 1] == '+')
 				{
 					Idx++;
 				}
-				while (Idx <= Instring.Length && !flag)
+				while (Idx <= Instring.Length && !done)
 				{
 					c = DelphiSystem.UpCase(Instring[Idx - 1]);
 					Idx++;
-					num = c - 48;
-					if (num <= 9 && num >= 0)
+					digit = c - 48;
+					if (digit <= 9 && digit >= 0)
 					{
-						num2 = 10 * num2 + num;
+						value = 10 * value + digit;
 					}
 					else
 					{
-						flag = true;
+						done = true;
 						Idx--;
 					}
 				}
-				if (flag2)
+				if (negative)
 				{
-					num2 = -num2;
+					value = -value;
 				}
 			}
-			result = num2;
-			return result;
+			return value;
 		}
 
 		/// <summary>
@@ -605,14 +594,13 @@ namespace EvviTix.Units
 		/// </summary>
 		internal static double ScanFPNum(string Instring, bool AllowExp, int DecPChar, ref int Idx)
 		{
-			int num = default(int);
-			int num2 = 1;
-			int num3 = -1;
-			double num4 = 0;
-			string text = "";
-			string text2 = "";
-			double result;
-			while (num2 > 0 && num2 != 9)
+			int code = default(int);
+			int state = 1;
+			int nextState = -1;
+			double value = 0;
+			string numStr = "";
+			string expStr = "";
+			while (state > 0 && state != 9)
 			{
 				char c;
 				// Reading past the end behaves as if a 'Z' were there. That ends the number in
@@ -626,7 +614,7 @@ namespace EvviTix.Units
 					c = DelphiSystem.UpCase(Instring[Idx - 1]);
 				}
 				Idx++;
-				switch (num2)
+				switch (state)
 				{
 					case 0:
 						break;
@@ -636,13 +624,13 @@ namespace EvviTix.Units
 						// mantissa digit first, except after a bare separator (state 4).
 						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
 						{
-							num3 = 4;
+							nextState = 4;
 						}
 						else if (c >= '0')
 						{
 							if (c <= '9')
 							{
-								num3 = 3;
+								nextState = 3;
 								break;
 							}
 
@@ -650,11 +638,11 @@ namespace EvviTix.Units
 							{
 								case 'E':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								default:
-									num3 = -1;
+									nextState = -1;
 									break;
 							}
 						}
@@ -665,16 +653,16 @@ namespace EvviTix.Units
 								case '+':
 								case '-':
 								{
-									num3 = 2;
+									nextState = 2;
 									break;
 								}
 								case ' ':
 								{
-									num3 = 1;
+									nextState = 1;
 									break;
 								}
 								default:
-									num3 = -1;
+									nextState = -1;
 									break;
 							}
 						}
@@ -684,13 +672,13 @@ namespace EvviTix.Units
 					{
 						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
 						{
-							num3 = 4;
+							nextState = 4;
 						}
 						else if (c >= '0')
 						{
 							if (c <= '9')
 							{
-								num3 = 3;
+								nextState = 3;
 								break;
 							}
 
@@ -698,11 +686,11 @@ namespace EvviTix.Units
 							{
 								case 'E':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								default:
-									num3 = -1;
+									nextState = -1;
 									break;
 							}
 						}
@@ -713,16 +701,16 @@ namespace EvviTix.Units
 								case '+':
 								case '-':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								case ' ':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								default:
-									num3 = -1;
+									nextState = -1;
 									break;
 							}
 						}
@@ -732,13 +720,13 @@ namespace EvviTix.Units
 					{
 						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
 						{
-							num3 = 4;
+							nextState = 4;
 						}
 						else if (c >= '0')
 						{
 							if (c <= '9')
 							{
-								num3 = 3;
+								nextState = 3;
 								break;
 							}
 
@@ -748,16 +736,16 @@ namespace EvviTix.Units
 								{
 									if (AllowExp)
 									{
-										num3 = 6;
+										nextState = 6;
 									}
 									else
 									{
-										num3 = 9;
+										nextState = 9;
 									}
 									break;
 								}
 								default:
-									num3 = 9;
+									nextState = 9;
 									break;
 							}
 						}
@@ -768,16 +756,16 @@ namespace EvviTix.Units
 								case '+':
 								case '-':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								case ' ':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								default:
-									num3 = 9;
+									nextState = 9;
 									break;
 							}
 						}
@@ -787,13 +775,13 @@ namespace EvviTix.Units
 					{
 						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
 						{
-							num3 = -1;
+							nextState = -1;
 						}
 						else if (c >= '0')
 						{
 							if (c <= '9')
 							{
-								num3 = 5;
+								nextState = 5;
 								break;
 							}
 
@@ -803,16 +791,16 @@ namespace EvviTix.Units
 								{
 									if (AllowExp)
 									{
-										num3 = 6;
+										nextState = 6;
 									}
 									else
 									{
-										num3 = 9;
+										nextState = 9;
 									}
 									break;
 								}
 								default:
-									num3 = 9;
+									nextState = 9;
 									break;
 							}
 						}
@@ -823,16 +811,16 @@ namespace EvviTix.Units
 								case '+':
 								case '-':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								case ' ':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								default:
-									num3 = 9;
+									nextState = 9;
 									break;
 							}
 						}
@@ -845,13 +833,13 @@ namespace EvviTix.Units
 						// branch and ends the number instead of rejecting it.
 						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ','))
 						{
-							num3 = -1;
+							nextState = -1;
 						}
 						else if (c >= '0')
 						{
 							if (c <= '9')
 							{
-								num3 = 5;
+								nextState = 5;
 								break;
 							}
 
@@ -861,16 +849,16 @@ namespace EvviTix.Units
 								{
 									if (AllowExp)
 									{
-										num3 = 6;
+										nextState = 6;
 									}
 									else
 									{
-										num3 = 9;
+										nextState = 9;
 									}
 									break;
 								}
 								default:
-									num3 = 9;
+									nextState = 9;
 									break;
 							}
 						}
@@ -881,16 +869,16 @@ namespace EvviTix.Units
 								case '+':
 								case '-':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								case ' ':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								default:
-									num3 = 9;
+									nextState = 9;
 									break;
 							}
 						}
@@ -900,14 +888,14 @@ namespace EvviTix.Units
 					{
 						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
 						{
-							num3 = -1;
+							nextState = -1;
 						}
 						else if (c >= '0')
 						{
 							if (c <= '9')
 							{
-								num3 = 8;
-								text2 = c.ToString();
+								nextState = 8;
+								expStr = c.ToString();
 								break;
 							}
 
@@ -915,11 +903,11 @@ namespace EvviTix.Units
 							{
 								case 'E':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								default:
-									num3 = -1;
+									nextState = -1;
 									break;
 							}
 						}
@@ -930,16 +918,16 @@ namespace EvviTix.Units
 								case '+':
 								case '-':
 								{
-									num3 = 7;
+									nextState = 7;
 									break;
 								}
 								case ' ':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								default:
-									num3 = -1;
+									nextState = -1;
 									break;
 							}
 						}
@@ -949,14 +937,14 @@ namespace EvviTix.Units
 					{
 						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
 						{
-							num3 = -1;
+							nextState = -1;
 						}
 						else if (c >= '0')
 						{
 							if (c <= '9')
 							{
-								num3 = 8;
-								text2 = c.ToString();
+								nextState = 8;
+								expStr = c.ToString();
 								break;
 							}
 
@@ -964,11 +952,11 @@ namespace EvviTix.Units
 							{
 								case 'E':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								default:
-									num3 = -1;
+									nextState = -1;
 									break;
 							}
 						}
@@ -979,16 +967,16 @@ namespace EvviTix.Units
 								case '+':
 								case '-':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								case ' ':
 								{
-									num3 = -1;
+									nextState = -1;
 									break;
 								}
 								default:
-									num3 = -1;
+									nextState = -1;
 									break;
 							}
 						}
@@ -998,14 +986,14 @@ namespace EvviTix.Units
 					{
 						if ((DecPChar == 1 && c == '.') || (DecPChar == 2 && c == ',') || (DecPChar == 3 && (c == ',' || c == '.')))
 						{
-							num3 = 9;
+							nextState = 9;
 						}
 						else if (c >= '0')
 						{
 							if (c <= '9')
 							{
-								num3 = 8;
-								text2 += c;
+								nextState = 8;
+								expStr += c;
 								break;
 							}
 
@@ -1013,11 +1001,11 @@ namespace EvviTix.Units
 							{
 								case 'E':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								default:
-									num3 = 9;
+									nextState = 9;
 									break;
 							}
 						}
@@ -1028,24 +1016,24 @@ namespace EvviTix.Units
 								case '+':
 								case '-':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								case ' ':
 								{
-									num3 = 9;
+									nextState = 9;
 									break;
 								}
 								default:
-									num3 = 9;
+									nextState = 9;
 									break;
 							}
 						}
 						break;
 					}
 				}
-				num2 = num3;
-				if (num2 > 0 && num2 != 9)
+				state = nextState;
+				if (state > 0 && state != 9)
 				{
 					// A comma separator is stored as '.', so the text handed to the final
 					// conversion always uses a point.
@@ -1057,40 +1045,39 @@ namespace EvviTix.Units
 					// Characters are appended only while the exponent digits so far stay within
 					// 4200 in magnitude. Longer exponents stop growing the text rather than
 					// failing.
-					int num5 = DelphiSystem.Val(text2, ref num);
-					if (System.Math.Abs(num5) <= 4200)
+					int expValue = DelphiSystem.Val(expStr, ref code);
+					if (System.Math.Abs(expValue) <= 4200)
 					{
-						text += c;
+						numStr += c;
 					}
 				}
 			}
-			if (num2 == 9)
+			if (state == 9)
 			{
-				if (text.Length > 0)
+				if (numStr.Length > 0)
 				{
 					// A trailing separator such as "12." is completed to "12.0" before conversion.
-					if (text[text.Length - 1] == '.')
+					if (numStr[numStr.Length - 1] == '.')
 					{
-						text += "0";
+						numStr += "0";
 					}
 				}
 
-				num4 = DelphiSystem.ValExt(text, ref num);
+				value = DelphiSystem.ValExt(numStr, ref code);
 			}
 			// Idx was advanced past the terminating character, so it is stepped back to leave Idx
 			// on the first character that is not part of the number.
 			Idx--;
 			// Results are clamped to plus or minus uc_MaxDouble.
-			if (num4 > GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble)
+			if (value > GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble)
 			{
-				num4 = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
+				value = GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
 			}
-			if (num4 < -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble)
+			if (value < -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble)
 			{
-				num4 = -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
+				value = -GARLETOR_univconst.Units.GARLETOR_univconst.uc_MaxDouble;
 			}
-			result = num4;
-			return result;
+			return value;
 		}
 
 		/// <summary>
@@ -1102,26 +1089,26 @@ namespace EvviTix.Units
 		{
 			// The array is cloned, so the caller's corners are never touched.
 			Corners = (TCoords[])Corners.Clone();
-			TCorners r;
-			double num;
-			bool flag = true;
+			TCorners corner;
+			double side;
+			bool inside = true;
 			// Reference sign: the side of the closing edge Corners[3]->Corners[0] on which the
 			// point lies. Every other edge must give the same sign.
-			double num3 = (Corners[3].Latit - Corners[0].Latit) * (0.0 - Longit + Corners[0].Longit) + (Corners[3].Longit - Corners[0].Longit) * (Latit - Corners[0].Latit);
-			r = TCorners.gcoTopLeft;
+			double refSide = (Corners[3].Latit - Corners[0].Latit) * (0.0 - Longit + Corners[0].Longit) + (Corners[3].Longit - Corners[0].Longit) * (Latit - Corners[0].Latit);
+			corner = TCorners.gcoTopLeft;
 			do
 			{
-				num = (Corners[(int)r].Latit - Corners[(int)r + 1].Latit) * (0.0 - Longit + Corners[(int)r + 1].Longit) + (Corners[(int)r].Longit - Corners[(int)r + 1].Longit) * (Latit - Corners[(int)r + 1].Latit);
+				side = (Corners[(int)corner].Latit - Corners[(int)corner + 1].Latit) * (0.0 - Longit + Corners[(int)corner + 1].Longit) + (Corners[(int)corner].Longit - Corners[(int)corner + 1].Longit) * (Latit - Corners[(int)corner + 1].Latit);
 				// A product of zero or below means opposite sides, or exactly on the line, so the
 				// point is rejected.
-				if (num * num3 <= 0)
+				if (side * refSide <= 0)
 				{
-					flag = false;
+					inside = false;
 				}
-				r = (TCorners)((byte)r + 1);
+				corner = (TCorners)((byte)corner + 1);
 			}
-			while (r != TCorners.gcoTopRight);
-			return flag;
+			while (corner != TCorners.gcoTopRight);
+			return inside;
 		}
 
 		/// <summary>
@@ -1131,13 +1118,13 @@ namespace EvviTix.Units
 		/// </summary>
 		public static void DrawLandMarkSymbolOnCanvas(TCanvas cv, int x, int y, TLandMarkElement LMType, TColor colorFG, TColor colorBG, int size, int dir, int leng, bool transp)
 		{
-			int num;
-			int num2;
-			double num3;
-			int num4;
-			int num5;
-			int num6;
-			int num7;
+			int dy;
+			int dx;
+			double angle;
+			int x1;
+			int x2;
+			int y1;
+			int y2;
 			switch (LMType)
 			{
 				case TLandMarkElement.lmCross:
@@ -1147,22 +1134,22 @@ namespace EvviTix.Units
 						cv.Pen.Color = colorBG;
 						// The background halo is drawn as the cross repeated at every offset from
 						// -1 to 1 in both axes, a 3x3 block, before the foreground cross on top.
-						num2 = -1;
+						dx = -1;
 						do
 						{
-							num = -1;
+							dy = -1;
 							do
 							{
-								cv.MoveTo(x + num2, y + num - size);
-								cv.LineTo(x + num2, y + num + size + 1);
-								cv.MoveTo(x + num2 - size, y + num);
-								cv.LineTo(x + num2 + size + 1, y + num);
-								num = num + 1;
+								cv.MoveTo(x + dx, y + dy - size);
+								cv.LineTo(x + dx, y + dy + size + 1);
+								cv.MoveTo(x + dx - size, y + dy);
+								cv.LineTo(x + dx + size + 1, y + dy);
+								dy = dy + 1;
 							}
-							while (num != 2);
-							num2 = num2 + 1;
+							while (dy != 2);
+							dx = dx + 1;
 						}
-						while (num2 != 2);
+						while (dx != 2);
 					}
 					cv.Pen.Color = colorFG;
 					cv.MoveTo(x, y - size);
@@ -1202,31 +1189,31 @@ namespace EvviTix.Units
 				}
 				case TLandMarkElement.lmTriangle:
 				{
-					num3 = (double)dir / 180.0 * System.Math.PI;
-					num4 = (int)System.Math.Round(size * DelphiSystem.Sin(num3) + x);
-					num6 = (int)System.Math.Round(-size * DelphiSystem.Cos(num3) + y);
+					angle = dir / 180.0 * System.Math.PI;
+					x1 = (int)System.Math.Round(size * DelphiSystem.Sin(angle) + x);
+					y1 = (int)System.Math.Round(-size * DelphiSystem.Cos(angle) + y);
 					// 2.0943951023931957 rad is 120 degrees, so the three vertices are evenly
 					// spaced, with the first pointing along dir.
-					num5 = (int)System.Math.Round(size * DelphiSystem.Sin(num3 + 2.0943951023931957) + x);
-					num7 = (int)System.Math.Round(-size * DelphiSystem.Cos(num3 + 2.0943951023931957) + y);
-					int x2 = (int)System.Math.Round(size * DelphiSystem.Sin(num3 - 2.0943951023931957) + x);
-					int num29 = (int)System.Math.Round(-size * DelphiSystem.Cos(num3 - 2.0943951023931957) + y);
+					x2 = (int)System.Math.Round(size * DelphiSystem.Sin(angle + 2.0943951023931957) + x);
+					y2 = (int)System.Math.Round(-size * DelphiSystem.Cos(angle + 2.0943951023931957) + y);
+					int x3 = (int)System.Math.Round(size * DelphiSystem.Sin(angle - 2.0943951023931957) + x);
+					int y3 = (int)System.Math.Round(-size * DelphiSystem.Cos(angle - 2.0943951023931957) + y);
 					cv.Pen.Color = colorFG;
 					cv.Brush.Color = colorBG;
 					if (transp)
 					{
-						cv.MoveTo(num4, num6);
-						cv.LineTo(num5, num7);
-						cv.LineTo(x2, num29);
-						cv.LineTo(num4, num6);
+						cv.MoveTo(x1, y1);
+						cv.LineTo(x2, y2);
+						cv.LineTo(x3, y3);
+						cv.LineTo(x1, y1);
 					}
 					else
 					{
 						cv.Polygon(new TPoint[3]
 						{
-							Types.Point(num4, num6),
-							Types.Point(num5, num7),
-							Types.Point(x2, num29)
+							Types.Point(x1, y1),
+							Types.Point(x2, y2),
+							Types.Point(x3, y3)
 						});
 					}
 					break;
@@ -1249,24 +1236,24 @@ namespace EvviTix.Units
 					cv.Brush.Color = colorBG;
 					// Arrow head sides lie 0.3490658503988659 rad (20 degrees) either side of the
 					// shaft. ArrowFrom puts the head at the far end, ArrowTo puts it at (x, y).
-					num3 = (double)dir / 180.0 * System.Math.PI;
-					num4 = (int)System.Math.Round(leng * DelphiSystem.Sin(num3) + x);
-					num7 = (int)System.Math.Round(-leng * DelphiSystem.Cos(num3) + y);
+					angle = dir / 180.0 * System.Math.PI;
+					x1 = (int)System.Math.Round(leng * DelphiSystem.Sin(angle) + x);
+					y2 = (int)System.Math.Round(-leng * DelphiSystem.Cos(angle) + y);
 					cv.MoveTo(x, y);
-					cv.LineTo(num4, num7);
+					cv.LineTo(x1, y2);
 					if (transp)
 					{
-						cv.LineTo(num4 - (int)System.Math.Round(size * DelphiSystem.Sin(num3 + 0.3490658503988659)), num7 + (int)System.Math.Round(size * DelphiSystem.Cos(num3 + 0.3490658503988659)));
-						cv.MoveTo(num4, num7);
-						cv.LineTo(num4 - (int)System.Math.Round(size * DelphiSystem.Sin(num3 - 0.3490658503988659)), num7 + (int)System.Math.Round(size * DelphiSystem.Cos(num3 - 0.3490658503988659)));
+						cv.LineTo(x1 - (int)System.Math.Round(size * DelphiSystem.Sin(angle + 0.3490658503988659)), y2 + (int)System.Math.Round(size * DelphiSystem.Cos(angle + 0.3490658503988659)));
+						cv.MoveTo(x1, y2);
+						cv.LineTo(x1 - (int)System.Math.Round(size * DelphiSystem.Sin(angle - 0.3490658503988659)), y2 + (int)System.Math.Round(size * DelphiSystem.Cos(angle - 0.3490658503988659)));
 					}
 					else
 					{
 						cv.Polygon(new TPoint[3]
 						{
-							Types.Point(num4, num7),
-							Types.Point(num4 - (int)System.Math.Round(size * DelphiSystem.Sin(num3 + 0.3490658503988659)), num7 + (int)System.Math.Round(size * DelphiSystem.Cos(num3 + 0.3490658503988659))),
-							Types.Point(num4 - (int)System.Math.Round(size * DelphiSystem.Sin(num3 - 0.3490658503988659)), num7 + (int)System.Math.Round(size * DelphiSystem.Cos(num3 - 0.3490658503988659)))
+							Types.Point(x1, y2),
+							Types.Point(x1 - (int)System.Math.Round(size * DelphiSystem.Sin(angle + 0.3490658503988659)), y2 + (int)System.Math.Round(size * DelphiSystem.Cos(angle + 0.3490658503988659))),
+							Types.Point(x1 - (int)System.Math.Round(size * DelphiSystem.Sin(angle - 0.3490658503988659)), y2 + (int)System.Math.Round(size * DelphiSystem.Cos(angle - 0.3490658503988659)))
 						});
 					}
 					break;
@@ -1275,24 +1262,24 @@ namespace EvviTix.Units
 				{
 					cv.Pen.Color = colorFG;
 					cv.Brush.Color = colorBG;
-					num3 = (double)dir / 180.0 * System.Math.PI;
-					num4 = (int)System.Math.Round(leng * DelphiSystem.Sin(num3) + x);
-					num7 = (int)System.Math.Round(-leng * DelphiSystem.Cos(num3) + y);
-					cv.MoveTo(num4, num7);
+					angle = dir / 180.0 * System.Math.PI;
+					x1 = (int)System.Math.Round(leng * DelphiSystem.Sin(angle) + x);
+					y2 = (int)System.Math.Round(-leng * DelphiSystem.Cos(angle) + y);
+					cv.MoveTo(x1, y2);
 					cv.LineTo(x, y);
 					if (transp)
 					{
-						cv.LineTo(x + (int)System.Math.Round(size * DelphiSystem.Sin(num3 + 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(num3 + 0.3490658503988659)));
+						cv.LineTo(x + (int)System.Math.Round(size * DelphiSystem.Sin(angle + 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(angle + 0.3490658503988659)));
 						cv.MoveTo(x, y);
-						cv.LineTo(x + (int)System.Math.Round(size * DelphiSystem.Sin(num3 - 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(num3 - 0.3490658503988659)));
+						cv.LineTo(x + (int)System.Math.Round(size * DelphiSystem.Sin(angle - 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(angle - 0.3490658503988659)));
 					}
 					else
 					{
 						cv.Polygon(new TPoint[3]
 						{
 							Types.Point(x, y),
-							Types.Point(x + (int)System.Math.Round(size * DelphiSystem.Sin(num3 + 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(num3 + 0.3490658503988659))),
-							Types.Point(x + (int)System.Math.Round(size * DelphiSystem.Sin(num3 - 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(num3 - 0.3490658503988659)))
+							Types.Point(x + (int)System.Math.Round(size * DelphiSystem.Sin(angle + 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(angle + 0.3490658503988659))),
+							Types.Point(x + (int)System.Math.Round(size * DelphiSystem.Sin(angle - 0.3490658503988659)), y - (int)System.Math.Round(size * DelphiSystem.Cos(angle - 0.3490658503988659)))
 						});
 					}
 					break;
@@ -1383,110 +1370,108 @@ namespace EvviTix.Units
 			string Params = default(string);
 			string ResultStr = default(string);
 			Text Tf = default(Text);
-			string Instr = default(string);
-			int num;
-			bool flag;
-			int num2;
+			string IdStr = default(string);
+			int pos;
+			bool isHeader;
+			int number;
 			TGeoXmlTag Tag;
-			bool flag2 = false;
-			string text;
-			int num3;
-			int num4;
-			int num5;
-			int num6;
-			string s;
-			double num7;
-			TCoords s3;
-			bool result;
+			bool found = false;
+			string workStr;
+			int idx;
+			int secondNum;
+			int nRead;
+			int firstNum;
+			string modelName;
+			TCoords corner;
+			bool opened;
 			if (SrcIsFile)
 			{
 				DelphiSystem.AssignFile(ref Tf, FName);
 				DelphiSystem.Reset(Tf);
-				result = (DelphiSystem.IOResult() == 0);
+				opened = (DelphiSystem.IOResult() == 0);
 			}
 			else
 			{
-				result = (InStream != null);
+				opened = (InStream != null);
 			}
-			if (result)
+			if (opened)
 			{
 				DataID = SysUtils.LowerCase(DataID);
-				bool flag3 = false;
-				bool flag4;
+				bool eos = false;
+				bool searchDone;
 				do
 				{
-					string text2;
+					string rawLine;
 					if (SrcIsFile)
 					{
-						text2 = Tf.ReadWideString();
+						rawLine = Tf.ReadWideString();
 						Tf.ReadLn();
 						DelphiSystem.ThrowPending();
 					}
 					else
 					{
-						text2 = EvviTix.ReadLnStream(InStream, ref flag3, 0);
+						rawLine = EvviTix.ReadLnStream(InStream, ref eos, 0);
 					}
-					text = SysUtils.LowerCase(text2);
+					workStr = SysUtils.LowerCase(rawLine);
 					// Matching uses the lowercased line. Attribute positions found in it also
-					// apply to text2 because lowercasing keeps the length, and that is what lets
+					// apply to rawLine because lowercasing keeps the length, and that is what lets
 					// the caption keep its original case.
-					num6 = DelphiSystem.Pos("<" + EvviTix.xmlTagIds[0], text);
-					flag = (num6 > 0);
-					if (flag)
+					isHeader = (DelphiSystem.Pos("<" + EvviTix.xmlTagIds[0], workStr) > 0);
+					if (isHeader)
 					{
-						flag = (DelphiSystem.Pos("sdlcsuite", text) > 0);
+						isHeader = (DelphiSystem.Pos("sdlcsuite", workStr) > 0);
 					}
-					if (flag)
+					if (isHeader)
 					{
-						Instr = "";
-						num = DelphiSystem.Pos("id=\"", text);
-						if (num > 0)
+						IdStr = "";
+						pos = DelphiSystem.Pos("id=\"", workStr);
+						if (pos > 0)
 						{
 							// NumberedPos with Count 2 from the start of 'id="' skips the opening
 							// quote and finds the closing one.
-							num4 = NumberedPos("\"", text, num, 2, false);
-							Instr = StripLTBlanks(DelphiSystem.Copy(text, num + 4, num4 - num - 4));
+							secondNum = NumberedPos("\"", workStr, pos, 2, false);
+							IdStr = StripLTBlanks(DelphiSystem.Copy(workStr, pos + 4, secondNum - pos - 4));
 						}
-						if (DelphiSystem.Operators.CompareString(DataID, "") != 0 && DelphiSystem.Operators.CompareString(Instr, DataID) != 0)
+						if (DelphiSystem.Operators.CompareString(DataID, "") != 0 && DelphiSystem.Operators.CompareString(IdStr, DataID) != 0)
 						{
-							flag = false;
+							isHeader = false;
 						}
 						CalibData.MapFName = "";
-						num = DelphiSystem.Pos("map=\"", text);
-						if (num > 0)
+						pos = DelphiSystem.Pos("map=\"", workStr);
+						if (pos > 0)
 						{
-							num4 = NumberedPos("\"", text, num, 2, false);
-							CalibData.MapFName = StripLTBlanks(DelphiSystem.Copy(text, num + 5, num4 - num - 5));
+							secondNum = NumberedPos("\"", workStr, pos, 2, false);
+							CalibData.MapFName = StripLTBlanks(DelphiSystem.Copy(workStr, pos + 5, secondNum - pos - 5));
 						}
 						CalibData.Caption = "";
-						num = DelphiSystem.Pos("caption=\"", text);
-						if (num > 0)
+						pos = DelphiSystem.Pos("caption=\"", workStr);
+						if (pos > 0)
 						{
-							num4 = NumberedPos("\"", text, num, 2, false);
-							CalibData.Caption = StripLTBlanks(DelphiSystem.Copy(text2, num + 9, num4 - num - 9));
+							secondNum = NumberedPos("\"", workStr, pos, 2, false);
+							CalibData.Caption = StripLTBlanks(DelphiSystem.Copy(rawLine, pos + 9, secondNum - pos - 9));
 						}
 						// Without a model attribute, or with a name not in the list, the model
 						// defaults to biquadratic. Otherwise the 1-based StringIx result is
 						// shifted to the 0-based enum.
 						CalibModel = TCalibModel.cmBiquadraticPn;
-						num = DelphiSystem.Pos("model=\"", text);
-						if (num > 0)
+						pos = DelphiSystem.Pos("model=\"", workStr);
+						if (pos > 0)
 						{
-							num4 = NumberedPos("\"", text, num, 2, false);
-							s = StripLTBlanks(DelphiSystem.Copy(text, num + 7, num4 - num - 7));
-							num2 = StringIx(s, EvviTix.xmlCalibModel);
-							if (num2 > 0)
+							secondNum = NumberedPos("\"", workStr, pos, 2, false);
+							modelName = StripLTBlanks(DelphiSystem.Copy(workStr, pos + 7, secondNum - pos - 7));
+							number = StringIx(modelName, EvviTix.xmlCalibModel);
+							if (number > 0)
 							{
-								CalibModel = (TCalibModel)(num2 - 1);
+								CalibModel = (TCalibModel)(number - 1);
 							}
 						}
 					}
 					if (SrcIsFile)
 					{
-						flag4 = flag;
-						if (!flag)
+						searchDone = isHeader;
+						if (!isHeader)
 						{
-							flag4 = Tf.Eof();
+							searchDone = Tf.Eof();
 							DelphiSystem.ThrowPending();
 						}
 					}
@@ -1494,29 +1479,27 @@ namespace EvviTix.Units
 					{
 						// For streams, the search ends at a match or at the end of the stream. For
 						// files it ends at a match or at Eof.
-						flag4 = flag | flag3;
+						searchDone = isHeader | eos;
 					}
 				}
-				while (!flag4);
+				while (!searchDone);
 				try
 				{
-					if (flag)
+					if (isHeader)
 					{
-						flag2 = true;
+						found = true;
 						CalibData.NumCalLines = 0;
 						Tag = TGeoXmlTag.xmlGeoMapBegin;
 						while (Tag != TGeoXmlTag.xmlGeoMapEnd && Tag != TGeoXmlTag.xmlInvalid)
 						{
-							TGeoXmlTag tGeoXmlTag;
 							if (SrcIsFile)
 							{
-								tGeoXmlTag = (TGeoXmlTag)SDL_streams.Units.SDL_streams.ReadNextTagInTextFile(Tf, EvviTix.xmlTagIds, ref Params, ref ResultStr);
+								Tag = (TGeoXmlTag)SDL_streams.Units.SDL_streams.ReadNextTagInTextFile(Tf, EvviTix.xmlTagIds, ref Params, ref ResultStr);
 							}
 							else
 							{
-								tGeoXmlTag = (TGeoXmlTag)SDL_streams.Units.SDL_streams.ReadNextTagInStream(InStream, EvviTix.xmlTagIds, ref Params, ref ResultStr);
+								Tag = (TGeoXmlTag)SDL_streams.Units.SDL_streams.ReadNextTagInStream(InStream, EvviTix.xmlTagIds, ref Params, ref ResultStr);
 							}
-							Tag = tGeoXmlTag;
 							switch (Tag)
 							{
 								case TGeoXmlTag.xmlGeoMapCalLine:
@@ -1528,50 +1511,49 @@ namespace EvviTix.Units
 										throw new EEvviTixError("ParseCalibData: too many graticule lines");
 									}
 									CalibData.NumCalLines = CalibData.NumCalLines + 1;
-									num3 = DelphiSystem.Pos("type=\"", Params) + 6;
-									num = NumberedPos("\"", Params, num3, 1, true);
-									text = SysUtils.LowerCase(DelphiSystem.Copy(Params, num3, num - num3));
-									if (DelphiSystem.Operators.CompareString(text, "parallel") == 0)
+									idx = DelphiSystem.Pos("type=\"", Params) + 6;
+									pos = NumberedPos("\"", Params, idx, 1, true);
+									workStr = SysUtils.LowerCase(DelphiSystem.Copy(Params, idx, pos - idx));
+									if (DelphiSystem.Operators.CompareString(workStr, "parallel") == 0)
 									{
 										CalibData.CalLines[CalibData.NumCalLines - 1].LineType = TGratLineKind.gtlParallel;
 									}
 									else
 									{
-										if (DelphiSystem.Operators.CompareString(text, "meridian") != 0)
+										if (DelphiSystem.Operators.CompareString(workStr, "meridian") != 0)
 										{
-											throw new EEvviTixError("ParseCalibData: invalid type of graticule line: type=\"" + text + "\"");
+											throw new EEvviTixError("ParseCalibData: invalid type of graticule line: type=\"" + workStr + "\"");
 										}
 										CalibData.CalLines[CalibData.NumCalLines - 1].LineType = TGratLineKind.gtlMeridian;
 									}
-									num3 = DelphiSystem.Pos("value=\"", Params) + 7;
-									num7 = ScanFPNum(Params, true, 3, ref num3);
-									CalibData.CalLines[CalibData.NumCalLines - 1].LineValue = num7;
-									num3 = DelphiSystem.Pos("npoints=\"", Params) + 9;
-									num2 = ScanDecimal(Params, ref num3);
-									CalibData.CalLines[CalibData.NumCalLines - 1].NumPoints = num2;
-									num5 = 0;
+									idx = DelphiSystem.Pos("value=\"", Params) + 7;
+									CalibData.CalLines[CalibData.NumCalLines - 1].LineValue = ScanFPNum(Params, true, 3, ref idx);
+									idx = DelphiSystem.Pos("npoints=\"", Params) + 9;
+									number = ScanDecimal(Params, ref idx);
+									CalibData.CalLines[CalibData.NumCalLines - 1].NumPoints = number;
+									nRead = 0;
 									// Points come as "[x,y]" integer pairs. Each handled bracket is
 									// removed from ResultStr, and text without a complete bracket pair
 									// ends the loop.
 									while (DelphiSystem.Operators.CompareString(ResultStr, "") != 0)
 									{
-										num3 = DelphiSystem.Pos("[", ResultStr);
-										num = DelphiSystem.Pos("]", ResultStr);
-										if (num > num3 && num3 > 0)
+										idx = DelphiSystem.Pos("[", ResultStr);
+										pos = DelphiSystem.Pos("]", ResultStr);
+										if (pos > idx && idx > 0)
 										{
-											text = DelphiSystem.Copy(ResultStr, num3 + 1, num - num3 - 1);
-											DelphiSystem.Delete(ref ResultStr, 1, num);
-											num3 = 1;
-											num6 = ScanDecimal(text, ref num3);
-											num3 = DelphiSystem.Pos(",", text) + 1;
-											num4 = ScanDecimal(text, ref num3);
-											if (num5 >= CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints.Length)
+											workStr = DelphiSystem.Copy(ResultStr, idx + 1, pos - idx - 1);
+											DelphiSystem.Delete(ref ResultStr, 1, pos);
+											idx = 1;
+											firstNum = ScanDecimal(workStr, ref idx);
+											idx = DelphiSystem.Pos(",", workStr) + 1;
+											secondNum = ScanDecimal(workStr, ref idx);
+											if (nRead >= CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints.Length)
 											{
 												throw new EEvviTixError("ParseCalibData: too many calibration points in graticule line");
 											}
-											num5 = num5 + 1;
-											CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints[num5 - 1].X = num6;
-											CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints[num5 - 1].Y = num4;
+											nRead = nRead + 1;
+											CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints[nRead - 1].X = firstNum;
+											CalibData.CalLines[CalibData.NumCalLines - 1].CalPoints[nRead - 1].Y = secondNum;
 										}
 										else
 										{
@@ -1580,7 +1562,7 @@ namespace EvviTix.Units
 									}
 									// The npoints attribute must equal the number of points actually
 									// listed.
-									if (num5 != num2)
+									if (nRead != number)
 									{
 										throw new EEvviTixError("ParseCalibData: specified number of calibration points and actual number does not match");
 									}
@@ -1588,30 +1570,30 @@ namespace EvviTix.Units
 								}
 								case TGeoXmlTag.xmlExtents:
 								{
-									num5 = 0;
+									nRead = 0;
 									while (DelphiSystem.Operators.CompareString(ResultStr, "") != 0)
 									{
-										num3 = DelphiSystem.Pos("[", ResultStr);
-										num = DelphiSystem.Pos("]", ResultStr);
-										if (num > num3 && num3 > 0)
+										idx = DelphiSystem.Pos("[", ResultStr);
+										pos = DelphiSystem.Pos("]", ResultStr);
+										if (pos > idx && idx > 0)
 										{
-											text = DelphiSystem.Copy(ResultStr, num3 + 1, num - num3 - 1);
-											DelphiSystem.Delete(ref ResultStr, 1, num);
+											workStr = DelphiSystem.Copy(ResultStr, idx + 1, pos - idx - 1);
+											DelphiSystem.Delete(ref ResultStr, 1, pos);
 											// Corner format is "[lat,long]". Longitude is read after
 											// the comma, then the text is cut at the comma so latitude
 											// is read from the start.
-											num3 = DelphiSystem.Pos(",", text) + 1;
-											num = num3;
-											s3.Longit = ScanFPNum(text, true, 3, ref num3);
-											DelphiSystem.Delete(ref text, num - 1, 255);
-											num3 = 1;
-											s3.Latit = ScanFPNum(text, true, 3, ref num3);
-											if (num5 >= CalibData.Corners.Length)
+											idx = DelphiSystem.Pos(",", workStr) + 1;
+											pos = idx;
+											corner.Longit = ScanFPNum(workStr, true, 3, ref idx);
+											DelphiSystem.Delete(ref workStr, pos - 1, 255);
+											idx = 1;
+											corner.Latit = ScanFPNum(workStr, true, 3, ref idx);
+											if (nRead >= CalibData.Corners.Length)
 											{
 												throw new EEvviTixError("ParseCalibData: too many corner points");
 											}
-											CalibData.Corners[(byte)num5] = s3;
-											num5 = num5 + 1;
+											CalibData.Corners[(byte)nRead] = corner;
+											nRead = nRead + 1;
 										}
 										else
 										{
@@ -1622,33 +1604,33 @@ namespace EvviTix.Units
 								}
 								case TGeoXmlTag.xmlCalQuads:
 								{
-									num3 = DelphiSystem.Pos("npoints=\"", Params) + 9;
-									CalibData.NumCalQuads = ScanDecimal(Params, ref num3);
-									num5 = 0;
+									idx = DelphiSystem.Pos("npoints=\"", Params) + 9;
+									CalibData.NumCalQuads = ScanDecimal(Params, ref idx);
+									nRead = 0;
 									while (DelphiSystem.Operators.CompareString(ResultStr, "") != 0)
 									{
-										num3 = DelphiSystem.Pos("[", ResultStr);
-										num = DelphiSystem.Pos("]", ResultStr);
-										if (num > num3 && num3 > 0)
+										idx = DelphiSystem.Pos("[", ResultStr);
+										pos = DelphiSystem.Pos("]", ResultStr);
+										if (pos > idx && idx > 0)
 										{
-											text = DelphiSystem.Copy(ResultStr, num3 + 1, num - num3 - 1);
-											DelphiSystem.Delete(ref ResultStr, 1, num);
-											if (num5 >= CalibData.CalQuads.Length)
+											workStr = DelphiSystem.Copy(ResultStr, idx + 1, pos - idx - 1);
+											DelphiSystem.Delete(ref ResultStr, 1, pos);
+											if (nRead >= CalibData.CalQuads.Length)
 											{
 												throw new EEvviTixError("ParseCalibData: too many calibration points");
 											}
-											num5 = num5 + 1;
-											num3 = 1;
+											nRead = nRead + 1;
+											idx = 1;
 											// Calibration quads are "[lat,long,x,y]". The comma is the
 											// field separator here, so only '.' is accepted as decimal
-											// point, and each "num3++" steps over a comma.
-											CalibData.CalQuads[num5 - 1].Latitude = ScanFPNum(text, false, 1, ref num3);
-											num3++;
-											CalibData.CalQuads[num5 - 1].Longitude = ScanFPNum(text, false, 1, ref num3);
-											num3++;
-											CalibData.CalQuads[num5 - 1].MapX = ScanDecimal(text, ref num3);
-											num3++;
-											CalibData.CalQuads[num5 - 1].MapY = ScanDecimal(text, ref num3);
+											// point, and each "idx++" steps over a comma.
+											CalibData.CalQuads[nRead - 1].Latitude = ScanFPNum(workStr, false, 1, ref idx);
+											idx++;
+											CalibData.CalQuads[nRead - 1].Longitude = ScanFPNum(workStr, false, 1, ref idx);
+											idx++;
+											CalibData.CalQuads[nRead - 1].MapX = ScanDecimal(workStr, ref idx);
+											idx++;
+											CalibData.CalQuads[nRead - 1].MapY = ScanDecimal(workStr, ref idx);
 										}
 										else
 										{
@@ -1657,7 +1639,7 @@ namespace EvviTix.Units
 									}
 									// NumCalQuads is taken from npoints and must equal the number of
 									// bracket groups read.
-									if (num5 != CalibData.NumCalQuads)
+									if (nRead != CalibData.NumCalQuads)
 									{
 										throw new EEvviTixError("ParseCalibData: specified number of calibration points and actual number does not match");
 									}
@@ -1665,8 +1647,8 @@ namespace EvviTix.Units
 								}
 								case TGeoXmlTag.xmlResolution:
 								{
-									num3 = 1;
-									CalibData.Resolution = ScanFPNum(ResultStr, true, 3, ref num3);
+									idx = 1;
+									CalibData.Resolution = ScanFPNum(ResultStr, true, 3, ref idx);
 									break;
 								}
 							}
@@ -1684,19 +1666,17 @@ namespace EvviTix.Units
 					}
 				}
 			}
-			return flag2;
+			return found;
 		}
 
 		public static bool ParseCalibData(string FName, string DataID, ref TCalibData CalibData, ref TCalibModel CalibModel)
 		{
-			bool flag = EvviTix.ParseCalibDataIntern(true, null, FName, DataID, ref CalibData, ref CalibModel);
-			return flag;
+			return EvviTix.ParseCalibDataIntern(true, null, FName, DataID, ref CalibData, ref CalibModel);
 		}
 
 		public static bool ParseCalibData(TMemoryStream InStream, string DataID, ref TCalibData CalibData, ref TCalibModel CalibModel)
 		{
-			bool flag = EvviTix.ParseCalibDataIntern(false, InStream, "", DataID, ref CalibData, ref CalibModel);
-			return flag;
+			return EvviTix.ParseCalibDataIntern(false, InStream, "", DataID, ref CalibData, ref CalibModel);
 		}
 
 		/// <summary>
