@@ -136,7 +136,7 @@ namespace SDL_gradfl.Units
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Controls).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Forms).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.ExtCtrls).TypeHandle);
-            oo();
+            InitUnit();
         }
 
         #endregion
@@ -154,7 +154,7 @@ namespace SDL_gradfl.Units
 
         #endregion
 
-        public static void oo()
+        public static void InitUnit()
         {
         }
     }

@@ -92,7 +92,7 @@ namespace NorsaRen.Units
 									System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ZaldeVia.Units.ZaldeVia).TypeHandle);
 									System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SyriTia.Units.SyriTia).TypeHandle);
 									System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(GARLETOR_htmlsupport.Units.GARLETOR_htmlsupport).TypeHandle);
-									nd();
+									InitUnit();
 								}
 							}
 						}
@@ -956,7 +956,7 @@ namespace NorsaRen.Units
 			}
 			return nr;
 		}
-		public static void nd()
+		public static void InitUnit()
 		{}
 	}
 }

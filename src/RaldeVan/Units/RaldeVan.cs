@@ -562,15 +562,15 @@ namespace RaldeVan.Units
             LEMsg2[248] = 103;
             LEMsg2[249] = 104;
             LEMsg2[250] = 5;
-            // ne is called only after CTDcd, LEMsg1 and LEMsg2 are all assigned. Code placed in ne
-            // can read all three, so keep this call last.
-            ne();
+            // InitUnit is called only after CTDcd, LEMsg1 and LEMsg2 are all assigned. Code placed in
+            // InitUnit can read all three, so keep this call last.
+            InitUnit();
         }
         /// <summary>
         /// Calling this from outside forces the static constructor to run first, so the tables are
         /// filled before this body starts.
         /// </summary>
-        public static void ne()
+        public static void InitUnit()
         {
         }
         #endregion

@@ -578,8 +578,8 @@ namespace SDL_Thumbnails.Units
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Dialogs).TypeHandle);
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Borland.Vcl.Units.Types).TypeHandle);
 			
-			// Called only after every unit above has been started, so om can rely on all of them.
-			SDL_Thumbnails.om();
+			// Called only after every unit above has been started, so InitUnit can rely on all of them.
+			SDL_Thumbnails.InitUnit();
 		}
 		
 		/// <summary>
@@ -626,7 +626,7 @@ namespace SDL_Thumbnails.Units
 			return Result;
 		}
 		
-		public static void om()
+		public static void InitUnit()
 		{
 		}
 	}

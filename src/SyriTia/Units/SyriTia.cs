@@ -217,7 +217,7 @@ namespace SyriTia.Units
 			System.Runtime.CompilerServices.RuntimeHelpers
 				.RunClassConstructor(
 				typeof(GARLETOR_univconst.Units.GARLETOR_univconst).TypeHandle);
-			sh();
+			InitUnit();
 		}
 
 		/// <summary>
@@ -1594,7 +1594,7 @@ namespace SyriTia.Units
 			return result;
 		}
 
-		public static void sh()
+		public static void InitUnit()
 		{
 		}
 	}

@@ -24,9 +24,9 @@ LEMsg2 = new byte[] {21, 211, 90, 247, 110, 34, 220, 85, 88, 247, 43, 90, 110, 1
 Ln10 = GARLETOR_univconst.Units.GARLETOR_univconst.uc_ln10;
 Log10Of2 = 0.3010299956639812;
 Log10Of5 = 0.6989700043360189;
-ni();
+InitUnit();
 		}
-		public static void  ni(){}
+		public static void  InitUnit(){}
 		/// <summary>
 		/// Both tables are read from the last byte to the first, with RName placed between them;
 		/// the counts 195 and 251 must not exceed the array lengths.
