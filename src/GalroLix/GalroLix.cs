@@ -122,7 +122,7 @@ internal static string GetLightEdMsg (string RName)
 /// </summary>
 internal static string FormatFloatField ([Extended] double r, int FieldWidth, int DecP)
 {
-  int i, i_;
+  int i, Len;
   string Result, s;
   if (DecP == -2) {
     // Formats two characters wider so that two exponent digits can be removed afterwards.
@@ -138,7 +138,7 @@ internal static string FormatFloatField ([Extended] double r, int FieldWidth, in
 	// The exponent still needs more than two digits, so every character is replaced by '*' to mark
 	// an overflowing field.
 	Borland.Delphi.Units.System.Delete (ref s, i, 2);
-	for(i = 1, i_ = (s?.Length ?? 0); i <= i_; i++)
+	for(i = 1, Len = (s?.Length ?? 0); i <= Len; i++)
 	  Borland.Delphi.Units.System.SetCharAt (ref s, i - 1, '*');
       }
     }
@@ -164,28 +164,28 @@ internal static string FormatFloatField ([Extended] double r, int FieldWidth, in
 /// </summary>
 internal static string StripLTBlanks (string Instring)
 {
-  int i, i_;
+  int First, Last;
   string Result = "";
   if ((Instring?.Length ?? 0) <= 0) 
     return Result;
-  i = 1;
-  // The scan stops at the last character, so i never runs past the string.
-  while ((i < (Instring?.Length ?? 0)) && (Instring[i - 1] == ' '))
-    i++;
-  i_ = Instring?.Length ?? 0;
-  while ((i_ > 1) && (Instring[i_ - 1] == ' '))
-    i_--;
+  First = 1;
+  // The scan stops at the last character, so First never runs past the string.
+  while ((First < (Instring?.Length ?? 0)) && (Instring[First - 1] == ' '))
+    First++;
+  Last = Instring?.Length ?? 0;
+  while ((Last > 1) && (Instring[Last - 1] == ' '))
+    Last--;
   // This happens for all-blank strings longer than one character.
-  if (i_ < i) {
+  if (Last < First) {
     Result = "";
     return Result;
   }
   // A single remaining character that is a blank means the input was one blank.
-  if ((i_ == i) && (Instring[i - 1] == ' ')) {
+  if ((Last == First) && (Instring[First - 1] == ' ')) {
     Result = "";
     return Result;
   }
-  Result = Instring.Substring (i - 1, i_ - i + 1);
+  Result = Instring.Substring (First - 1, Last - First + 1);
   return Result;
 }
 

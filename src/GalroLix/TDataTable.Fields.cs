@@ -6,7 +6,7 @@ namespace GalroLix
 	{
 		public partial class DataTableClass
 		{
-			internal static DataTableClass ck;
+			internal static DataTableClass Instance;
 		}
 
 		internal int FNrOfCols;

@@ -35,7 +35,7 @@ namespace GalroLix
 			/// </summary>
 			static DataTableClass()
 			{
-				ck = new DataTableClass();
+				Instance = new DataTableClass();
 				RuntimeHelpers.RunClassConstructor(typeof(GalroLix.TDataTable).TypeHandle);
 			}
 			
@@ -399,20 +399,20 @@ namespace GalroLix
 		internal void SetNrCols(System.Int32 NrCols)
 		{
 			System.Int32 i = 0;
-			System.Int32 k = 0;
-			System.Int32 l = 0;
-			System.Int32 m = 0;
+			System.Int32 KeptCols = 0;
+			System.Int32 OldCols = 0;
+			System.Int32 OldRows = 0;
 			if (NrCols != this.FNrOfCols)
 			{
 				this.NumericData.set_OnChange(null);
-				l = this.FNrOfCols;
-				m = this.FNrOfRows;
+				OldCols = this.FNrOfCols;
+				OldRows = this.FNrOfRows;
 				this.FNrOfCols = NrCols;
-				// k is the number of columns that survive. Only columns after k receive default
+				// KeptCols is the number of columns that survive. Only columns after KeptCols receive default
 				// names.
-				k = this.FNrOfCols;
-				if (l < k)
-					k = l;
+				KeptCols = this.FNrOfCols;
+				if (OldCols < KeptCols)
+					KeptCols = OldCols;
 				try
 				{
 					// The matrix is resized first. If that fails, the count is rolled back and
@@ -423,7 +423,7 @@ namespace GalroLix
 				{
 					// Only this first step rolls back. Failures in later steps leave the count
 					// already changed.
-					this.FNrOfCols = l;
+					this.FNrOfCols = OldCols;
 					throw new BelsaRel.ESDLError(GalroLix.Units.GalroLix.GetLightEdMsg("TDataTable.NrOfColumns"));
 				}
 				try
@@ -437,7 +437,7 @@ namespace GalroLix
 				try
 				{
 					this.FColName = ResizeNames(this.FColName, this.FNrOfCols);
-					for (i = k + 1; i <= this.FNrOfCols; i++)
+					for (i = KeptCols + 1; i <= this.FNrOfCols; i++)
 					{
 						// New columns are named C-1, C-2 and so on by their 1-based position.
 						System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FColName[i - 1].Data, 50);
@@ -459,37 +459,37 @@ namespace GalroLix
 				if (this.FOnResize != null)
 				{
 					// OnResize receives the old and the new dimensions.
-					this.FOnResize(this, l, m, this.FNrOfCols, this.FNrOfRows);
+					this.FOnResize(this, OldCols, OldRows, this.FNrOfCols, this.FNrOfRows);
 				}
 			}
 		}
 		
 		/// <summary>
-		/// This is the row counterpart of SetNrCols. m is the number of rows that survive, and rows
-		/// after m are named R-n.
+		/// This is the row counterpart of SetNrCols. KeptRows is the number of rows that survive, and rows
+		/// after KeptRows are named R-n.
 		/// </summary>
 		internal void SetNrRows(System.Int32 NrRows)
 		{
 			System.Int32 i = 0;
-			System.Int32 k = 0;
-			System.Int32 l = 0;
-			System.Int32 m = 0;
+			System.Int32 OldCols = 0;
+			System.Int32 OldRows = 0;
+			System.Int32 KeptRows = 0;
 			if (NrRows != this.FNrOfRows)
 			{
 				this.NumericData.set_OnChange(null);
-				k = this.FNrOfCols;
-				l = this.FNrOfRows;
+				OldCols = this.FNrOfCols;
+				OldRows = this.FNrOfRows;
 				this.FNrOfRows = NrRows;
-				m = this.FNrOfRows;
-				if (l < m)
-					m = l;
+				KeptRows = this.FNrOfRows;
+				if (OldRows < KeptRows)
+					KeptRows = OldRows;
 				try
 				{
 					this.NumericData.Resize(this.FNrOfCols, this.FNrOfRows);
 				}
 				catch (System.Exception)
 				{
-					this.FNrOfRows = l;
+					this.FNrOfRows = OldRows;
 					throw new BelsaRel.ESDLError(GalroLix.Units.GalroLix.GetLightEdMsg("TDataTable.NrOfRows"));
 				}
 				try
@@ -503,7 +503,7 @@ namespace GalroLix
 				try
 				{
 					this.FRowName = ResizeNames(this.FRowName, this.FNrOfRows);
-					for (i = m + 1; i <= this.FNrOfRows; i++)
+					for (i = KeptRows + 1; i <= this.FNrOfRows; i++)
 					{
 						System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FRowName[i - 1].Data, 50);
 					}
@@ -523,7 +523,7 @@ namespace GalroLix
 				this.NumericData.set_OnChange(new Borland.Vcl.TNotifyEvent(this.FDataHasChanged));
 				if (this.FOnResize != null)
 				{
-					this.FOnResize(this, k, l, this.FNrOfCols, this.FNrOfRows);
+					this.FOnResize(this, OldCols, OldRows, this.FNrOfCols, this.FNrOfRows);
 				}
 			}
 		}
@@ -546,14 +546,14 @@ namespace GalroLix
 		{
 			System.Int32 i = 0;
 			System.Int32 j = 0;
-			System.Boolean ST = false;
+			System.Boolean Success = false;
 			TComponentHelper.Create(this, AOwner);
 			this.FNrOfCols = 1;
 			this.FNrOfRows = 1;
 			this.FOnChange = null;
 			this.FOnResize = null;
 			this.FOnSortExchange = null;
-			ST = false;
+			Success = false;
 			// The table owns this matrix until AssignAnotherDataMatrix replaces it with an
 			// external one.
 			this.NumericData = new QuameRa.TMatrix((System.ComponentModel.Component) null);
@@ -561,7 +561,7 @@ namespace GalroLix
 			this.FExtMatAssigned = false;
 			if (this.NumericData != null)
 			{
-				ST = true;
+				Success = true;
 				this.NumericData.Fill(0.00);
 				try
 				{
@@ -604,31 +604,31 @@ namespace GalroLix
 								}
 								catch (System.Exception)
 								{
-									ST = false;
+									Success = false;
 								}
 							}
 							catch (System.Exception)
 							{
-								ST = false;
+								Success = false;
 							}
 						}
 						catch (System.Exception)
 						{
-							ST = false;
+							Success = false;
 						}
 					}
 					catch (System.Exception)
 					{
-						ST = false;
+						Success = false;
 					}
 				}
 				catch (System.Exception)
 				{
-					ST = false;
+					Success = false;
 				}
 			}
 			
-			if (!ST)
+			if (!Success)
 			{
 				if (!this.FExtMatAssigned)
 					this.NumericData.Free();
@@ -795,8 +795,8 @@ namespace GalroLix
 		public void Resize(System.Int32 NrCols, System.Int32 NrRows)
 		{
 			System.Int32 i = 0;
-			System.Int32 k = 0;
-			System.Int32 l = 0;
+			System.Int32 KeptCols = 0;
+			System.Int32 KeptRows = 0;
 			System.Int32 OldRow = 0;
 			System.Int32 OldC = 0;
 			if (NrCols != this.FNrOfCols || NrRows != this.FNrOfRows)
@@ -806,14 +806,14 @@ namespace GalroLix
 				OldRow = this.FNrOfRows;
 				this.FNrOfCols = NrCols;
 				this.FNrOfRows = NrRows;
-				// k and l are the surviving column and row counts. Only positions beyond them
+				// KeptCols and KeptRows are the surviving column and row counts. Only positions beyond them
 				// receive default names.
-				k = this.FNrOfCols;
-				if (OldC < k)
-					k = OldC;
-				l = this.FNrOfRows;
-				if (OldRow < l)
-					l = OldRow;
+				KeptCols = this.FNrOfCols;
+				if (OldC < KeptCols)
+					KeptCols = OldC;
+				KeptRows = this.FNrOfRows;
+				if (OldRow < KeptRows)
+					KeptRows = OldRow;
 				try
 				{
 					this.NumericData.Resize(this.FNrOfCols, this.FNrOfRows);
@@ -836,7 +836,7 @@ namespace GalroLix
 				try
 				{
 					this.FColName = ResizeNames(this.FColName, this.FNrOfCols);
-					for (i = k + 1; i <= this.FNrOfCols; i++)
+					for (i = KeptCols + 1; i <= this.FNrOfCols; i++)
 					{
 						System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FColName[i - 1].Data, 50);
 					}
@@ -848,7 +848,7 @@ namespace GalroLix
 				try
 				{
 					this.FRowName = ResizeNames(this.FRowName, this.FNrOfRows);
-					for (i = l + 1; i <= this.FNrOfRows; i++)
+					for (i = KeptRows + 1; i <= this.FNrOfRows; i++)
 					{
 						System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FRowName[i - 1].Data, 50);
 					}
@@ -1581,16 +1581,16 @@ namespace GalroLix
 				// unchanged but still report their mean.
 				if (Var > 0.0)
 				{
-					System.Int32 j2 = 1;
-					System.Int32 i2 = NrOfRows;
-					while(i2-- > 0)
+					System.Int32 Row = 1;
+					System.Int32 RowsLeft = NrOfRows;
+					while(RowsLeft-- > 0)
 					{
-						State = this.GetCellState(i, j2);
+						State = this.GetCellState(i, Row);
 						if ((State & 3) == 0)
 						{
-							this.NumericData[i, j2] = CheckFinite((this.NumericData[i, j2] - Mean) / Borland.Delphi.Units.System.Sqrt(Var));
+							this.NumericData[i, Row] = CheckFinite((this.NumericData[i, Row] - Mean) / Borland.Delphi.Units.System.Sqrt(Var));
 						}
-						j2++;
+						Row++;
 					}
 				}
 				// Means and StdDevs are optional. When given, they are indexed from 1 by column
@@ -1628,8 +1628,8 @@ namespace GalroLix
 				if (Var > 0.0)
 				{
 					System.Int32 col = 1;
-					System.Int32 j2 = NrOfColumns;
-					while(j2-- > 0)
+					System.Int32 ColsLeft = NrOfColumns;
+					while(ColsLeft-- > 0)
 					{
 						State = this.GetCellState(col, i);
 						if ((State & 3) == 0)
