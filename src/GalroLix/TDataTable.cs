@@ -199,9 +199,9 @@ namespace GalroLix
 						this.FColAtt[index1 - 1] = this.FColAtt[index2 - 1];
 						this.FColAtt[index2 - 1] = B;
 						// The name swap goes through Temp and copies at most 50 bytes each way.
-						System.Array.Copy(this.FColName[index1 - 1].Data, Temp.Data, (System.Int32) (Temp.Data.Length - Temp.Data.GetLowerBound(0) <= 50 - 0? Temp.Data.Length - Temp.Data.GetLowerBound(0): 50 - 0));
-						System.Array.Copy(this.FColName[index2 - 1].Data, this.FColName[index1 - 1].Data, (System.Int32) (this.FColName[index1 - 1].Data.Length - this.FColName[index1 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FColName[index1 - 1].Data.Length - this.FColName[index1 - 1].Data.GetLowerBound(0): 50 - 0));
-						System.Array.Copy(Temp.Data, this.FColName[index2 - 1].Data, (System.Int32) (this.FColName[index2 - 1].Data.Length - this.FColName[index2 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FColName[index2 - 1].Data.Length - this.FColName[index2 - 1].Data.GetLowerBound(0): 50 - 0));
+						System.Array.Copy(this.FColName[index1 - 1].Data, Temp.Data, (Temp.Data.Length - Temp.Data.GetLowerBound(0) <= 50 - 0? Temp.Data.Length - Temp.Data.GetLowerBound(0): 50 - 0));
+						System.Array.Copy(this.FColName[index2 - 1].Data, this.FColName[index1 - 1].Data, (this.FColName[index1 - 1].Data.Length - this.FColName[index1 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FColName[index1 - 1].Data.Length - this.FColName[index1 - 1].Data.GetLowerBound(0): 50 - 0));
+						System.Array.Copy(Temp.Data, this.FColName[index2 - 1].Data, (this.FColName[index2 - 1].Data.Length - this.FColName[index2 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FColName[index2 - 1].Data.Length - this.FColName[index2 - 1].Data.GetLowerBound(0): 50 - 0));
 					}
 				}
 				{
@@ -229,9 +229,9 @@ namespace GalroLix
 					B = this.FRowAtt[index1 - 1];
 					this.FRowAtt[index1 - 1] = this.FRowAtt[index2 - 1];
 					this.FRowAtt[index2 - 1] = B;
-					System.Array.Copy(this.FRowName[index1 - 1].Data, Temp.Data, (System.Int32) (Temp.Data.Length - Temp.Data.GetLowerBound(0) <= 50 - 0? Temp.Data.Length - Temp.Data.GetLowerBound(0): 50 - 0));
-					System.Array.Copy(this.FRowName[index2 - 1].Data, this.FRowName[index1 - 1].Data, (System.Int32) (this.FRowName[index1 - 1].Data.Length - this.FRowName[index1 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FRowName[index1 - 1].Data.Length - this.FRowName[index1 - 1].Data.GetLowerBound(0): 50 - 0));
-					System.Array.Copy(Temp.Data, this.FRowName[index2 - 1].Data, (System.Int32) (this.FRowName[index2 - 1].Data.Length - this.FRowName[index2 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FRowName[index2 - 1].Data.Length - this.FRowName[index2 - 1].Data.GetLowerBound(0): 50 - 0));
+					System.Array.Copy(this.FRowName[index1 - 1].Data, Temp.Data, (Temp.Data.Length - Temp.Data.GetLowerBound(0) <= 50 - 0? Temp.Data.Length - Temp.Data.GetLowerBound(0): 50 - 0));
+					System.Array.Copy(this.FRowName[index2 - 1].Data, this.FRowName[index1 - 1].Data, (this.FRowName[index1 - 1].Data.Length - this.FRowName[index1 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FRowName[index1 - 1].Data.Length - this.FRowName[index1 - 1].Data.GetLowerBound(0): 50 - 0));
+					System.Array.Copy(Temp.Data, this.FRowName[index2 - 1].Data, (this.FRowName[index2 - 1].Data.Length - this.FRowName[index2 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FRowName[index2 - 1].Data.Length - this.FRowName[index2 - 1].Data.GetLowerBound(0): 50 - 0));
 				}
 				{
 					j = first;
@@ -301,7 +301,7 @@ namespace GalroLix
 			GalroLix.TDTNameStr Result = new GalroLix.TDTNameStr();
 			Result.Data = new System.Byte[51];
 			if (ColNr >= 1 && ColNr <= this.FNrOfCols)
-				System.Array.Copy(this.FColName[ColNr - 1].Data, Result.Data, (System.Int32) (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
+				System.Array.Copy(this.FColName[ColNr - 1].Data, Result.Data, (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
 			else
 				Result.Data[0] = 0;
 			return Result;
@@ -318,7 +318,7 @@ namespace GalroLix
 			GalroLix.TDTNameStr Result = new GalroLix.TDTNameStr();
 			Result.Data = new System.Byte[51];
 			if (RowNr >= 1 && RowNr <= this.FNrOfRows)
-				System.Array.Copy(this.FRowName[RowNr - 1].Data, Result.Data, (System.Int32) (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
+				System.Array.Copy(this.FRowName[RowNr - 1].Data, Result.Data, (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
 			else
 				Result.Data[0] = 0;
 			return Result;
@@ -365,7 +365,7 @@ namespace GalroLix
 			HLine.Data = (System.Byte[]) HLine.Data.Clone();
 			if (ColNr >= 1 && ColNr <= this.FNrOfCols)
 			{
-				System.Array.Copy(HLine.Data, this.FColName[ColNr - 1].Data, (System.Int32) (this.FColName[ColNr - 1].Data.Length - this.FColName[ColNr - 1].Data.GetLowerBound(0) <= 50 - 0? this.FColName[ColNr - 1].Data.Length - this.FColName[ColNr - 1].Data.GetLowerBound(0): 50 - 0));
+				System.Array.Copy(HLine.Data, this.FColName[ColNr - 1].Data, (this.FColName[ColNr - 1].Data.Length - this.FColName[ColNr - 1].Data.GetLowerBound(0) <= 50 - 0? this.FColName[ColNr - 1].Data.Length - this.FColName[ColNr - 1].Data.GetLowerBound(0): 50 - 0));
 				this.Changed();
 			}
 		}
@@ -533,7 +533,7 @@ namespace GalroLix
 			HLine.Data = (System.Byte[]) HLine.Data.Clone();
 			if (RowNr >= 1 && RowNr <= this.FNrOfRows)
 			{
-				System.Array.Copy(HLine.Data, this.FRowName[RowNr - 1].Data, (System.Int32) (this.FRowName[RowNr - 1].Data.Length - this.FRowName[RowNr - 1].Data.GetLowerBound(0) <= 50 - 0? this.FRowName[RowNr - 1].Data.Length - this.FRowName[RowNr - 1].Data.GetLowerBound(0): 50 - 0));
+				System.Array.Copy(HLine.Data, this.FRowName[RowNr - 1].Data, (this.FRowName[RowNr - 1].Data.Length - this.FRowName[RowNr - 1].Data.GetLowerBound(0) <= 50 - 0? this.FRowName[RowNr - 1].Data.Length - this.FRowName[RowNr - 1].Data.GetLowerBound(0): 50 - 0));
 				this.Changed();
 			}
 		}
@@ -556,7 +556,7 @@ namespace GalroLix
 			Success = false;
 			// The table owns this matrix until AssignAnotherDataMatrix replaces it with an
 			// external one.
-			this.NumericData = new QuameRa.TMatrix((System.ComponentModel.Component) null);
+			this.NumericData = new QuameRa.TMatrix(null);
 			this.NumericData.Resize(this.FNrOfCols, this.FNrOfRows);
 			this.FExtMatAssigned = false;
 			if (this.NumericData != null)
@@ -974,7 +974,7 @@ namespace GalroLix
 					i = this.NrOfRows;
 					while(i-- > 0)
 					{
-						C = (System.Byte) (C | (System.Byte) (this.FCState[col - 1][j - 1]));
+						C = (System.Byte) (C | this.FCState[col - 1][j - 1]);
 						j++;
 					}
 				}
@@ -998,7 +998,7 @@ namespace GalroLix
 					i = this.NrOfColumns;
 					while(i-- > 0)
 					{
-						C = (System.Byte) (C | (System.Byte) (this.FCState[j - 1][row - 1]));
+						C = (System.Byte) (C | this.FCState[j - 1][row - 1]);
 						j++;
 					}
 				}
@@ -1012,7 +1012,7 @@ namespace GalroLix
 		{
 			GalroLix.TDTNameStr Result = new GalroLix.TDTNameStr();
 			Result.Data = new System.Byte[51];
-			System.Array.Copy(this.GetColName(ColNr).Data, Result.Data, (System.Int32) (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
+			System.Array.Copy(this.GetColName(ColNr).Data, Result.Data, (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
 			return Result;
 		}
 		
@@ -1704,7 +1704,7 @@ namespace GalroLix
 		{
 			GalroLix.TDTNameStr Result = new GalroLix.TDTNameStr();
 			Result.Data = new System.Byte[51];
-			System.Array.Copy(this.GetRowName(RowNr).Data, Result.Data, (System.Int32) (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
+			System.Array.Copy(this.GetRowName(RowNr).Data, Result.Data, (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
 			return Result;
 		}
 		
