@@ -309,8 +309,7 @@ namespace GalroLix
 		
 		internal System.Double GetElem(System.Int32 ACol, System.Int32 ARow)
 		{
-			System.Double Result = this.NumericData[ACol, ARow];
-			return Result;
+			return this.NumericData[ACol, ARow];
 		}
 		
 		internal GalroLix.TDTNameStr GetRowName(System.Int32 RowNr)
