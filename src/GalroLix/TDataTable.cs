@@ -199,9 +199,9 @@ namespace GalroLix
 						this.FColAtt[index1 - 1] = this.FColAtt[index2 - 1];
 						this.FColAtt[index2 - 1] = B;
 						// The name swap goes through Temp and copies at most 50 bytes each way.
-						System.Array.Copy(this.FColName[index1 - 1].Data, Temp.Data, (Temp.Data.Length - Temp.Data.GetLowerBound(0) <= 50 - 0? Temp.Data.Length - Temp.Data.GetLowerBound(0): 50 - 0));
-						System.Array.Copy(this.FColName[index2 - 1].Data, this.FColName[index1 - 1].Data, (this.FColName[index1 - 1].Data.Length - this.FColName[index1 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FColName[index1 - 1].Data.Length - this.FColName[index1 - 1].Data.GetLowerBound(0): 50 - 0));
-						System.Array.Copy(Temp.Data, this.FColName[index2 - 1].Data, (this.FColName[index2 - 1].Data.Length - this.FColName[index2 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FColName[index2 - 1].Data.Length - this.FColName[index2 - 1].Data.GetLowerBound(0): 50 - 0));
+						System.Array.Copy(this.FColName[index1 - 1].Data, Temp.Data, (Temp.Data.Length - Temp.Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? Temp.Data.Length - Temp.Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
+						System.Array.Copy(this.FColName[index2 - 1].Data, this.FColName[index1 - 1].Data, (this.FColName[index1 - 1].Data.Length - this.FColName[index1 - 1].Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? this.FColName[index1 - 1].Data.Length - this.FColName[index1 - 1].Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
+						System.Array.Copy(Temp.Data, this.FColName[index2 - 1].Data, (this.FColName[index2 - 1].Data.Length - this.FColName[index2 - 1].Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? this.FColName[index2 - 1].Data.Length - this.FColName[index2 - 1].Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
 					}
 				}
 				{
@@ -229,9 +229,9 @@ namespace GalroLix
 					B = this.FRowAtt[index1 - 1];
 					this.FRowAtt[index1 - 1] = this.FRowAtt[index2 - 1];
 					this.FRowAtt[index2 - 1] = B;
-					System.Array.Copy(this.FRowName[index1 - 1].Data, Temp.Data, (Temp.Data.Length - Temp.Data.GetLowerBound(0) <= 50 - 0? Temp.Data.Length - Temp.Data.GetLowerBound(0): 50 - 0));
-					System.Array.Copy(this.FRowName[index2 - 1].Data, this.FRowName[index1 - 1].Data, (this.FRowName[index1 - 1].Data.Length - this.FRowName[index1 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FRowName[index1 - 1].Data.Length - this.FRowName[index1 - 1].Data.GetLowerBound(0): 50 - 0));
-					System.Array.Copy(Temp.Data, this.FRowName[index2 - 1].Data, (this.FRowName[index2 - 1].Data.Length - this.FRowName[index2 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FRowName[index2 - 1].Data.Length - this.FRowName[index2 - 1].Data.GetLowerBound(0): 50 - 0));
+					System.Array.Copy(this.FRowName[index1 - 1].Data, Temp.Data, (Temp.Data.Length - Temp.Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? Temp.Data.Length - Temp.Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
+					System.Array.Copy(this.FRowName[index2 - 1].Data, this.FRowName[index1 - 1].Data, (this.FRowName[index1 - 1].Data.Length - this.FRowName[index1 - 1].Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? this.FRowName[index1 - 1].Data.Length - this.FRowName[index1 - 1].Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
+					System.Array.Copy(Temp.Data, this.FRowName[index2 - 1].Data, (this.FRowName[index2 - 1].Data.Length - this.FRowName[index2 - 1].Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? this.FRowName[index2 - 1].Data.Length - this.FRowName[index2 - 1].Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
 				}
 				{
 					j = first;
@@ -301,7 +301,7 @@ namespace GalroLix
 			GalroLix.TDTNameStr Result = new GalroLix.TDTNameStr();
 			Result.Data = new System.Byte[51];
 			if (ColNr >= 1 && ColNr <= this.FNrOfCols)
-				System.Array.Copy(this.FColName[ColNr - 1].Data, Result.Data, (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
+				System.Array.Copy(this.FColName[ColNr - 1].Data, Result.Data, (Result.Data.Length - Result.Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? Result.Data.Length - Result.Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
 			else
 				Result.Data[0] = 0;
 			return Result;
@@ -317,7 +317,7 @@ namespace GalroLix
 			GalroLix.TDTNameStr Result = new GalroLix.TDTNameStr();
 			Result.Data = new System.Byte[51];
 			if (RowNr >= 1 && RowNr <= this.FNrOfRows)
-				System.Array.Copy(this.FRowName[RowNr - 1].Data, Result.Data, (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
+				System.Array.Copy(this.FRowName[RowNr - 1].Data, Result.Data, (Result.Data.Length - Result.Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? Result.Data.Length - Result.Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
 			else
 				Result.Data[0] = 0;
 			return Result;
@@ -364,7 +364,7 @@ namespace GalroLix
 			HLine.Data = (System.Byte[]) HLine.Data.Clone();
 			if (ColNr >= 1 && ColNr <= this.FNrOfCols)
 			{
-				System.Array.Copy(HLine.Data, this.FColName[ColNr - 1].Data, (this.FColName[ColNr - 1].Data.Length - this.FColName[ColNr - 1].Data.GetLowerBound(0) <= 50 - 0? this.FColName[ColNr - 1].Data.Length - this.FColName[ColNr - 1].Data.GetLowerBound(0): 50 - 0));
+				System.Array.Copy(HLine.Data, this.FColName[ColNr - 1].Data, (this.FColName[ColNr - 1].Data.Length - this.FColName[ColNr - 1].Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? this.FColName[ColNr - 1].Data.Length - this.FColName[ColNr - 1].Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
 				this.Changed();
 			}
 		}
@@ -439,7 +439,7 @@ namespace GalroLix
 					for (i = KeptCols + 1; i <= this.FNrOfCols; i++)
 					{
 						// New columns are named C-1, C-2 and so on by their 1-based position.
-						System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FColName[i - 1].Data, 50);
+						System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FColName[i - 1].Data, GalroLix.Units.GalroLix.DT_NameWidth);
 					}
 				}
 				catch (System.Exception)
@@ -504,7 +504,7 @@ namespace GalroLix
 					this.FRowName = ResizeNames(this.FRowName, this.FNrOfRows);
 					for (i = KeptRows + 1; i <= this.FNrOfRows; i++)
 					{
-						System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FRowName[i - 1].Data, 50);
+						System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FRowName[i - 1].Data, GalroLix.Units.GalroLix.DT_NameWidth);
 					}
 				}
 				catch (System.Exception)
@@ -532,7 +532,7 @@ namespace GalroLix
 			HLine.Data = (System.Byte[]) HLine.Data.Clone();
 			if (RowNr >= 1 && RowNr <= this.FNrOfRows)
 			{
-				System.Array.Copy(HLine.Data, this.FRowName[RowNr - 1].Data, (this.FRowName[RowNr - 1].Data.Length - this.FRowName[RowNr - 1].Data.GetLowerBound(0) <= 50 - 0? this.FRowName[RowNr - 1].Data.Length - this.FRowName[RowNr - 1].Data.GetLowerBound(0): 50 - 0));
+				System.Array.Copy(HLine.Data, this.FRowName[RowNr - 1].Data, (this.FRowName[RowNr - 1].Data.Length - this.FRowName[RowNr - 1].Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? this.FRowName[RowNr - 1].Data.Length - this.FRowName[RowNr - 1].Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
 				this.Changed();
 			}
 		}
@@ -569,7 +569,7 @@ namespace GalroLix
 					{
 						for (j = 1; j <= this.FNrOfRows; j++)
 						{
-							this.FCState[i - 1][j - 1] = 0;
+							this.FCState[i - 1][j - 1] = GalroLix.Units.GalroLix.csReset;
 						}
 					}
 					try
@@ -577,14 +577,14 @@ namespace GalroLix
 						this.FColName = ResizeNames(this.FColName, this.FNrOfCols);
 						for (i = 1; i <= this.FNrOfCols; i++)
 						{
-							System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FColName[i - 1].Data, 50);
+							System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FColName[i - 1].Data, GalroLix.Units.GalroLix.DT_NameWidth);
 						}
 						try
 						{
 							this.FRowName = ResizeNames(this.FRowName, this.FNrOfRows);
 							for (i = 1; i <= this.FNrOfRows; i++)
 							{
-								System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FRowName[i - 1].Data, 50);
+								System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FRowName[i - 1].Data, GalroLix.Units.GalroLix.DT_NameWidth);
 							}
 							try
 							{
@@ -707,17 +707,17 @@ namespace GalroLix
 			System.Int32 Col = 0;
 			for (Col = 1; Col <= this.FNrOfCols; Col++)
 			{
-				System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(Col, 1, 0)), this.FColName[Col - 1].Data, 50);
+				System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(Col, 1, 0)), this.FColName[Col - 1].Data, GalroLix.Units.GalroLix.DT_NameWidth);
 			}
 			for (Row = 1; Row <= this.FNrOfRows; Row++)
 			{
-				System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(Row, 1, 0)), this.FRowName[Row - 1].Data, 50);
+				System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(Row, 1, 0)), this.FRowName[Row - 1].Data, GalroLix.Units.GalroLix.DT_NameWidth);
 			}
 			for (Col = 1; Col <= this.FNrOfCols; Col++)
 			{
 				for (Row = 1; Row <= this.FNrOfRows; Row++)
 				{
-					this.FCState[Col - 1][Row - 1] = 0;
+					this.FCState[Col - 1][Row - 1] = GalroLix.Units.GalroLix.csReset;
 				}
 			}
 			for (Row = 1; Row <= this.FNrOfRows; Row++)
@@ -837,7 +837,7 @@ namespace GalroLix
 					this.FColName = ResizeNames(this.FColName, this.FNrOfCols);
 					for (i = KeptCols + 1; i <= this.FNrOfCols; i++)
 					{
-						System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FColName[i - 1].Data, 50);
+						System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FColName[i - 1].Data, GalroLix.Units.GalroLix.DT_NameWidth);
 					}
 				}
 				catch (System.Exception)
@@ -849,7 +849,7 @@ namespace GalroLix
 					this.FRowName = ResizeNames(this.FRowName, this.FNrOfRows);
 					for (i = KeptRows + 1; i <= this.FNrOfRows; i++)
 					{
-						System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FRowName[i - 1].Data, 50);
+						System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FRowName[i - 1].Data, GalroLix.Units.GalroLix.DT_NameWidth);
 					}
 				}
 				catch (System.Exception)
@@ -1011,7 +1011,7 @@ namespace GalroLix
 		{
 			GalroLix.TDTNameStr Result = new GalroLix.TDTNameStr();
 			Result.Data = new System.Byte[51];
-			System.Array.Copy(this.GetColName(ColNr).Data, Result.Data, (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
+			System.Array.Copy(this.GetColName(ColNr).Data, Result.Data, (Result.Data.Length - Result.Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? Result.Data.Length - Result.Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
 			return Result;
 		}
 		
@@ -1703,7 +1703,7 @@ namespace GalroLix
 		{
 			GalroLix.TDTNameStr Result = new GalroLix.TDTNameStr();
 			Result.Data = new System.Byte[51];
-			System.Array.Copy(this.GetRowName(RowNr).Data, Result.Data, (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
+			System.Array.Copy(this.GetRowName(RowNr).Data, Result.Data, (Result.Data.Length - Result.Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? Result.Data.Length - Result.Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
 			return Result;
 		}
 		
@@ -1757,7 +1757,7 @@ namespace GalroLix
 			System.Boolean Found = false;
 			// Cloned so that normalizing the key does not change the caller's buffer.
 			ColID.Data = (System.Byte[]) ColID.Data.Clone();
-			System.Array.Copy(ToShortString(Borland.Vcl.Units.SysUtils.UpperCase(GalroLix.Units.GalroLix.StripLTBlanks(ShortStringToString(ColID.Data)))), ColID.Data, 50);
+			System.Array.Copy(ToShortString(Borland.Vcl.Units.SysUtils.UpperCase(GalroLix.Units.GalroLix.StripLTBlanks(ShortStringToString(ColID.Data)))), ColID.Data, GalroLix.Units.GalroLix.DT_NameWidth);
 			Rank = 0;
 			Found = false;
 			while(!(Found || Rank >= this.FNrOfCols))
@@ -1784,7 +1784,7 @@ namespace GalroLix
 			System.Int32 Rank = 0;
 			System.Boolean Found = false;
 			RowID.Data = (System.Byte[]) RowID.Data.Clone();
-			System.Array.Copy(ToShortString(Borland.Vcl.Units.SysUtils.UpperCase(GalroLix.Units.GalroLix.StripLTBlanks(ShortStringToString(RowID.Data)))), RowID.Data, 50);
+			System.Array.Copy(ToShortString(Borland.Vcl.Units.SysUtils.UpperCase(GalroLix.Units.GalroLix.StripLTBlanks(ShortStringToString(RowID.Data)))), RowID.Data, GalroLix.Units.GalroLix.DT_NameWidth);
 			Rank = 0;
 			Found = false;
 			while(!(Found || Rank >= this.FNrOfRows))
