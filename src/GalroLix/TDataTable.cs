@@ -35,7 +35,7 @@ namespace GalroLix
 			/// </summary>
 			static DataTableClass()
 			{
-				ck = new DataTableClass();
+				Instance = new DataTableClass();
 				RuntimeHelpers.RunClassConstructor(typeof(GalroLix.TDataTable).TypeHandle);
 			}
 			
@@ -199,9 +199,9 @@ namespace GalroLix
 						this.FColAtt[index1 - 1] = this.FColAtt[index2 - 1];
 						this.FColAtt[index2 - 1] = B;
 						// The name swap goes through Temp and copies at most 50 bytes each way.
-						System.Array.Copy(this.FColName[index1 - 1].Data, Temp.Data, (System.Int32) (Temp.Data.Length - Temp.Data.GetLowerBound(0) <= 50 - 0? Temp.Data.Length - Temp.Data.GetLowerBound(0): 50 - 0));
-						System.Array.Copy(this.FColName[index2 - 1].Data, this.FColName[index1 - 1].Data, (System.Int32) (this.FColName[index1 - 1].Data.Length - this.FColName[index1 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FColName[index1 - 1].Data.Length - this.FColName[index1 - 1].Data.GetLowerBound(0): 50 - 0));
-						System.Array.Copy(Temp.Data, this.FColName[index2 - 1].Data, (System.Int32) (this.FColName[index2 - 1].Data.Length - this.FColName[index2 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FColName[index2 - 1].Data.Length - this.FColName[index2 - 1].Data.GetLowerBound(0): 50 - 0));
+						System.Array.Copy(this.FColName[index1 - 1].Data, Temp.Data, (Temp.Data.Length - Temp.Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? Temp.Data.Length - Temp.Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
+						System.Array.Copy(this.FColName[index2 - 1].Data, this.FColName[index1 - 1].Data, (this.FColName[index1 - 1].Data.Length - this.FColName[index1 - 1].Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? this.FColName[index1 - 1].Data.Length - this.FColName[index1 - 1].Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
+						System.Array.Copy(Temp.Data, this.FColName[index2 - 1].Data, (this.FColName[index2 - 1].Data.Length - this.FColName[index2 - 1].Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? this.FColName[index2 - 1].Data.Length - this.FColName[index2 - 1].Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
 					}
 				}
 				{
@@ -229,9 +229,9 @@ namespace GalroLix
 					B = this.FRowAtt[index1 - 1];
 					this.FRowAtt[index1 - 1] = this.FRowAtt[index2 - 1];
 					this.FRowAtt[index2 - 1] = B;
-					System.Array.Copy(this.FRowName[index1 - 1].Data, Temp.Data, (System.Int32) (Temp.Data.Length - Temp.Data.GetLowerBound(0) <= 50 - 0? Temp.Data.Length - Temp.Data.GetLowerBound(0): 50 - 0));
-					System.Array.Copy(this.FRowName[index2 - 1].Data, this.FRowName[index1 - 1].Data, (System.Int32) (this.FRowName[index1 - 1].Data.Length - this.FRowName[index1 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FRowName[index1 - 1].Data.Length - this.FRowName[index1 - 1].Data.GetLowerBound(0): 50 - 0));
-					System.Array.Copy(Temp.Data, this.FRowName[index2 - 1].Data, (System.Int32) (this.FRowName[index2 - 1].Data.Length - this.FRowName[index2 - 1].Data.GetLowerBound(0) <= 50 - 0? this.FRowName[index2 - 1].Data.Length - this.FRowName[index2 - 1].Data.GetLowerBound(0): 50 - 0));
+					System.Array.Copy(this.FRowName[index1 - 1].Data, Temp.Data, (Temp.Data.Length - Temp.Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? Temp.Data.Length - Temp.Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
+					System.Array.Copy(this.FRowName[index2 - 1].Data, this.FRowName[index1 - 1].Data, (this.FRowName[index1 - 1].Data.Length - this.FRowName[index1 - 1].Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? this.FRowName[index1 - 1].Data.Length - this.FRowName[index1 - 1].Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
+					System.Array.Copy(Temp.Data, this.FRowName[index2 - 1].Data, (this.FRowName[index2 - 1].Data.Length - this.FRowName[index2 - 1].Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? this.FRowName[index2 - 1].Data.Length - this.FRowName[index2 - 1].Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
 				}
 				{
 					j = first;
@@ -301,7 +301,7 @@ namespace GalroLix
 			GalroLix.TDTNameStr Result = new GalroLix.TDTNameStr();
 			Result.Data = new System.Byte[51];
 			if (ColNr >= 1 && ColNr <= this.FNrOfCols)
-				System.Array.Copy(this.FColName[ColNr - 1].Data, Result.Data, (System.Int32) (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
+				System.Array.Copy(this.FColName[ColNr - 1].Data, Result.Data, (Result.Data.Length - Result.Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? Result.Data.Length - Result.Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
 			else
 				Result.Data[0] = 0;
 			return Result;
@@ -309,8 +309,7 @@ namespace GalroLix
 		
 		internal System.Double GetElem(System.Int32 ACol, System.Int32 ARow)
 		{
-			System.Double Result = this.NumericData[ACol, ARow];
-			return Result;
+			return this.NumericData[ACol, ARow];
 		}
 		
 		internal GalroLix.TDTNameStr GetRowName(System.Int32 RowNr)
@@ -318,7 +317,7 @@ namespace GalroLix
 			GalroLix.TDTNameStr Result = new GalroLix.TDTNameStr();
 			Result.Data = new System.Byte[51];
 			if (RowNr >= 1 && RowNr <= this.FNrOfRows)
-				System.Array.Copy(this.FRowName[RowNr - 1].Data, Result.Data, (System.Int32) (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
+				System.Array.Copy(this.FRowName[RowNr - 1].Data, Result.Data, (Result.Data.Length - Result.Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? Result.Data.Length - Result.Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
 			else
 				Result.Data[0] = 0;
 			return Result;
@@ -365,7 +364,7 @@ namespace GalroLix
 			HLine.Data = (System.Byte[]) HLine.Data.Clone();
 			if (ColNr >= 1 && ColNr <= this.FNrOfCols)
 			{
-				System.Array.Copy(HLine.Data, this.FColName[ColNr - 1].Data, (System.Int32) (this.FColName[ColNr - 1].Data.Length - this.FColName[ColNr - 1].Data.GetLowerBound(0) <= 50 - 0? this.FColName[ColNr - 1].Data.Length - this.FColName[ColNr - 1].Data.GetLowerBound(0): 50 - 0));
+				System.Array.Copy(HLine.Data, this.FColName[ColNr - 1].Data, (this.FColName[ColNr - 1].Data.Length - this.FColName[ColNr - 1].Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? this.FColName[ColNr - 1].Data.Length - this.FColName[ColNr - 1].Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
 				this.Changed();
 			}
 		}
@@ -399,20 +398,20 @@ namespace GalroLix
 		internal void SetNrCols(System.Int32 NrCols)
 		{
 			System.Int32 i = 0;
-			System.Int32 k = 0;
-			System.Int32 l = 0;
-			System.Int32 m = 0;
+			System.Int32 KeptCols = 0;
+			System.Int32 OldCols = 0;
+			System.Int32 OldRows = 0;
 			if (NrCols != this.FNrOfCols)
 			{
 				this.NumericData.set_OnChange(null);
-				l = this.FNrOfCols;
-				m = this.FNrOfRows;
+				OldCols = this.FNrOfCols;
+				OldRows = this.FNrOfRows;
 				this.FNrOfCols = NrCols;
-				// k is the number of columns that survive. Only columns after k receive default
+				// KeptCols is the number of columns that survive. Only columns after KeptCols receive default
 				// names.
-				k = this.FNrOfCols;
-				if (l < k)
-					k = l;
+				KeptCols = this.FNrOfCols;
+				if (OldCols < KeptCols)
+					KeptCols = OldCols;
 				try
 				{
 					// The matrix is resized first. If that fails, the count is rolled back and
@@ -423,7 +422,7 @@ namespace GalroLix
 				{
 					// Only this first step rolls back. Failures in later steps leave the count
 					// already changed.
-					this.FNrOfCols = l;
+					this.FNrOfCols = OldCols;
 					throw new BelsaRel.ESDLError(GalroLix.Units.GalroLix.GetLightEdMsg("TDataTable.NrOfColumns"));
 				}
 				try
@@ -437,10 +436,10 @@ namespace GalroLix
 				try
 				{
 					this.FColName = ResizeNames(this.FColName, this.FNrOfCols);
-					for (i = k + 1; i <= this.FNrOfCols; i++)
+					for (i = KeptCols + 1; i <= this.FNrOfCols; i++)
 					{
 						// New columns are named C-1, C-2 and so on by their 1-based position.
-						System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FColName[i - 1].Data, 50);
+						System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FColName[i - 1].Data, GalroLix.Units.GalroLix.DT_NameWidth);
 					}
 				}
 				catch (System.Exception)
@@ -459,37 +458,37 @@ namespace GalroLix
 				if (this.FOnResize != null)
 				{
 					// OnResize receives the old and the new dimensions.
-					this.FOnResize(this, l, m, this.FNrOfCols, this.FNrOfRows);
+					this.FOnResize(this, OldCols, OldRows, this.FNrOfCols, this.FNrOfRows);
 				}
 			}
 		}
 		
 		/// <summary>
-		/// This is the row counterpart of SetNrCols. m is the number of rows that survive, and rows
-		/// after m are named R-n.
+		/// This is the row counterpart of SetNrCols. KeptRows is the number of rows that survive, and rows
+		/// after KeptRows are named R-n.
 		/// </summary>
 		internal void SetNrRows(System.Int32 NrRows)
 		{
 			System.Int32 i = 0;
-			System.Int32 k = 0;
-			System.Int32 l = 0;
-			System.Int32 m = 0;
+			System.Int32 OldCols = 0;
+			System.Int32 OldRows = 0;
+			System.Int32 KeptRows = 0;
 			if (NrRows != this.FNrOfRows)
 			{
 				this.NumericData.set_OnChange(null);
-				k = this.FNrOfCols;
-				l = this.FNrOfRows;
+				OldCols = this.FNrOfCols;
+				OldRows = this.FNrOfRows;
 				this.FNrOfRows = NrRows;
-				m = this.FNrOfRows;
-				if (l < m)
-					m = l;
+				KeptRows = this.FNrOfRows;
+				if (OldRows < KeptRows)
+					KeptRows = OldRows;
 				try
 				{
 					this.NumericData.Resize(this.FNrOfCols, this.FNrOfRows);
 				}
 				catch (System.Exception)
 				{
-					this.FNrOfRows = l;
+					this.FNrOfRows = OldRows;
 					throw new BelsaRel.ESDLError(GalroLix.Units.GalroLix.GetLightEdMsg("TDataTable.NrOfRows"));
 				}
 				try
@@ -503,9 +502,9 @@ namespace GalroLix
 				try
 				{
 					this.FRowName = ResizeNames(this.FRowName, this.FNrOfRows);
-					for (i = m + 1; i <= this.FNrOfRows; i++)
+					for (i = KeptRows + 1; i <= this.FNrOfRows; i++)
 					{
-						System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FRowName[i - 1].Data, 50);
+						System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FRowName[i - 1].Data, GalroLix.Units.GalroLix.DT_NameWidth);
 					}
 				}
 				catch (System.Exception)
@@ -523,7 +522,7 @@ namespace GalroLix
 				this.NumericData.set_OnChange(new Borland.Vcl.TNotifyEvent(this.FDataHasChanged));
 				if (this.FOnResize != null)
 				{
-					this.FOnResize(this, k, l, this.FNrOfCols, this.FNrOfRows);
+					this.FOnResize(this, OldCols, OldRows, this.FNrOfCols, this.FNrOfRows);
 				}
 			}
 		}
@@ -533,7 +532,7 @@ namespace GalroLix
 			HLine.Data = (System.Byte[]) HLine.Data.Clone();
 			if (RowNr >= 1 && RowNr <= this.FNrOfRows)
 			{
-				System.Array.Copy(HLine.Data, this.FRowName[RowNr - 1].Data, (System.Int32) (this.FRowName[RowNr - 1].Data.Length - this.FRowName[RowNr - 1].Data.GetLowerBound(0) <= 50 - 0? this.FRowName[RowNr - 1].Data.Length - this.FRowName[RowNr - 1].Data.GetLowerBound(0): 50 - 0));
+				System.Array.Copy(HLine.Data, this.FRowName[RowNr - 1].Data, (this.FRowName[RowNr - 1].Data.Length - this.FRowName[RowNr - 1].Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? this.FRowName[RowNr - 1].Data.Length - this.FRowName[RowNr - 1].Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
 				this.Changed();
 			}
 		}
@@ -546,22 +545,22 @@ namespace GalroLix
 		{
 			System.Int32 i = 0;
 			System.Int32 j = 0;
-			System.Boolean ST = false;
+			System.Boolean Success = false;
 			TComponentHelper.Create(this, AOwner);
 			this.FNrOfCols = 1;
 			this.FNrOfRows = 1;
 			this.FOnChange = null;
 			this.FOnResize = null;
 			this.FOnSortExchange = null;
-			ST = false;
+			Success = false;
 			// The table owns this matrix until AssignAnotherDataMatrix replaces it with an
 			// external one.
-			this.NumericData = new QuameRa.TMatrix((System.ComponentModel.Component) null);
+			this.NumericData = new QuameRa.TMatrix(null);
 			this.NumericData.Resize(this.FNrOfCols, this.FNrOfRows);
 			this.FExtMatAssigned = false;
 			if (this.NumericData != null)
 			{
-				ST = true;
+				Success = true;
 				this.NumericData.Fill(0.00);
 				try
 				{
@@ -570,7 +569,7 @@ namespace GalroLix
 					{
 						for (j = 1; j <= this.FNrOfRows; j++)
 						{
-							this.FCState[i - 1][j - 1] = 0;
+							this.FCState[i - 1][j - 1] = GalroLix.Units.GalroLix.csReset;
 						}
 					}
 					try
@@ -578,14 +577,14 @@ namespace GalroLix
 						this.FColName = ResizeNames(this.FColName, this.FNrOfCols);
 						for (i = 1; i <= this.FNrOfCols; i++)
 						{
-							System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FColName[i - 1].Data, 50);
+							System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FColName[i - 1].Data, GalroLix.Units.GalroLix.DT_NameWidth);
 						}
 						try
 						{
 							this.FRowName = ResizeNames(this.FRowName, this.FNrOfRows);
 							for (i = 1; i <= this.FNrOfRows; i++)
 							{
-								System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FRowName[i - 1].Data, 50);
+								System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FRowName[i - 1].Data, GalroLix.Units.GalroLix.DT_NameWidth);
 							}
 							try
 							{
@@ -604,31 +603,31 @@ namespace GalroLix
 								}
 								catch (System.Exception)
 								{
-									ST = false;
+									Success = false;
 								}
 							}
 							catch (System.Exception)
 							{
-								ST = false;
+								Success = false;
 							}
 						}
 						catch (System.Exception)
 						{
-							ST = false;
+							Success = false;
 						}
 					}
 					catch (System.Exception)
 					{
-						ST = false;
+						Success = false;
 					}
 				}
 				catch (System.Exception)
 				{
-					ST = false;
+					Success = false;
 				}
 			}
 			
-			if (!ST)
+			if (!Success)
 			{
 				if (!this.FExtMatAssigned)
 					this.NumericData.Free();
@@ -708,17 +707,17 @@ namespace GalroLix
 			System.Int32 Col = 0;
 			for (Col = 1; Col <= this.FNrOfCols; Col++)
 			{
-				System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(Col, 1, 0)), this.FColName[Col - 1].Data, 50);
+				System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(Col, 1, 0)), this.FColName[Col - 1].Data, GalroLix.Units.GalroLix.DT_NameWidth);
 			}
 			for (Row = 1; Row <= this.FNrOfRows; Row++)
 			{
-				System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(Row, 1, 0)), this.FRowName[Row - 1].Data, 50);
+				System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(Row, 1, 0)), this.FRowName[Row - 1].Data, GalroLix.Units.GalroLix.DT_NameWidth);
 			}
 			for (Col = 1; Col <= this.FNrOfCols; Col++)
 			{
 				for (Row = 1; Row <= this.FNrOfRows; Row++)
 				{
-					this.FCState[Col - 1][Row - 1] = 0;
+					this.FCState[Col - 1][Row - 1] = GalroLix.Units.GalroLix.csReset;
 				}
 			}
 			for (Row = 1; Row <= this.FNrOfRows; Row++)
@@ -795,8 +794,8 @@ namespace GalroLix
 		public void Resize(System.Int32 NrCols, System.Int32 NrRows)
 		{
 			System.Int32 i = 0;
-			System.Int32 k = 0;
-			System.Int32 l = 0;
+			System.Int32 KeptCols = 0;
+			System.Int32 KeptRows = 0;
 			System.Int32 OldRow = 0;
 			System.Int32 OldC = 0;
 			if (NrCols != this.FNrOfCols || NrRows != this.FNrOfRows)
@@ -806,14 +805,14 @@ namespace GalroLix
 				OldRow = this.FNrOfRows;
 				this.FNrOfCols = NrCols;
 				this.FNrOfRows = NrRows;
-				// k and l are the surviving column and row counts. Only positions beyond them
+				// KeptCols and KeptRows are the surviving column and row counts. Only positions beyond them
 				// receive default names.
-				k = this.FNrOfCols;
-				if (OldC < k)
-					k = OldC;
-				l = this.FNrOfRows;
-				if (OldRow < l)
-					l = OldRow;
+				KeptCols = this.FNrOfCols;
+				if (OldC < KeptCols)
+					KeptCols = OldC;
+				KeptRows = this.FNrOfRows;
+				if (OldRow < KeptRows)
+					KeptRows = OldRow;
 				try
 				{
 					this.NumericData.Resize(this.FNrOfCols, this.FNrOfRows);
@@ -836,9 +835,9 @@ namespace GalroLix
 				try
 				{
 					this.FColName = ResizeNames(this.FColName, this.FNrOfCols);
-					for (i = k + 1; i <= this.FNrOfCols; i++)
+					for (i = KeptCols + 1; i <= this.FNrOfCols; i++)
 					{
-						System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FColName[i - 1].Data, 50);
+						System.Array.Copy(ToShortString("C-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FColName[i - 1].Data, GalroLix.Units.GalroLix.DT_NameWidth);
 					}
 				}
 				catch (System.Exception)
@@ -848,9 +847,9 @@ namespace GalroLix
 				try
 				{
 					this.FRowName = ResizeNames(this.FRowName, this.FNrOfRows);
-					for (i = l + 1; i <= this.FNrOfRows; i++)
+					for (i = KeptRows + 1; i <= this.FNrOfRows; i++)
 					{
-						System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FRowName[i - 1].Data, 50);
+						System.Array.Copy(ToShortString("R-" + GalroLix.Units.GalroLix.FormatFloatField(i, 1, 0)), this.FRowName[i - 1].Data, GalroLix.Units.GalroLix.DT_NameWidth);
 					}
 				}
 				catch (System.Exception)
@@ -974,7 +973,7 @@ namespace GalroLix
 					i = this.NrOfRows;
 					while(i-- > 0)
 					{
-						C = (System.Byte) (C | (System.Byte) (this.FCState[col - 1][j - 1]));
+						C = (System.Byte) (C | this.FCState[col - 1][j - 1]);
 						j++;
 					}
 				}
@@ -998,7 +997,7 @@ namespace GalroLix
 					i = this.NrOfColumns;
 					while(i-- > 0)
 					{
-						C = (System.Byte) (C | (System.Byte) (this.FCState[j - 1][row - 1]));
+						C = (System.Byte) (C | this.FCState[j - 1][row - 1]);
 						j++;
 					}
 				}
@@ -1012,7 +1011,7 @@ namespace GalroLix
 		{
 			GalroLix.TDTNameStr Result = new GalroLix.TDTNameStr();
 			Result.Data = new System.Byte[51];
-			System.Array.Copy(this.GetColName(ColNr).Data, Result.Data, (System.Int32) (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
+			System.Array.Copy(this.GetColName(ColNr).Data, Result.Data, (Result.Data.Length - Result.Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? Result.Data.Length - Result.Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
 			return Result;
 		}
 		
@@ -1581,16 +1580,16 @@ namespace GalroLix
 				// unchanged but still report their mean.
 				if (Var > 0.0)
 				{
-					System.Int32 j2 = 1;
-					System.Int32 i2 = NrOfRows;
-					while(i2-- > 0)
+					System.Int32 Row = 1;
+					System.Int32 RowsLeft = NrOfRows;
+					while(RowsLeft-- > 0)
 					{
-						State = this.GetCellState(i, j2);
+						State = this.GetCellState(i, Row);
 						if ((State & 3) == 0)
 						{
-							this.NumericData[i, j2] = CheckFinite((this.NumericData[i, j2] - Mean) / Borland.Delphi.Units.System.Sqrt(Var));
+							this.NumericData[i, Row] = CheckFinite((this.NumericData[i, Row] - Mean) / Borland.Delphi.Units.System.Sqrt(Var));
 						}
-						j2++;
+						Row++;
 					}
 				}
 				// Means and StdDevs are optional. When given, they are indexed from 1 by column
@@ -1628,8 +1627,8 @@ namespace GalroLix
 				if (Var > 0.0)
 				{
 					System.Int32 col = 1;
-					System.Int32 j2 = NrOfColumns;
-					while(j2-- > 0)
+					System.Int32 ColsLeft = NrOfColumns;
+					while(ColsLeft-- > 0)
 					{
 						State = this.GetCellState(col, i);
 						if ((State & 3) == 0)
@@ -1704,7 +1703,7 @@ namespace GalroLix
 		{
 			GalroLix.TDTNameStr Result = new GalroLix.TDTNameStr();
 			Result.Data = new System.Byte[51];
-			System.Array.Copy(this.GetRowName(RowNr).Data, Result.Data, (System.Int32) (Result.Data.Length - Result.Data.GetLowerBound(0) <= 50 - 0? Result.Data.Length - Result.Data.GetLowerBound(0): 50 - 0));
+			System.Array.Copy(this.GetRowName(RowNr).Data, Result.Data, (Result.Data.Length - Result.Data.GetLowerBound(0) <= GalroLix.Units.GalroLix.DT_NameWidth? Result.Data.Length - Result.Data.GetLowerBound(0): GalroLix.Units.GalroLix.DT_NameWidth));
 			return Result;
 		}
 		
@@ -1758,7 +1757,7 @@ namespace GalroLix
 			System.Boolean Found = false;
 			// Cloned so that normalizing the key does not change the caller's buffer.
 			ColID.Data = (System.Byte[]) ColID.Data.Clone();
-			System.Array.Copy(ToShortString(Borland.Vcl.Units.SysUtils.UpperCase(GalroLix.Units.GalroLix.StripLTBlanks(ShortStringToString(ColID.Data)))), ColID.Data, 50);
+			System.Array.Copy(ToShortString(Borland.Vcl.Units.SysUtils.UpperCase(GalroLix.Units.GalroLix.StripLTBlanks(ShortStringToString(ColID.Data)))), ColID.Data, GalroLix.Units.GalroLix.DT_NameWidth);
 			Rank = 0;
 			Found = false;
 			while(!(Found || Rank >= this.FNrOfCols))
@@ -1785,7 +1784,7 @@ namespace GalroLix
 			System.Int32 Rank = 0;
 			System.Boolean Found = false;
 			RowID.Data = (System.Byte[]) RowID.Data.Clone();
-			System.Array.Copy(ToShortString(Borland.Vcl.Units.SysUtils.UpperCase(GalroLix.Units.GalroLix.StripLTBlanks(ShortStringToString(RowID.Data)))), RowID.Data, 50);
+			System.Array.Copy(ToShortString(Borland.Vcl.Units.SysUtils.UpperCase(GalroLix.Units.GalroLix.StripLTBlanks(ShortStringToString(RowID.Data)))), RowID.Data, GalroLix.Units.GalroLix.DT_NameWidth);
 			Rank = 0;
 			Found = false;
 			while(!(Found || Rank >= this.FNrOfRows))
