@@ -1393,7 +1393,8 @@ namespace MideVio.Units {
                 MonthPattern = "mm";
             }
 
-            // If YearLength matches none of the cases, YearPattern stays empty and the label has no year.
+            // If YearLength matches none of the cases, YearPattern stays empty and the label has no
+            // year.
             switch (YearLength) {
                 case TYearLength.Null:
                     YearPattern = String.Empty;
@@ -1622,8 +1623,8 @@ namespace MideVio.Units {
             int ExpDigitPos;
             if (DecP == -1) {
                 wk = SysUtils.FloatToStrF(r, TFloatFormat.ffGeneral, FieldWidth + 2, DecP);
-                // ExpDigitPos is the 1-based position just past the exponent sign: the 0-based IndexOf of
-                // 'E', plus 1 to make it 1-based, plus 2 to step over 'E' and the sign, less 1 when
+                // ExpDigitPos is the 1-based position just past the exponent sign: the 0-based IndexOf
+                // of 'E', plus 1 to make it 1-based, plus 2 to step over 'E' and the sign, less 1 when
                 // the exponent has no sign. So wk[ExpDigitPos - 1] is the first exponent digit.
                 ExpDigitPos = 2 + (wk.IndexOf("E") + 1);
                 if (ExpDigitPos > 2 && wk[ExpDigitPos - 2] != '-' && wk[ExpDigitPos - 2] != '+') {

@@ -52,9 +52,9 @@ namespace RaldeVan.Units
         }
         /// <summary>
         /// This runs once per AppDomain, before the first read of CTDcd, LEMsg1 or LEMsg2, or the
-        /// first call to ne. Reading the const fields never triggers it, because their values are
-        /// compiled into the caller. An exception thrown here makes the whole class unusable until
-        /// the process restarts.
+        /// first call to InitUnit. Reading the const fields never triggers it, because their values
+        /// are compiled into the caller. An exception thrown here makes the whole class unusable
+        /// until the process restarts.
         /// </summary>
         static RaldeVan()
         {

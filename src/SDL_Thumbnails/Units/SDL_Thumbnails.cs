@@ -29,7 +29,7 @@ namespace SDL_Thumbnails.Units
 		
 		/// <summary>
 		/// Runs once per AppDomain, before the first use of any member that is not const. The
-		/// tables are filled first, then the dependent units are started, then om is called.
+		/// tables are filled first, then the dependent units are started, then InitUnit is called.
 		/// </summary>
 		static SDL_Thumbnails()
 		{
