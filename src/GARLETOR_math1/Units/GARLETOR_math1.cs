@@ -29,11 +29,3 @@ namespace GARLETOR_math1.Units
 		}
 	}
 }
-
-namespace GARLETOR_math1
-{
-	// The namespace GARLETOR_math1 is imported by some units; nothing in it is used.
-	internal static class NamespacePlaceholder
-	{
-	}
-}

@@ -11,11 +11,3 @@ namespace GARLETOR_univconst.Units
 		public const double uc_ln10 = 2.302585092994046;
 	}
 }
-
-namespace GARLETOR_univconst
-{
-	// The namespace GARLETOR_univconst is imported by some units; nothing in it is used.
-	internal static class NamespacePlaceholder
-	{
-	}
-}
